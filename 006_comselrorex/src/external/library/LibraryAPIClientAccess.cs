@@ -1,0 +1,28 @@
+namespace com.selrorex.external.library
+{
+	using System;
+	
+	public class LibraryAPIClientAccess
+	{
+		[com.ms.vjsharp.cor.JavaFlags(25)]
+		public static String COPYRIGHT;
+
+		public LibraryAPIClientAccess()
+		{
+		}
+
+		[com.ms.vjsharp.cor.JavaFlags(32772)]
+		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
+		public virtual System.Object MemberwiseClone()
+		{
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
+			return base.MemberwiseClone();
+		}
+
+		[com.ms.vjsharp.cor.JavaFlags(32769)]
+		public override System.String ToString()
+		{
+			return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
+		}
+	}
+}

@@ -1,0 +1,147 @@
+using System;
+using com.ms.vjsharp.cor;
+
+namespace com.selrorex.logidex.plugins.core
+{
+	/// <summary>
+	/// Asset source that reads asset lists and identifiers for the library in iv_libraryId. Every
+	/// list method returns an empty list instead of null.
+	/// </summary>
+	public class CommonAssetSource : com.selrorex.@internal.automation.LLAssetSource
+	{
+		[JavaFlags(26)]
+		private static string thisClassName;
+
+		private static com.selrorex.common.logging.Logger logger;
+
+		[JavaFlags(0x00000004)]
+		public java.util.Properties iv_properties;
+
+		[JavaFlags(0x00000004)]
+		public com.selrorex.automation.Connection iv_connection;
+
+		[JavaFlags(0x00000004)]
+		public string iv_libraryId;
+
+		[JavaFlags(0x00000004)]
+		public com.selrorex.external.assetsource.IWriteableAssetSource iv_wassetsource;
+
+		[JavaFlags(0x00000004)]
+		public com.selrorex.external.assetsource.IAssetSourceClientAPI iv_assetSourceClientAPI;
+
+		[JavaFlags(0x00000004)]
+		public com.selrorex.external.assetsource.IAssetSchemaManager iv_schemaManager;
+
+		/// <summary>
+		/// A new SOAP adapter is created on each call, unlike the schema manager, which is cached.
+		/// </summary>
+		private com.selrorex.external.assetsource.IAssetSourceClientAPI getAssetSourceClientAPI()
+		{
+			com.selrorex.assetsource.client.AssetSourceClientAPISOAPAdapter adapter1 = new com.selrorex.assetsource.client.AssetSourceClientAPISOAPAdapter();
+			adapter1.setProperties(this.iv_properties);
+			return adapter1;
+		}
+
+		/// <summary>
+		/// The schema manager is built lazily once from iv_properties and reused on later calls.
+		/// </summary>
+		public override com.selrorex.external.assetsource.IAssetSchemaManager getSchemaManager()
+		{
+			if ((this.iv_schemaManager == null))
+			{
+				com.selrorex.assetsource.client.AssetSchemaManagerSOAPAdapter adapter1 = new com.selrorex.assetsource.client.AssetSchemaManagerSOAPAdapter();
+				adapter1.setProperties(this.iv_properties);
+				this.iv_schemaManager = adapter1;
+			}
+			return this.iv_schemaManager;
+		}
+
+		public override java.util.Collection getAssetsChangedBy(string userID)
+		{
+			java.util.Collection collection1 = this.iv_assetSourceClientAPI.getAssetsChangedBy(this.iv_libraryId, userID);
+			if ((collection1 == null))
+			{
+				collection1 = new java.util.ArrayList(5);
+			}
+			return collection1;
+		}
+
+		public override java.util.Collection getCompleteCaptureTemplates()
+		{
+			com.selrorex.external.assetsource.IAssetSchemaManager manager1 = this.getSchemaManager();
+			java.util.Collection collection1 = manager1.getCompleteCaptureTemplates(this.iv_libraryId);
+			if ((collection1 == null))
+			{
+				collection1 = new java.util.ArrayList(5);
+			}
+			return collection1;
+		}
+
+		[JavaThrownExceptions("2;com/selrorex/automation/NotFoundException;com/selrorex/automation/AssetSourceException;")]
+		public override com.selrorex.external.assetsource.AssetIdentifier getAssetIdentifier(string assetId)
+		{
+			string text1 = "getAssetIdentifier";
+			com.selrorex.external.assetsource.AssetIdentifier identifier1 = null;
+			try
+			{
+				identifier1 = this.iv_wassetsource.getAssetIdentifier(assetId);
+			}
+			catch (com.selrorex.common.LLException exception1)
+			{
+				// Library errors are rethrown as AssetSourceException, with the method name as the
+				// message.
+				throw new com.selrorex.automation.AssetSourceException(text1, exception1);
+			}
+			// The level is checked first so the log string is built only when INFO is enabled.
+			if (com.selrorex.logidex.plugins.core.CommonAssetSource.logger.isLoggable(com.selrorex.common.logging.Level.INFO))
+			{
+				com.selrorex.logidex.plugins.core.CommonAssetSource.logger.info(("" + "[" + text1.ToUpper() + "]: " + text1 + "(" + assetId + ")" + identifier1));
+			}
+			return identifier1;
+		}
+
+		public override java.util.Collection getAssetsAvailableTo(string userID)
+		{
+			// Asks the library API rather than iv_assetSourceClientAPI, so this depends on
+			// iv_properties instead of that field.
+			com.selrorex.external.library.ILibraryAPI api1 = com.selrorex.external.library.LibraryAPIClientAccess.getLibraryAPI(this.iv_properties);
+			java.util.Collection collection1 = api1.getAssets(this.iv_libraryId, userID);
+			if ((collection1 == null))
+			{
+				collection1 = new java.util.ArrayList(5);
+			}
+			return collection1;
+		}
+
+		public override java.util.Collection getAssetsCompletedBy(string userID)
+		{
+			java.util.Collection collection1 = this.iv_assetSourceClientAPI.getAssetsCompletedBy(this.iv_libraryId, userID);
+			if ((collection1 == null))
+			{
+				collection1 = new java.util.ArrayList(5);
+			}
+			return collection1;
+		}
+
+		public override java.util.Collection getAssetsLockedBy(string userID)
+		{
+			java.util.Collection collection1 = this.iv_assetSourceClientAPI.getAssetsLockedBy(this.iv_libraryId, userID);
+			if ((collection1 == null))
+			{
+				collection1 = new java.util.ArrayList(5);
+			}
+			return collection1;
+		}
+
+		public override java.util.Collection getIncompleteAssets(string userID)
+		{
+			// userID is not passed on, so the result is the same for every user.
+			java.util.Collection collection1 = this.iv_assetSourceClientAPI.getIncompleteAssets(this.iv_libraryId);
+			if ((collection1 == null))
+			{
+				collection1 = new java.util.ArrayList(5);
+			}
+			return collection1;
+		}
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using com.ms.win32;
+using com.ms.vjsharp.lang;
+using com.ms.com;
+using java.lang;
+using com.selrorex.common.logging;
+using com.selrorex.external.classifier;
+using com.selrorex.external.managed;
+using AssetRetrievalPluginsException = com.selrorex.external.exception.AssetRetrievalPluginsException;
+using AssetQueryIdentifier = com.selrorex.external.library.AssetQueryIdentifier;
+
+namespace com.selrorex.logidex.plugins.core.operations
+{
+	/// <summary>
+	/// Operation that deletes the saved query named by m_identifier.
+	/// </summary>
+	public class LDO_DeleteQuery : ILibraryDispatcherOperation
+	{
+		public AssetQueryIdentifier m_identifier = null;
+		
+		public ILibraryDispatcher m_library = null;
+		
+		private static System.String CLASS_NAME = "com.selrorex.logidex.plugins.core.operations.LDO_DeleteQuery";
+		
+		private static Logger logger = Logger.getLogger(CLASS_NAME);
+		
+		public LDO_DeleteQuery(ILibraryDispatcher library, AssetQueryIdentifier identifier)
+		{
+			m_library = library;
+			m_identifier = identifier;
+		}
+	}
+}

@@ -1,0 +1,42 @@
+using System;
+
+ using com.ms.vjsharp.lang;
+using com.selrorex.external.library;
+using com.selrorex.logidex.plugins.utility;
+using com.selrorex.common.logging;
+
+namespace com.selrorex.logidex.plugins.core.operations
+{
+	/// <summary> Operation class to rename an asset query.</summary>
+	public class LDO_RenameAssetQuery:ILibraryDispatcherOperation
+	{
+		public com.selrorex.external.library.AssetQueryIdentifier m_identifier;
+		public ILibraryDispatcher m_library;
+		private static System.String CLASS_NAME;
+		private static Logger logger;
+		
+		/// <summary> Public constructor</summary>
+		/// <param name="library">- an instance of <code>ILibraryDispatcher</code>
+		/// </param>
+		/// <param name="identifier">- an instance of <code>AssetQueryIdentifier</code>
+		/// </param>
+		public LDO_RenameAssetQuery(ILibraryDispatcher library, com.selrorex.external.library.AssetQueryIdentifier identifier)
+		{
+			// Only the library and the identifier are kept; the identifier names the query to
+			// rename.
+			m_library = library;
+			m_identifier = identifier;
+		}
+		
+		public new virtual System.Object MemberwiseClone()
+		{
+			// Shallow copy: the clone refers to the same identifier object.
+			ObjectImpl.clone(this);
+			return base.MemberwiseClone();
+		}
+public override System.String ToString()
+		{
+			return ObjectImpl.jloToString(this);
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using System;
+namespace com.selrorex.tools.uml
+{
+	/** 
+	 * An operation paramter.<p>
+	 */
+	public interface IUMLParameter : IUMLObject
+	{
+		/// <summary>
+		/// Parameters come back from IUMLOperation.getParameters, and getType gives their type name
+		/// as a String.
+		/// </summary>
+		public static String COPYRIGHT;
+
+		/** 
+		 * Return the type of the parameter.
+		 */
+		public String getType();
+	}
+}

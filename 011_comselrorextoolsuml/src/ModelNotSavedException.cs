@@ -1,0 +1,16 @@
+namespace com.selrorex.tools.uml
+{
+/// <summary>
+/// Thrown when a model cannot be saved.
+/// </summary>
+public class ModelNotSavedException : java.lang.Exception {
+	public static string COPYRIGHT = "Permission granted to SelroRex, Inc to use this code for" +
+		"the sole purpose of enhancing Logidex DRM project.  It is not to be" +
+		"distributed or used outside of the Logidex-DRM project.     Sam Sample 03/30/01";
+  
+  public ModelNotSavedException() {
+  }
+  public ModelNotSavedException(string s) : base(s) {
+  }
+}
+}
