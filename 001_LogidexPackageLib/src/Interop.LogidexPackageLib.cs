@@ -141,12 +141,12 @@ namespace LogidexPackageLib
             m_ConnectionPointContainer = ((global::System.Runtime.InteropServices.UCOMIConnectionPointContainer)(pCPC));
         }
         /// <summary>
-        /// Finalize is called directly, and SuppressFinalize then keeps the collector from running
+        /// The finalizer's Cleanup is called directly, and SuppressFinalize then keeps the collector from running
         /// it again.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            Cleanup();
             global::System.GC.SuppressFinalize(this);
         }
     }
@@ -284,6 +284,8 @@ namespace LogidexPackageLib
         
         [global::System.Runtime.InteropServices.DispIdAttribute(1)]
         public virtual extern void FireMenuCommandEvent([global::System.Runtime.InteropServices.InAttribute()] int MenuCommandID);
+        
+        public virtual extern event global::LogidexPackageLib._ILogitexEvents_OnMenuCommandEventHandler OnMenuCommand;
     }
     [global::System.Runtime.InteropServices.ComImport()]
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
