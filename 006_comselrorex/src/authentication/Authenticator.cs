@@ -305,7 +305,7 @@ namespace com.selrorex.authentication
         public static System.String PASSWORD = "password";
         public static System.String LIBRARYNAME = "libraryname";
         public static System.String AUTHURL = "authurl";
-        public static System.String KEY_PROPERTY;
+        public static System.String KEY_PROPERTY = "authenticatorkey";
 
 		// A HashTable instances key is a String and its value is an Authenticator object
 		private static System.Collections.Hashtable cv_instances = new System.Collections.Hashtable();

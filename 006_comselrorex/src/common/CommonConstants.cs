@@ -15,6 +15,7 @@ namespace com.selrorex.common
      */
     public class CommonConstants
     {
+        public static string COPYRIGHT = Copyright.one;
         /// <summary>
         /// Identifies this build's platform; the FILEUTILS_CLASS and COMMONUTILS_CLASS values below
         /// are the matching platform-specific implementation names.

@@ -19,6 +19,16 @@ namespace com.selrorex.common
         /// </summary>
         private static CommonUtils cv_commonUtils;
 
+        /**
+         * The shared instance of the class named by CommonConstants.COMMONUTILS_CLASS.
+         */
+        public static CommonUtils create()
+        {
+            if (cv_commonUtils == null)
+                cv_commonUtils = (CommonUtils) java.lang.Class.forName(CommonConstants.COMMONUTILS_CLASS).newInstance();
+            return cv_commonUtils;
+        }
+
         /// <summary>
         /// Concrete behavior is supplied by the platform subclass named by
         /// CommonConstants.COMMONUTILS_CLASS.

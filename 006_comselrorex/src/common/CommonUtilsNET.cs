@@ -14,7 +14,7 @@ namespace com.selrorex.common
     public partial class CommonUtilsNET : CommonUtils
     {
         public new static readonly string COPYRIGHT = "Copyright 2003 Example Software, Inc. All Rights Reserved.";
-        private static Logger logger;
+        private static Logger logger = Logger.getLogger("com.selrorex.common.CommonUtilsNET");
 
         /**
          * Encodes a string for insertion in a URL or Query Manager query.

@@ -1114,5 +1114,46 @@ namespace com.selrorex.common
         /// Cached value of the "java.class.version" system property.
         /// </summary>
         private static System.String version;
+
+        /// <summary>The file name separator of this system ("/" or "\\").</summary>
+        public static System.String getFileSeparator()
+        {
+            return java.io.File.separator;
+        }
+
+        /// <summary>
+        /// A deep copy of the object, as writing it out and reading it back gives: the objects it
+        /// refers to are copied too (each once), strings and other immutable values are shared.
+        /// </summary>
+        public static System.Object copySerializedObject(System.Object source)
+        {
+            return deepCopy(source, new System.Runtime.Serialization.ObjectIDGenerator(), new System.Collections.Generic.Dictionary<long, System.Object>());
+        }
+
+        private static System.Object deepCopy(System.Object o, System.Runtime.Serialization.ObjectIDGenerator ids, System.Collections.Generic.Dictionary<long, System.Object> copies)
+        {
+            if (o == null || o is System.String || o is System.Type || o.GetType().IsPrimitive || o.GetType().IsEnum)
+                return o;
+            bool first;
+            long id = ids.GetId(o, out first);
+            if (!first)
+                return copies[id];
+            if (o is System.Array)
+            {
+                System.Array array = (System.Array) ((System.Array) o).Clone();
+                copies[id] = array;
+                if (array.Rank == 1)
+                    for (int i = 0; i < array.Length; i++)
+                        array.SetValue(deepCopy(array.GetValue(i), ids, copies), i);
+                return array;
+            }
+            System.Object copy = typeof(System.Object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(o, null);
+            copies[id] = copy;
+            for (System.Type t = o.GetType(); t != null; t = t.BaseType)
+                foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    if (!f.FieldType.IsPrimitive)
+                        f.SetValue(copy, deepCopy(f.GetValue(o), ids, copies));
+            return copy;
+        }
     }
 }

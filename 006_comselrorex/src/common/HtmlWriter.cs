@@ -77,7 +77,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin <code>HTML</code> element to the file.
 		/// </summary>
-		public override void html()
+		public virtual void html()
 		{
 			println("<HTML>");
 		}
@@ -85,7 +85,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close <code>HTML</code> element to the file.
 		/// </summary>
-		public override void htmlEnd()
+		public virtual void htmlEnd()
 		{
 			println("</HTML>");
 		}
@@ -93,7 +93,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin <code>BODY</code> element to the file.
 		/// </summary>
-		public override void body()
+		public virtual void body()
 		{
 			println("<BODY>");
 		}
@@ -102,7 +102,7 @@ namespace com.selrorex.common
 		/// Writes an begin <code>BODY</code> element to the file.
 		/// </summary>
 		/// <param name="bgcolor">The background color to be set for this body.</param>
-		public override void body(String bgcolor)
+		public virtual void body(String bgcolor)
 		{
 			// bgcolor is placed between the quotes as given, without escaping, so it must not hold
 			// a double quote. Every other writer here that takes a value inserts it the same way.
@@ -112,7 +112,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close <code>BODY</code> element to the file.
 		/// </summary>
-		public override void bodyEnd()
+		public virtual void bodyEnd()
 		{
 			println("</BODY>");
 		}
@@ -120,7 +120,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin <code>TITLE</code> element to the file.
 		/// </summary>
-		public override void title()
+		public virtual void title()
 		{
 			println("<TITLE>");
 		}
@@ -128,7 +128,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close <code>TITLE</code> element to the file.
 		/// </summary>
-		public override void titleEnd()
+		public virtual void titleEnd()
 		{
 			println("</TITLE>");
 		}
@@ -136,7 +136,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin list <code>UL</code> element to the file.
 		/// </summary>
-		public override void ul()
+		public virtual void ul()
 		{
 			println("<UL>");
 		}
@@ -144,7 +144,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close list <code>UL</code> element to the file.
 		/// </summary>
-		public override void ulEnd()
+		public virtual void ulEnd()
 		{
 			println("</UL>");
 		}
@@ -152,7 +152,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin entry <code>LI</code> element to the file.
 		/// </summary>
-		public override void li()
+		public virtual void li()
 		{
 			// print, not println, so the entry text written next stays on the same line as the
 			// tag. Inline tags below use print for the same reason, and block tags use println.
@@ -163,7 +163,7 @@ namespace com.selrorex.common
 		/// Writes an begin entry <code>LI</code> element to the file.
 		/// </summary>
 		/// <param name="type">The type of bullet this entry should display.</param>
-		public override void li(String type)
+		public virtual void li(String type)
 		{
 			print("<LI TYPE=\"" + type + "\">");
 		}
@@ -171,7 +171,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an open heading <code>H1</code> element to the file.
 		/// </summary>
-		public override void h1()
+		public virtual void h1()
 		{
 			println("<H1>");
 		}
@@ -179,7 +179,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close heading <code>H1</code> element to the file.
 		/// </summary>
-		public override void h1End()
+		public virtual void h1End()
 		{
 			println("</H1>");
 		}
@@ -188,7 +188,7 @@ namespace com.selrorex.common
 		/// Writes an heading <code>H1</code> element with an value to the file.
 		/// </summary>
 		/// <param name="text">The heading text for this heading.</param>
-		public override void h1(String text)
+		public virtual void h1(String text)
 		{
 			// The text goes on its own line between the tags. It is written unescaped, so it may
 			// carry markup.
@@ -200,7 +200,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an open heading <code>H2</code> element to the file.
 		/// </summary>
-		public override void h2()
+		public virtual void h2()
 		{
 			println("<H2>");
 		}
@@ -209,7 +209,7 @@ namespace com.selrorex.common
 		/// Writes an heading <code>H2</code> element with an value to the file.
 		/// </summary>
 		/// <param name="text">The heading text for this heading.</param>
-		public override void h2(String text)
+		public virtual void h2(String text)
 		{
 			h2();
 			println(text);
@@ -219,7 +219,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close heading <code>H2</code> element to the file.
 		/// </summary>
-		public override void h2End()
+		public virtual void h2End()
 		{
 			println("</H2>");
 		}
@@ -227,7 +227,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an open heading <code>H3</code> element to the file.
 		/// </summary>
-		public override void h3()
+		public virtual void h3()
 		{
 			println("<H3>");
 		}
@@ -236,7 +236,7 @@ namespace com.selrorex.common
 		/// Writes an heading <code>H3</code> element with an value to the file.
 		/// </summary>
 		/// <param name="text">The heading text for this heading.</param>
-		public override void h3(String text)
+		public virtual void h3(String text)
 		{
 			h3();
 			println(text);
@@ -246,7 +246,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close heading <code>H3</code> element to the file.
 		/// </summary>
-		public override void h3End()
+		public virtual void h3End()
 		{
 			println("</H3>");
 		}
@@ -254,7 +254,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an open heading <code>H4</code> element to the file.
 		/// </summary>
-		public override void h4()
+		public virtual void h4()
 		{
 			println("<H4>");
 		}
@@ -262,7 +262,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close heading <code>H4</code> element to the file.
 		/// </summary>
-		public override void h4End()
+		public virtual void h4End()
 		{
 			println("</H4>");
 		}
@@ -271,7 +271,7 @@ namespace com.selrorex.common
 		/// Writes an heading <code>H4</code> element with an value to the file.
 		/// </summary>
 		/// <param name="text">The heading text for this heading.</param>
-		public override void h4(String text)
+		public virtual void h4(String text)
 		{
 			h4();
 			println(text);
@@ -281,7 +281,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an open heading <code>H5</code> element to the file.
 		/// </summary>
-		public override void h5()
+		public virtual void h5()
 		{
 			println("<H5>");
 		}
@@ -289,7 +289,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close heading <code>H5</code> element to the file.
 		/// </summary>
-		public override void h5End()
+		public virtual void h5End()
 		{
 			println("</H5>");
 		}
@@ -301,7 +301,7 @@ namespace com.selrorex.common
 		/// <param name="imgname">The alt image name.</param>
 		/// <param name="width">The width of the image.</param>
 		/// <param name="height">The height of the image.</param>
-		public override void img(String imggif, String imgname, int width, int height)
+		public virtual void img(String imggif, String imgname, int width, int height)
 		{
 			// The images/ prefix and .gif suffix are added here, so pass only the base name:
 			// "logo" gives SRC="images/logo.gif". The path is relative, so it resolves against the
@@ -312,7 +312,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin list <code>MENU</code> element to the file.
 		/// </summary>
-		public override void menu()
+		public virtual void menu()
 		{
 			println("<MENU>");
 		}
@@ -320,7 +320,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close list <code>MENU</code> element to the file.
 		/// </summary>
-		public override void menuEnd()
+		public virtual void menuEnd()
 		{
 			println("</MENU>");
 		}
@@ -328,7 +328,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin preformatted <code>PRE</code> element to the file.
 		/// </summary>
-		public override void pre()
+		public virtual void pre()
 		{
 			println("<PRE>");
 		}
@@ -336,7 +336,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close preformatted <code>PRE</code> element to the file.
 		/// </summary>
-		public override void preEnd()
+		public virtual void preEnd()
 		{
 			println("</PRE>");
 		}
@@ -344,7 +344,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes <code>HR</code> element to the file.
 		/// </summary>
-		public override void hr()
+		public virtual void hr()
 		{
 			println("<HR>");
 		}
@@ -354,7 +354,7 @@ namespace com.selrorex.common
 		/// </summary>
 		/// <param name="size">The size of the horizontal rule.</param>
 		/// <param name="widthPercent">The width of the horizontal rule as a percent of page width.</param>
-		public override void hr(int size, int widthPercent)
+		public virtual void hr(int size, int widthPercent)
 		{
 			// The percent sign is appended here, so widthPercent is a bare number: 2 and 50 give
 			// SIZE="2" WIDTH="50%".
@@ -366,7 +366,7 @@ namespace com.selrorex.common
 		/// </summary>
 		/// <param name="size">The size of the horizontal rule.</param>
 		/// <param name="noshade">Set noshade to get noshade created.</param>
-		public override void hr(int size, System.String noshade)
+		public virtual void hr(int size, System.String noshade)
 		{
 			println("<HR SIZE=\"" + size + "\" NOSHADE>");
 		}
@@ -374,7 +374,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Returns an begin bold <code>B</code> element.
 		/// </summary>
-		public override System.String getBold()
+		public virtual System.String getBold()
 		{
 			// These getters return markup instead of writing it, for building strings that are
 			// later passed to print or to another writer method.
@@ -384,7 +384,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Returns an close bold <code>B</code> element.
 		/// </summary>
-		public override System.String getBoldEnd()
+		public virtual System.String getBoldEnd()
 		{
 			return "</B>";
 		}
@@ -392,7 +392,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin bold <code>BOLD</code> element to the file.
 		/// </summary>
-		public override void bold()
+		public virtual void bold()
 		{
 			print("<B>");
 		}
@@ -400,7 +400,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close bold <code>BOLD</code> element to the file.
 		/// </summary>
-		public override void  boldEnd()
+		public virtual void  boldEnd()
 		{
 			print("</B>");
 		}
@@ -410,7 +410,7 @@ namespace com.selrorex.common
 		/// and close bold <code>BOLD</code> element to the file.
 		/// </summary>
 		/// <param name="text">The text content to be bolded.</param>
-		public override void bold(System.String text)
+		public virtual void bold(System.String text)
 		{
 			bold();
 			print(text);
@@ -422,7 +422,7 @@ namespace com.selrorex.common
 		/// and close italics a <code>I</code> element to the file.
 		/// </summary>
 		/// <param name="text">The text content to be italiced.</param>
-		public override void italics(System.String text)
+		public virtual void italics(System.String text)
 		{
 			print("<I>");
 			print(text);
@@ -436,7 +436,7 @@ namespace com.selrorex.common
 		/// </summary>
 		/// <param name="text">The text to display as italic.</param>
 		/// <returns>A string that has the style italic around the text.</returns>
-		public override System.String italicsText(System.String text)
+		public virtual System.String italicsText(System.String text)
 		{
 			return "<I>" + text + "</I>";
 		}
@@ -446,7 +446,7 @@ namespace com.selrorex.common
 		/// </summary>
 		/// <param name="text">The text to display as code.</param>
 		/// <returns>A string that has the style code around the text.</returns>
-		public override System.String codeText(System.String text)
+		public virtual System.String codeText(System.String text)
 		{
 			return "<CODE>" + text + "</CODE>";
 		}
@@ -454,7 +454,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an non-breaking space.
 		/// </summary>
-		public override void space()
+		public virtual void space()
 		{
 			print("&nbsp;");
 		}
@@ -462,7 +462,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin definition list <code>DL</code> element to the file.
 		/// </summary>
-		public override void dl()
+		public virtual void dl()
 		{
 			println("<DL>");
 		}
@@ -470,7 +470,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close definition list <code>DL</code> element to the file.
 		/// </summary>
-		public override void dlEnd()
+		public virtual void dlEnd()
 		{
 			println("</DL>");
 		}
@@ -478,7 +478,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin definition term <code>DT</code> element to the file.
 		/// </summary>
-		public override void dt()
+		public virtual void dt()
 		{
 			print("<DT>");
 		}
@@ -486,7 +486,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin definition data <code>DD</code> element to the file.
 		/// </summary>
-		public override void dd()
+		public virtual void dd()
 		{
 			print("<DD>");
 		}
@@ -494,7 +494,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close definition data <code>DD</code> element to the file.
 		/// </summary>
-		public override void ddEnd()
+		public virtual void ddEnd()
 		{
 			println("</DD>");
 		}
@@ -502,7 +502,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin superscript <code>SUP</code> element to the file.
 		/// </summary>
-		public override void sup()
+		public virtual void sup()
 		{
 			println("<SUP>");
 		}
@@ -510,7 +510,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end superscript <code>SUP</code> element to the file.
 		/// </summary>
-		public override void supEnd()
+		public virtual void supEnd()
 		{
 			println("</SUP>");
 		}       
@@ -519,7 +519,7 @@ namespace com.selrorex.common
 		/// Writes an begin font element to set font for certain text.
 		/// </summary>
 		/// <param name="size">The size of the font.</param>
-		public override void font(System.String size)
+		public virtual void font(System.String size)
 		{
 			println("<FONT SIZE=\"" + size + "\">");
 		}
@@ -528,7 +528,7 @@ namespace com.selrorex.common
 		/// Writes an begin font element to set font for certain text.
 		/// </summary>
 		/// <param name="stylename">The name of the style of the font.</param>
-		public override void fontStyle(System.String stylename)
+		public virtual void fontStyle(System.String stylename)
 		{
 			print("<FONT CLASS=\"" + stylename + "\">");
 		}
@@ -538,7 +538,7 @@ namespace com.selrorex.common
 		/// </summary>
 		/// <param name="size">The size of the font.</param>
 		/// <param name="stylename">The name of the style of the font.</param>
-		public override void  fontSizeStyle(System.String size, System.String stylename)
+		public virtual void  fontSizeStyle(System.String size, System.String stylename)
 		{
 			println("<FONT size=\"" + size + "\" CLASS=\"" + stylename + "\">");
 		}
@@ -546,7 +546,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end font element to end the set font.
 		/// </summary>
-		public override void fontEnd()
+		public virtual void fontEnd()
 		{
 			print("</FONT>");
 		}
@@ -555,7 +555,7 @@ namespace com.selrorex.common
 		/// Returns an begin font element to set font for certain text.
 		/// </summary>
 		/// <param name="color">The color of the font.</param>
-		public override System.String getFontColor(System.String color)
+		public virtual System.String getFontColor(System.String color)
 		{
 			return "<FONT COLOR=\"" + color + "\">";
 		}
@@ -563,7 +563,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Returns an end font element to end the set font.
 		/// </summary>
-		public override System.String getFontEnd()
+		public virtual System.String getFontEnd()
 		{
 			return "</FONT>";
 		}
@@ -571,7 +571,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin center element to set position of text.
 		/// </summary>
-		public override void center()
+		public virtual void center()
 		{
 			println("<CENTER>");
 		}
@@ -579,7 +579,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end center element to end setting the position of text.
 		/// </summary>
-		public override void centerEnd()
+		public virtual void centerEnd()
 		{
 			println("</CENTER>");
 		}
@@ -588,7 +588,7 @@ namespace com.selrorex.common
 		/// Writes an open anchorname element to mark a spot within a file.
 		/// </summary>
 		/// <param name="name">The name of the anchorname.</param>
-		public override void aName(System.String name)
+		public virtual void aName(System.String name)
 		{
             print("<A NAME=\"" + name + "\">");
 		}
@@ -596,7 +596,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end anchorname element to end the anchorname setting.
 		/// </summary>
-		public override void aEnd()
+		public virtual void aEnd()
 		{
 			print("</A>");
 		}
@@ -604,7 +604,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin italic element to the file.
 		/// </summary>
-		public override void italic()
+		public virtual void italic()
 		{
 			print("<I>");
 		}
@@ -612,7 +612,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end italic element to end the italic setting.
 		/// </summary>
-		public override void italicEnd()
+		public virtual void italicEnd()
 		{
 			print("</I>");
 		}
@@ -622,7 +622,7 @@ namespace com.selrorex.common
 		/// </summary>
 		/// <param name="name">The name of the anchorname.</param>
 		/// <param name="content">The internal HTML content of the anchorname tag.</param>
-		public override void anchor(System.String name, System.String content)
+		public virtual void anchor(System.String name, System.String content)
 		{
 			aName(name);
 			print(content);
@@ -633,7 +633,7 @@ namespace com.selrorex.common
 		/// Writes an anchorname area to mark a spot within a file.
 		/// </summary>
 		/// <param name="name">The name of the anchorname.</param>
-		public override void anchor(System.String name)
+		public virtual void anchor(System.String name)
 		{
 			aName(name);
 			// An empty comment is written as content so the A element is never empty, while adding
@@ -645,7 +645,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an paragraph element to the file.
 		/// </summary>
-		public override void p()
+		public virtual void p()
 		{
 			// The current line is ended first so the tag starts on its own line, even after inline
 			// output written with print.
@@ -656,7 +656,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an break element to the file.
 		/// </summary>
-		public override void br()
+		public virtual void br()
 		{
 			// As in p(), the current line is ended before the tag.
 			println();
@@ -666,7 +666,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin address element to the file.
 		/// </summary>
-		public override void address()
+		public virtual void address()
 		{
 			println("<ADDRESS>");
 		}
@@ -674,7 +674,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end address element to the file.
 		/// </summary>
-		public override void addressEnd()
+		public virtual void addressEnd()
 		{
 			println("</ADDRESS>");
 		}
@@ -682,7 +682,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin head element to the file.
 		/// </summary>
-		public override void head()
+		public virtual void head()
 		{
 			println("<HEAD>");
 		}
@@ -690,7 +690,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end head element to the file.
 		/// </summary>
-		public override void headEnd()
+		public virtual void headEnd()
 		{
 			println("</HEAD>");
 		}
@@ -698,7 +698,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin code element to the file.
 		/// </summary>
-		public override void code()
+		public virtual void code()
 		{
 			print("<CODE>");
 		}
@@ -706,7 +706,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end code element to the file.
 		/// </summary>
-		public override void codeEnd()
+		public virtual void codeEnd()
 		{
 			print("</CODE>");
 		}
@@ -714,7 +714,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin emphasis element to the file.
 		/// </summary>
-		public override void em()
+		public virtual void em()
 		{
 			println("<EM>");
 		}
@@ -722,7 +722,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end emphasis element to the file.
 		/// </summary>
-		public override void emEnd()
+		public virtual void emEnd()
 		{
 			println("</EM>");
 		}
@@ -732,7 +732,7 @@ namespace com.selrorex.common
 		/// </summary>
 		/// <param name="border">The table border size.</param>
 		/// <param name="width">integer or string of an percent</param>
-		public override void table(int border, System.String width, int cellpadding, int cellspacing)
+		public virtual void table(int border, System.String width, int cellpadding, int cellspacing)
 		{
 			// The leading newline plus println put the TABLE tag on its own line after a blank
 			// line. width is quoted as given, so it may be a pixel count or a percent such as
@@ -745,7 +745,7 @@ namespace com.selrorex.common
 		/// </summary>
 		/// <param name="border">The table border size.</param>
 		/// <param name="cellpadding">The table cell padding.</param>
-		public override void table(int border, int cellpadding, int cellspacing)
+		public virtual void table(int border, int cellpadding, int cellspacing)
 		{
 			println("\n<TABLE BORDER=\"" + border + "\"" + " CELLPADDING=\"" + cellpadding + "\" CELLSPACING=\"" + cellspacing + "\"" + ">");
 
@@ -756,7 +756,7 @@ namespace com.selrorex.common
 		/// </summary>
 		/// <param name="border">The table border size.</param>
 		/// <param name="width">integer or string of an percent</param>
-		public override void table(int border, System.String width)
+		public virtual void table(int border, System.String width)
 		{
 			println("\n<TABLE BORDER=\"" + border + "\"" + " WIDTH=\"" + width + "\"" + ">");
 		}
@@ -764,7 +764,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// "Writes an begin table element to the file.
 		/// </summary>
-		public override void table()
+		public virtual void table()
 		{
 			// Defaults are no border and full page width.
 			table(0, "100%");
@@ -773,7 +773,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end table element to the file.
 		/// </summary>
-		public override void tableEnd()
+		public virtual void tableEnd()
 		{
 			println("</TABLE>");
 		}
@@ -781,7 +781,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table row element to the file.
 		/// </summary>
-		public override void tr()
+		public virtual void tr()
 		{
 			println("<TR>");
 		}
@@ -789,7 +789,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end table row element to the file.
 		/// </summary>
-		public override void trEnd()
+		public virtual void trEnd()
 		{
 			println("</TR>");
 		}
@@ -797,7 +797,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table data element to the file.
 		/// </summary>
-		public override void td()
+		public virtual void td()
 		{
 			print("<TD>");
 		}
@@ -805,7 +805,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table data element to the file.
 		/// </summary>
-		public override void tdNowrap()
+		public virtual void tdNowrap()
 		{
 			print("<TD NOWRAP>");
 		}
@@ -813,7 +813,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table data element to the file.
 		/// </summary>
-		public override void tdWidth(System.String width)
+		public virtual void tdWidth(System.String width)
 		{
 			print("<TD WIDTH=\"" + width + "\">");
 		}
@@ -821,7 +821,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end table data element to the file.
 		/// </summary>
-		public override void tdEnd()
+		public virtual void tdEnd()
 		{
 			println("</TD>");
 		}
@@ -829,7 +829,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an link element to the file.
 		/// </summary>
-		public override void link(System.String str)
+		public virtual void link(System.String str)
 		{
 			// str is placed inside the tag as is, so it must hold the complete attribute list.
 			println("<LINK " + str + ">");
@@ -838,7 +838,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes a start of the comment.
 		/// </summary>
-		public override void commentStart()
+		public virtual void commentStart()
 		{
 			// commentStart uses print and commentEnd uses println, so comment text can follow on
 			// the same line and what comes after the comment starts on a new line.
@@ -848,7 +848,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes a close the comment. The close of comment string is followed by new line.
 		/// </summary>
-		public override void commentEnd()
+		public virtual void commentEnd()
 		{
 			println("-->");
 		}
@@ -856,7 +856,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table row element to the file.
 		/// </summary>
-		public override void trBgcolorStyle(System.String color, System.String stylename)
+		public virtual void trBgcolorStyle(System.String color, System.String stylename)
 		{
 			println("<TR BGCOLOR=\"" + color + "\" CLASS=\"" + stylename + "\">");
 		}
@@ -864,7 +864,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table row element to the file.
 		/// </summary>
-		public override void trBgcolor(System.String color)
+		public virtual void trBgcolor(System.String color)
 		{
 			println("<TR BGCOLOR=\"" + color + "\">");
 		}
@@ -872,7 +872,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table row element to the file.
 		/// </summary>
-		public override void trAlignVAlign(System.String align, System.String valign)
+		public virtual void trAlignVAlign(System.String align, System.String valign)
 		{
 			println("<TR ALIGN=\"" + align + "\" VALIGN=\"" + valign + "\">");
 		}
@@ -880,7 +880,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table data element to the file.
 		/// </summary>
-		public override void tdColspan(int i)
+		public virtual void tdColspan(int i)
 		{
 			// The colspan value is an int, so it is written without quotes.
 			print("<TD COLSPAN=" + i + ">");
@@ -889,7 +889,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table data element to the file.
 		/// </summary>
-		public override void tdBgcolorStyle(System.String color, System.String stylename)
+		public virtual void tdBgcolorStyle(System.String color, System.String stylename)
 		{
 			print("<TD BGCOLOR=\"" + color + "\" CLASS=\"" + stylename + "\">");
 		}
@@ -897,7 +897,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table data element to the file.
 		/// </summary>
-		public override void tdColspanBgcolorStyle(int i, System.String color, System.String stylename)
+		public virtual void tdColspanBgcolorStyle(int i, System.String color, System.String stylename)
 		{
 			print("<TD COLSPAN=" + i + " BGCOLOR=\"" + color + "\" CLASS=\"" + stylename + "\">");
 		}
@@ -905,7 +905,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table data element to the file.
 		/// </summary>
-		public override void tdAlign(System.String align)
+		public virtual void tdAlign(System.String align)
 		{
 			print("<TD ALIGN=\"" + align + "\">");
 		}
@@ -913,7 +913,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table data element to the file.
 		/// </summary>
-		public override void tdVAlignClass(System.String align, System.String stylename)
+		public virtual void tdVAlignClass(System.String align, System.String stylename)
 		{
 			print("<TD VALIGN=\"" + align + "\" CLASS=\"" + stylename + "\">");
 		}
@@ -921,7 +921,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table data element to the file.
 		/// </summary>
-		public override void tdVAlign(System.String valign)
+		public virtual void tdVAlign(System.String valign)
 		{
 			print("<TD VALIGN=\"" + valign + "\">");
 		}
@@ -929,7 +929,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table data element to the file.
 		/// </summary>
-		public override void tdAlignVAlign(System.String align, System.String valign)
+		public virtual void tdAlignVAlign(System.String align, System.String valign)
 		{
 			print("<TD ALIGN=\"" + align + "\" VALIGN=\"" + valign + "\">");
 		}
@@ -937,7 +937,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table data element to the file.
 		/// </summary>
-		public override void tdAlignRowspan(System.String align, int rowspan)
+		public virtual void tdAlignRowspan(System.String align, int rowspan)
 		{
 			print("<TD ALIGN=\"" + align + "\" ROWSPAN=" + rowspan + ">");
 		}
@@ -945,7 +945,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin table data element to the file.
 		/// </summary>
-		public override void tdAlignVAlignRowspan(System.String align, System.String valign, int rowspan)
+		public virtual void tdAlignVAlignRowspan(System.String align, System.String valign, int rowspan)
 		{
 			print("<TD ALIGN=\"" + align + "\" VALIGN=\"" + valign + "\" ROWSPAN=" + rowspan + ">");
 		}
@@ -953,7 +953,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an begin blockquote element to the file.
 		/// </summary>
-		public override void blockquote()
+		public virtual void blockquote()
 		{
 			println("<BLOCKQUOTE>");
 		}
@@ -961,7 +961,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an end blockquote element to the file.
 		/// </summary>
-		public override void blockquoteEnd()
+		public virtual void blockquoteEnd()
 		{
 			println("</BLOCKQUOTE>");
 		}
@@ -969,7 +969,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Called to get the html begin code string.
 		/// </summary>
-		public override System.String getCode()
+		public virtual System.String getCode()
 		{
 			return "<CODE>";
 		}
@@ -977,7 +977,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Called to get the html end code string.
 		/// </summary>
-		public override System.String getCodeEnd()
+		public virtual System.String getCodeEnd()
 		{
 			return "</CODE>";
 		}
@@ -985,7 +985,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an start noframe element to the file.
 		/// </summary>
-		public override void noFrames()
+		public virtual void noFrames()
 		{
 			println("<NOFRAMES>");
 		}
@@ -993,7 +993,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Writes an close noframe element to the file.
 		/// </summary>
-		public override void noFramesEnd()
+		public virtual void noFramesEnd()
 		{
 			println("</NOFRAMES>");
 		}
@@ -1001,7 +1001,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Called to write out the source start HTML.
 		/// </summary>
-		public override void source()
+		public virtual void source()
 		{
 			println("<SOURCE>");
 		}
@@ -1009,7 +1009,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Called to write out the source end HTML.
 		/// </summary>
-		public override void sourceEnd()
+		public virtual void sourceEnd()
 		{
 			println("</SOURCE>");
 		}
@@ -1017,7 +1017,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Called to write out the script start HTML.
 		/// </summary>
-		public override void script()
+		public virtual void script()
 		{
 			println("<SCRIPT>");
 		}
@@ -1025,7 +1025,7 @@ namespace com.selrorex.common
 		/// <summary>
 		/// Called to write out the script end HTML.
 		/// </summary>
-		public override void scriptEnd()
+		public virtual void scriptEnd()
 		{
 			println("</SCRIPT>");
 		}

@@ -56,7 +56,7 @@ namespace com.selrorex.common
 		/// The throwable we want to chain
 		/// </param>
 		/// ================================================================================================
-		public override void  setChainedException(java.lang.Throwable chain)
+		public virtual void  setChainedException(java.lang.Throwable chain)
 		{
 			// The chain is stored only in this field; it is not given to the base exception.
 			chainedException = chain;
@@ -70,7 +70,7 @@ namespace com.selrorex.common
 		/// The chained exception
 		/// </returns>
 		/// ================================================================================================
-		public override java.lang.Throwable getChainedException()
+		public virtual java.lang.Throwable getChainedException()
 		{
 			return chainedException;
 		}
@@ -83,7 +83,7 @@ namespace com.selrorex.common
 		/// The sql state to be set
 		/// </param>
 		/// ================================================================================================
-		public override void  setSqlState(System.String sqlstate)
+		public virtual void  setSqlState(System.String sqlstate)
 		{
 			sqlState = sqlstate;
 		}
@@ -96,7 +96,7 @@ namespace com.selrorex.common
 		/// The sql state
 		/// </returns>
 		/// ================================================================================================
-		public override System.String getSqlState()
+		public virtual System.String getSqlState()
 		{
 			return sqlState;
 		}
@@ -109,7 +109,7 @@ namespace com.selrorex.common
 		/// The message.
 		/// </param>
 		/// ================================================================================================
-		public override void  setMessage(System.String message)
+		public virtual void  setMessage(System.String message)
 		{
 			msg = message;
 		}

@@ -72,7 +72,7 @@ namespace com.selrorex.common
 		/// rethrowing this exception.
 		/// </summary>
 		/// <param name="chain">The exception to use as a chained exception.</param>
-		public override void  setChainedException(java.lang.Throwable chain)
+		public virtual void  setChainedException(java.lang.Throwable chain)
 		{
 			// Replaces any earlier chain, including one given to a constructor, and null removes
 			// it.
@@ -83,7 +83,7 @@ namespace com.selrorex.common
 		/// Gets the object that caused this Exception.
 		/// </summary>
 		/// <returns>The object that caused this Exception.</returns>
-		public override java.lang.Throwable getChainedException()
+		public virtual java.lang.Throwable getChainedException()
 		{
 			return chainedException;
 		}

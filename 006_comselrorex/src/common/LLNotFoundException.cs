@@ -62,7 +62,7 @@ namespace com.selrorex.common
         /// Getter for classname attribute
         /// </summary>
         /// <returns>string representing the class name</returns>
-        public override System.String getClassName()
+        public virtual System.String getClassName()
         {
             return mClassName;
         }// end getClassName
@@ -72,7 +72,7 @@ namespace com.selrorex.common
         /// Getter for instance id attribute
         /// </summary>
         /// <returns>int reprsenting the instance id</returns>
-        public override int getInstanceId()
+        public virtual int getInstanceId()
         {
             return mInstanceId;
         }// end getInstanceId

@@ -48,7 +48,7 @@ namespace com.selrorex.common
 
 
 			// Get reference to root element.
-			Element rootElement = doc.getRootElement();
+			org.jdom.Element rootElement = doc.getRootElement();
 			
 			// Iterate thru elements, getting properties from <property> elements.
 			java.util.List propertyElements = rootElement.getChildren("property");
@@ -58,7 +58,7 @@ namespace com.selrorex.common
 				java.util.Iterator iter = propertyElements.iterator();
 				while (iter.hasNext())
 				{
-					Element element = (Element)iter.next();
+					org.jdom.Element element = (org.jdom.Element)iter.next();
 					if (null != element)
 					{
 						String name = element.getAttributeValue("name");

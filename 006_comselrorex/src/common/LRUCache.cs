@@ -99,7 +99,24 @@ namespace com.selrorex.common
 			logger.exiting("LRUCache", "put(String key, Object object)");
 		}
 		
-		private static com.selrorex.common.logging.Logger logger;
+		/// <summary>
+		/// Gets the object stored under the key, or null; its key becomes the most recently used.
+		/// </summary>
+		public override System.Object get(System.String key)
+		{
+			System.Object @object = iv_objectCache.get(key);
+			if (@object != null && iv_objectKeyQueue.remove(key))
+				iv_objectKeyQueue.addFirst(key);
+			return @object;
+		}
+		
+		public override void  remove(System.String key)
+		{
+			iv_objectKeyQueue.remove(key);
+			iv_objectCache.remove(key);
+		}
+		
+		private static com.selrorex.common.logging.Logger logger = com.selrorex.common.logging.Logger.getLogger("com.selrorex.common.LRUCache");
 		
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		public int iv_maxCacheSize;

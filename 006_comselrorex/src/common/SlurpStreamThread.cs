@@ -44,7 +44,7 @@ namespace com.selrorex.common
 			}
 		}
 		
-		public override java.lang.StringBuffer getResult()
+		public virtual java.lang.StringBuffer getResult()
 		{
 			// Before run creates the buffer, this returns a new empty one. Read the result after
 			// the thread ends to get every line.

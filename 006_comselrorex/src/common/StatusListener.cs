@@ -9,15 +9,6 @@ namespace com.selrorex.common
 	[JavaInterface]
 	public interface StatusListener : EventListener
 	{
-		[JavaFlags(25)]
-		static System.String COPYRIGHT
-		{
-			get
-			{
-				return "Copyright \x00a9 SelroRex, Inc. 1999 - 2003";
-			}
-			
-		}
 
 		/// <summary>
 		/// The callbacks cover the life of one status event: start, progress, a new maximum and
@@ -27,5 +18,10 @@ namespace com.selrorex.common
 		void  statusEventProgressed(StatusEvent se);
 		void  statusEventMaxUpdated(StatusEvent se);
 		void  statusEventFinished(StatusEvent se);
+	}
+
+	public static class StatusListener_Fields
+	{
+		public static System.String COPYRIGHT = "Copyright \x00a9 SelroRex, Inc. 1999 - 2003";
 	}
 }

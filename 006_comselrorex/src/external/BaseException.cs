@@ -153,5 +153,15 @@ namespace com.selrorex.external
 		/// </summary>
 		[JavaFlags(12)]
 		public static assetsource.IAssetTypeDefinitionRepository cv_IAssetTypeDefinitionRepository;
+		public static System.String DEFAULT_ADAPTER_CLASS = "com.selrorex.external.ServerInfoSOAPAdapter";
+		
+		/// <summary>
+		/// The implementation named by SERVERINFO_ADAPTER_CLASS_PROPERTY (default: the SOAP adapter),
+		/// set up with the properties.
+		/// </summary>
+		public static IServerInfo getServerInfo(java.util.Properties properties)
+		{
+			return (IServerInfo) AdapterFactory.getAdapter(properties, assetsource.AssetSourceConstants.SERVERINFO_ADAPTER_CLASS_PROPERTY, DEFAULT_ADAPTER_CLASS);
+		}
 	}
 }

@@ -21,6 +21,14 @@ namespace com.selrorex.common.fileio
 		public static System.String COPYRIGHT="@selrorex Copyright 2003";
 		private static Logger logger=Logger.getLogger("com.selrorex.common.assetcontrol.FileUtils");
 		private static FileUtils cv_fileUtils;
+
+		/// <summary>The shared instance (of FileUtilsNET).</summary>
+		public static FileUtils createFileUtils()
+		{
+			if (cv_fileUtils == null)
+				cv_fileUtils = new FileUtilsNET();
+			return cv_fileUtils;
+		}
 		
 		//-------------------------- instance methods --------------------------
 		public abstract java.io.File createTempFile(System.String prefix, System.String suffix);

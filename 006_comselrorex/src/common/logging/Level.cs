@@ -70,6 +70,17 @@ public class Level:java.io.Serializable
         }
         throw new java.lang.IllegalArgumentException(param + " is not a valid level value");    
     }
+    /// <summary>
+    /// Level of a name (any case) or number, as written in the logging properties; null or
+    /// unknown text gives INFO.
+    /// </summary>
+    public static Level parse(System.String name) {
+        if (name == null) return INFO;
+        Level level = (Level)getLevels().get(name.Trim().ToUpper());
+        int value;
+        if (level == null) level = int.TryParse(name.Trim(), out value) ? lookup(value) : INFO;
+        return level;
+    }
 	public sealed override System.String ToString()
 	{
 		return stringValue;

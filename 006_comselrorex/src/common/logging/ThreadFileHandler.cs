@@ -417,7 +417,7 @@ namespace com.selrorex.common.logging
 
 		/// <summary> Sets the flag whether or not to run the thread.</summary>
 		/// <param name="val"> true if the thread should execute</param>
-		public override void  setShouldRun(bool val)
+		public virtual void  setShouldRun(bool val)
 		{
 			shouldRun = val;
 		}

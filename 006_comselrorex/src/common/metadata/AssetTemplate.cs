@@ -517,7 +517,7 @@ public class AssetTemplate : java.io.Serializable
             // The whole reader is read into a string first. getDocument parses from that string,
             // so it must be set before getRoot is called.
             this.iv_template_string =
-                    com.selrorex.common.metadata.Helper.slurp(templateReader);
+                    com.selrorex.common.Helper.slurp(templateReader);
 
             Element root = this.getRoot();
             if (root == null)
@@ -537,7 +537,7 @@ public class AssetTemplate : java.io.Serializable
 
             // Template names may not contain the characters in INVALID_TEMPLATE_NAME_CHARS,
             // because the name is used as an identifier for the template.
-            if (!com.selrorex.common.metadata.Helper.isValidString(this.iv_name,
+            if (!com.selrorex.common.Helper.isValidString(this.iv_name,
                     com.selrorex.common.CommonConstants.INVALID_TEMPLATE_NAME_CHARS))
             {
                 throw new com.selrorex.common.metadata.MetadataSchemaConflictException(
@@ -549,7 +549,7 @@ public class AssetTemplate : java.io.Serializable
         }  // try
         catch (java.io.IOException ioe)
         {
-            throw new com.selrorex.common.metadata.LLException(
+            throw new com.selrorex.common.LLException(
                     "IOException caught while reading template Reader", ioe);
         }
     }
@@ -593,7 +593,7 @@ public class AssetTemplate : java.io.Serializable
         }
         else
         {
-            if (com.selrorex.common.metadata.Helper.equal(attrInfo.getInitialValue(), "true"))
+            if (com.selrorex.common.Helper.equal(attrInfo.getInitialValue(), "true"))
             {
                 return true;
             }

@@ -67,7 +67,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the value of the this attribute's type (as defined in the class AttributeType)
         /// </summary>
-        public override String getType()
+        public virtual String getType()
         {
             return attrInfo.getType();
         } //getType
@@ -75,7 +75,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the value of the isMandatory property
         /// </summary>
-        public override Boolean isMandatory()
+        public virtual Boolean isMandatory()
         {
             return attrInfo.isMandatory();
         } //isMandatory
@@ -83,7 +83,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the value of the isHidden property
         /// </summary>
-        public override Boolean isHidden()
+        public virtual Boolean isHidden()
         {
             return attrInfo.isHidden();
         } //isHidden
@@ -91,7 +91,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns true if this attribute has an empty (null or "") value.
         /// </summary>
-        public override Boolean isEmpty()
+        public virtual Boolean isEmpty()
         {
             String value = this.getValue();
             return ((value != null) && (value.Length > 0)) ? false : true;
@@ -100,7 +100,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the value of the isValueRequired property
         /// </summary>
-        public override Boolean isValueRequired()
+        public virtual Boolean isValueRequired()
         {
             return attrInfo.isValueRequired();
         } //isValueRequired
@@ -108,7 +108,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the value of the validValues property
         /// </summary>
-        public override java.util.Vector getValidValues()
+        public virtual java.util.Vector getValidValues()
         {
             return attrInfo.getValidValues();
         } //getValidValues
@@ -116,7 +116,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the value of the defaultValue property
         /// </summary>
-        public override String getInitialValue()
+        public virtual String getInitialValue()
         {
             return attrInfo.getInitialValue();
         } //getInitialValue
@@ -127,7 +127,7 @@ namespace com.selrorex.common.metadata
         /// </summary>
         /// 
         /// <exception cref="MetadataValueNotAllowedException">Thrown when an attempt was made to set a value that is not allowed, as defined by the vallidValues metadata.</exception>    
-        public override void setValueWithValidation(String value)
+        public virtual void setValueWithValidation(String value)
         {
             //  set the value of the attribute data if it is a valid value
             if (!this.attrInfo.isValidValue(value))
@@ -172,7 +172,7 @@ namespace com.selrorex.common.metadata
         /// Updates the status property value (i.e. valid or invalid) that is dependent on the value
         /// and metadata definition for this attribute.
         /// </summary>
-        public override Status updateStatus()
+        public virtual Status updateStatus()
         {
             // Emptiness takes priority over validity: a null or "" value is UNSPECIFIED even if
             // the metadata would reject it.
@@ -227,7 +227,7 @@ namespace com.selrorex.common.metadata
         /// Same as setValue but never notifies the parent element, even if the status changes; the
         /// document is still marked dirty.
         /// </summary>
-        public override void setValueNoNotification(String value)
+        public virtual void setValueNoNotification(String value)
         {                        
             base.setValue(value);                              
                         
@@ -243,7 +243,7 @@ namespace com.selrorex.common.metadata
         /// The dirty flag lives on the root element's ElementInfo; a detached attribute, an element
         /// outside a document, or a root without ElementInfo is silently ignored.
         /// </summary>
-        public override void setDocumentDirty()
+        public virtual void setDocumentDirty()
         {
             bool b = true;
             Element root;
@@ -273,7 +273,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the value of the attribute value classifier property
         /// </summary>
-        public override ValueClassifier getValueClassifier()
+        public virtual ValueClassifier getValueClassifier()
         {
             return this.attrInfo.getValueClassifier();
         } //getValueClassifier
@@ -281,7 +281,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the value of the isOrdinal property
         /// </summary>
-        public override Boolean isOrdinal()
+        public virtual Boolean isOrdinal()
         {
             return this.attrInfo.isOrdinal();
         } //isOrdinal
@@ -289,7 +289,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns true if this attribute is valid
         /// </summary>
-        public override Boolean isValid()
+        public virtual Boolean isValid()
         {
             return this.status.equals(Status.VALID);
         } //isValid
@@ -297,7 +297,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the value of the 'isUnique' property
         /// </summary>
-        public override Boolean isUnique()
+        public virtual Boolean isUnique()
         {
             // Always true, regardless of the metadata.
             return true;
@@ -306,7 +306,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the value of the isMultiLine property
         /// </summary>
-        public override Boolean isMultiLine()
+        public virtual Boolean isMultiLine()
         {
             return this.attrInfo.isMultiLine();
         } //isMultiLine
@@ -314,7 +314,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the value of the isFixed property
         /// </summary>
-        public override Boolean isFixed()
+        public virtual Boolean isFixed()
         {
             return this.attrInfo.isFixed();
         } //isFixed
@@ -322,7 +322,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the value of the maxLength
         /// </summary>
-        public override int getMaxLength()
+        public virtual int getMaxLength()
         {
             return attrInfo.getMaxLength();
         } //getMaxLength
@@ -330,7 +330,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the attribute's help text
         /// </summary>
-        public override String getHelpText()
+        public virtual String getHelpText()
         {
             return attrInfo.getHelpText();
         } //getHelpText
@@ -338,7 +338,7 @@ namespace com.selrorex.common.metadata
         /// <summary>
         /// Returns the schema type name of the AttributeInfo data that describes this attribute's metadata.
         /// </summary>
-        public override String getSchemaTypeName()
+        public virtual String getSchemaTypeName()
         {
             return attrInfo.getSchemaTypeName();
         } //getSchemaTypeName
@@ -347,12 +347,12 @@ namespace com.selrorex.common.metadata
         /// Returns the current value of the Attribute's status property.
         /// Attribute status values are defined in the Status class.
         /// </summary>
-        public override Status getStatus()
+        public virtual Status getStatus()
         {
             return status;
         } //getStatus
 
-        public override void init(AttributeInfo attrInfo) 
+        public virtual void init(AttributeInfo attrInfo) 
         {
 	    if (attrInfo == null)
 	    {
@@ -389,12 +389,12 @@ namespace com.selrorex.common.metadata
         //***********************************
         /** Additional getter/setters */        
 
-        public override void setMandatory(Boolean value)
+        public virtual void setMandatory(Boolean value)
         {
             attrInfo.setMandatory(value);
         }
 
-        public override void setOrdinal(Boolean value)
+        public virtual void setOrdinal(Boolean value)
         {
             attrInfo.setOrdinal(value);
         }
@@ -403,14 +403,14 @@ namespace com.selrorex.common.metadata
         /// Status is not recomputed here; call updateStatus afterwards. Passing null makes the
         /// metadata getters throw.
         /// </summary>
-        public override void setAttributeInfo(AttributeInfo attrInfo) {
+        public virtual void setAttributeInfo(AttributeInfo attrInfo) {
             this.attrInfo = attrInfo;
         }
 
         /** Returns the attribute's attrInfo. 
          *  Can return null if none was set. 
          */
-        public override AttributeInfo getAttributeInfo() {
+        public virtual AttributeInfo getAttributeInfo() {
             return attrInfo;
         }
 

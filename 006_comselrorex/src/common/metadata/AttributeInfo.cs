@@ -131,7 +131,7 @@ namespace com.selrorex.common.metadata
 					logger.finer("AttributeInfo.isValidValue() -- " + getName() + "=\"" + value_Renamed + "\" -- max length=" + maxLength);
 				}
 			}
-			else if (com.selrorex.common.metadata.Helper.equal(getType(), "decimal"))
+			else if (com.selrorex.common.Helper.equal(getType(), "decimal"))
 			{
 				result = Parse.isValidDecimal(value_Renamed);
 				if (!result)
@@ -142,7 +142,7 @@ namespace com.selrorex.common.metadata
 					}
 				}
 			}
-			else if (com.selrorex.common.metadata.Helper.equal(getType(), "date"))
+			else if (com.selrorex.common.Helper.equal(getType(), "date"))
 			{
 				result = Parse.isValidDate(value_Renamed);
 				if (!result)
@@ -153,7 +153,7 @@ namespace com.selrorex.common.metadata
 					}
 				}
 			}
-			else if (com.selrorex.common.metadata.Helper.equal(getType(), "dateTime"))
+			else if (com.selrorex.common.Helper.equal(getType(), "dateTime"))
 			{
 				result = Parse.isValidDateTime(value_Renamed);
 				if (!result)
@@ -422,7 +422,7 @@ namespace com.selrorex.common.metadata
 				
 				// An empty prefix gives the bare name. Example: prefix "x" with name "id" gives
 				// "x:id".
-				if (com.selrorex.common.metadata.Helper.isEmpty(prefix))
+				if (com.selrorex.common.Helper.isEmpty(prefix))
 				{
 					return name;
 				}

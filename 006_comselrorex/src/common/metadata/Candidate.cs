@@ -133,7 +133,7 @@ namespace com.selrorex.common.metadata
 
 			// Equal only when name, schema type name and cardinality all match; Helper.equal is
 			// used for each field.
-			if (!com.selrorex.common.metadata.Helper.equal(name, thatCandidate.getName()) || !com.selrorex.common.metadata.Helper.equal(schemaTypeName, thatCandidate.getSchemaTypeName()) || !com.selrorex.common.metadata.Helper.equal(cardinality, thatCandidate.getCardinality()))
+			if (!com.selrorex.common.Helper.equal(name, thatCandidate.getName()) || !com.selrorex.common.Helper.equal(schemaTypeName, thatCandidate.getSchemaTypeName()) || !com.selrorex.common.Helper.equal(cardinality, thatCandidate.getCardinality()))
 			{
 				return false;
 			}

@@ -40,6 +40,7 @@ public class Element : org.jdom.Element, com.selrorex.common.metadata.Item
    */
   private bool mandatory;
   private Status status;
+  private ElementInfo elementInfo;
 
   public static string COPYRIGHT = "Copyright (C) 2001-2004 Example Software, Inc. All Rights Reserved.";
 

@@ -9,15 +9,6 @@ namespace com.selrorex.common.metadata
 	[JavaInterface]
 	public interface Item
 	{
-		[JavaFlags(25)]
-		static System.String COPYRIGHT
-		{
-			get
-			{
-				return "Copyright \x00a9 SelroRex, Inc. 2002";
-			}
-			
-		}
 
 		System.String getName();
 		System.String getType();
@@ -42,5 +33,10 @@ namespace com.selrorex.common.metadata
 		/// Status of this item's value, together with isValid.
 		/// </summary>
 		com.selrorex.common.metadata.Status getStatus();
+	}
+
+	public static class Item_Fields
+	{
+		public static System.String COPYRIGHT = "Copyright \x00a9 SelroRex, Inc. 2002";
 	}
 }

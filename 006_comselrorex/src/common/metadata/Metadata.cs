@@ -3,7 +3,6 @@ namespace com.selrorex.common.metadata;
 using System;
 using System.ComponentModel;
 using org.jdom;
-using org.jdom.filter;
 using org.jdom.input;
 using org.jdom.output;
 using java.io;

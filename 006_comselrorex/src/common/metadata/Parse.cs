@@ -70,7 +70,7 @@ namespace com.selrorex.common.metadata
 
 		public static String NON_LLI_SCHEMA_NAME = "other-tree.xsi";
 		
-		private static Logger logger = LoggerBuilder.build( typeof(Parse) );
+		private static Logger logger = Logger.getLogger( typeof(Parse).FullName );
 		public static SAXBuilder builder = initBuilder();
 		private static SAXBuilder initBuilder()
 		{
@@ -923,22 +923,22 @@ namespace com.selrorex.common.metadata
       throw new StopAtRootElementException( "Finished parsing root element" );
     }
 
-    public override String getURI()
+    public virtual String getURI()
     {
       return( uri );
     }
     
-    public override String getLocalName()
+    public virtual String getLocalName()
     {
       return( localName );
     }
     
-    public override String getQName()
+    public virtual String getQName()
     {
       return( qName );
     }
     
-    public override org.xml.sax.Attributes getAtts()
+    public virtual org.xml.sax.Attributes getAtts()
     {
 			return( atts );
     }

@@ -9,9 +9,9 @@ namespace com.selrorex.common.metadata
 		
 		[com.ms.vjsharp.cor.JavaFlags(25)]
 		public static System.String COPYRIGHT;
-		public static Status VALID;
-		public static Status INVALID;
-		public static Status UNSPECIFIED;
+		public static Status VALID = new Status(0);
+		public static Status INVALID = new Status(1);
+		public static Status UNSPECIFIED = new Status(2);
 		
 		private int status;
 		

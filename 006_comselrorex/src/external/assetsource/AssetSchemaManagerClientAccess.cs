@@ -13,6 +13,16 @@ namespace com.selrorex.external.assetsource
 		/// </summary>
 		[com.ms.vjsharp.cor.JavaFlags(25)]
 		new public static System.String COPYRIGHT = "(c) Copyright Sample Vendor, Inc. 2001";
+		public static System.String DEFAULT_ADAPTER_CLASS = "com.selrorex.assetsource.client.AssetSchemaManagerSOAPAdapter";
+		
+		/// <summary>
+		/// The implementation named by ASSETSCHEMAMANAGER_ADAPTER_CLASS_PROPERTY (default: the SOAP
+		/// adapter), set up with the properties (which may be null).
+		/// </summary>
+		public static IAssetSchemaManager getAssetSchemaManager(java.util.Properties properties)
+		{
+			return (IAssetSchemaManager) com.selrorex.external.AdapterFactory.getAdapter(properties, AssetSourceConstants.ASSETSCHEMAMANAGER_ADAPTER_CLASS_PROPERTY, DEFAULT_ADAPTER_CLASS);
+		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;"), com.ms.vjsharp.cor.JavaFlags(32772)]
 		public virtual System.Object MemberwiseClone()
 		{

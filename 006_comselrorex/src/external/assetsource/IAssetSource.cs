@@ -8,24 +8,6 @@ namespace com.selrorex.external.assetsource
     [JavaInterface]
     public  interface IAssetSource
     {
-        [JavaFlags(25)]
-        static System.String EDITABLE_STATE
-        {
-            get
-            {
-                return "editable";
-            }
-
-        }
-        [JavaFlags(25)]
-        static System.String READONLY_STATE
-        {
-            get
-            {
-                return "readonly";
-            }
-
-        }
 
         System.String getAsset(System.String id);
         AssetIdentifier getAssetIdentifier(System.String id);
@@ -61,4 +43,10 @@ namespace com.selrorex.external.assetsource
         java.util.Collection getCompleteAssets();
         java.util.Collection getIncompleteAssets();
     }
+
+	public static class IAssetSource_Fields
+	{
+		public static System.String EDITABLE_STATE = "editable";
+		public static System.String READONLY_STATE = "readonly";
+	}
 }

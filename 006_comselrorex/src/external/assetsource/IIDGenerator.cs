@@ -7,19 +7,15 @@ namespace com.selrorex.external.assetsource
 	[JavaInterface]
 	public interface IIDGenerator
 	{
-		[JavaFlags(25)]
-		static System.String COPYRIGHT
-		{
-			get
-			{
-				return "Copyright \x00a9 SelroRex, Inc. 2001, 2002";
-			}
-			
-		}
 
 		/// <summary>
 		/// Produces an id from the given token.
 		/// </summary>
 		System.String generateId(System.String token);
+	}
+
+	public static class IIDGenerator_Fields
+	{
+		public static System.String COPYRIGHT = "Copyright \x00a9 SelroRex, Inc. 2001, 2002";
 	}
 }

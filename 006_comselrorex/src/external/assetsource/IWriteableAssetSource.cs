@@ -8,8 +8,6 @@ namespace com.selrorex.external.assetsource
 	[JavaInterface]
 	public interface IWriteableAssetSource : IAssetSource
 	{
-		[JavaFlags(25)]
-		static System.String COPYRIGHT;
 
 		[JavaThrownExceptions("1;com/selrorex/external/DuplicateException;")]
 		ArtifactOutputStream addArtifact(System.String assetId, System.String artifactId, com.selrorex.common.ContentType contentType, System.String fileName);
@@ -75,5 +73,10 @@ namespace com.selrorex.external.assetsource
 		/// asset.
 		/// </summary>
 		bool validateRelationship(System.String sourceAssetId, System.String targetAssetId, System.String relationshipName);
+	}
+
+	public static class IWriteableAssetSource_Fields
+	{
+		public static System.String COPYRIGHT;
 	}
 }

@@ -166,7 +166,7 @@ namespace com.selrorex.external.assetsource
 		/// <summary>
 		/// Not read by any member of this class.
 		/// </summary>
-		private static Logger logger = LoggerFactory.getLogger(typeof(com.selrorex.external.assetsource.WriteableAssetSourceClient).FullName);
+		private static Logger logger = Logger.getLogger(typeof(com.selrorex.external.assetsource.WriteableAssetSourceClient).FullName);
 
 		#endregion Constants
 	}

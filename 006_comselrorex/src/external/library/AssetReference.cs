@@ -72,7 +72,7 @@ namespace com.selrorex.external.library
 		/// <summary>
 		/// Not read by any member of this class.
 		/// </summary>
-		private static Logger logger = LoggerFactory.getLogger(typeof(com.selrorex.external.library.AssetReference).FullName);
+		private static Logger logger = Logger.getLogger(typeof(com.selrorex.external.library.AssetReference).FullName);
 		#endregion Constants
 	}
 }

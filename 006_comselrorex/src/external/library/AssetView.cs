@@ -71,7 +71,7 @@ namespace com.selrorex.external.library
 
 		[com.ms.vjsharp.cor.JavaFlags(25)]
 		public static string COPYRIGHT = "Copyright (c) SelroRex, Inc. 1999-2005.";
-		private static Logger logger = LoggerFactory.getLogger(typeof(com.selrorex.external.library.AssetView).FullName);
+		private static Logger logger = Logger.getLogger(typeof(com.selrorex.external.library.AssetView).FullName);
 		#endregion Constants
 	}
 }

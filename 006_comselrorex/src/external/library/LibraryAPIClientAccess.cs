@@ -11,6 +11,15 @@ namespace com.selrorex.external.library
 		{
 		}
 
+		/// <summary>
+		/// The library API implementation named by LIBRARYAPI_ADAPTER_CLASS_PROPERTY (default: the
+		/// SOAP adapter), set up with the properties.
+		/// </summary>
+		public static ILibraryAPI getLibraryAPI(java.util.Properties properties)
+		{
+			return (ILibraryAPI) com.selrorex.external.AdapterFactory.getAdapter(properties, LibraryConstants.LIBRARYAPI_ADAPTER_CLASS_PROPERTY, LibraryConstants.LIBRARYAPI_DEFAULT_ADAPTER_CLASS);
+		}
+
 		[com.ms.vjsharp.cor.JavaFlags(32772)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		public virtual System.Object MemberwiseClone()

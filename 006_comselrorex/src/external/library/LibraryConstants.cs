@@ -17,9 +17,9 @@ namespace com.selrorex.external.library
 		[com.ms.vjsharp.cor.JavaFlags(25)]
 		public static String LIBRARYAPI_PROPERTIES;
 		[com.ms.vjsharp.cor.JavaFlags(25)]
-		public static String LIBRARYAPI_ADAPTER_CLASS_PROPERTY;
+		public static String LIBRARYAPI_ADAPTER_CLASS_PROPERTY = "com/selrorex/library/libraryapi_class";
 		[com.ms.vjsharp.cor.JavaFlags(25)]
-		public static String LIBRARYAPI_DEFAULT_ADAPTER_CLASS;
+		public static String LIBRARYAPI_DEFAULT_ADAPTER_CLASS = "com.selrorex.library.client.LibraryAPISOAPAdapter";
 		[com.ms.vjsharp.cor.JavaFlags(25)]
 		public static String LIBRARYTRANSACTIONS_ADAPTER_CLASS_PROPERTY;
 		[com.ms.vjsharp.cor.JavaFlags(25)]

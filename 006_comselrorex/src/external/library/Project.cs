@@ -5,8 +5,6 @@ namespace com.selrorex.external.library
 	using System.Runtime.CompilerServices;
 	
 	using com.selrorex.common.logging;
-	using com.selrorex.util;
-	using com.selrorex.external.integrationdelegate;
 	
 	/// <summary>
 	/// Project is an OrgGroup with an active flag, manager and participant lists and the URN of its

@@ -7,8 +7,6 @@ namespace com.selrorex.external.library
 	using System.Collections;
 	
 	using com.selrorex.common.logging;
-	using com.selrorex.util;
-	using com.selrorex.external.integrationdelegate;
 	using com.selrorex.common;
 
 	/// <summary>

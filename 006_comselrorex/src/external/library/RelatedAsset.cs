@@ -6,8 +6,6 @@ namespace com.selrorex.external.library
 	using System.Runtime.CompilerServices;
 	
 	using com.selrorex.common.logging;
-	using com.selrorex.util;
-	using com.selrorex.external.integrationdelegate;
 	
 	/// <summary>
 	/// Reference from one asset to another, with the kind of link held in the relationship type

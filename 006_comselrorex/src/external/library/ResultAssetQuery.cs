@@ -5,8 +5,6 @@ namespace com.selrorex.external.library
 	using System.Runtime.CompilerServices;
 	
 	using com.selrorex.common.logging;
-	using com.selrorex.util;
-	using com.selrorex.external.integrationdelegate;
 	
 	/// <summary>
 	/// Saved search query with description and timestamps, on top of AssetQueryIdentifier.

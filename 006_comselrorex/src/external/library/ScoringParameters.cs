@@ -6,8 +6,6 @@ namespace com.selrorex.external.library
 	using System.Runtime.CompilerServices;
 	
 	using com.selrorex.common.logging;
-	using com.selrorex.util;
-	using com.selrorex.external.integrationdelegate;
 	
 	/// <summary>
 	/// Search scoring settings; all values start at 0 or false, with no range checks in the

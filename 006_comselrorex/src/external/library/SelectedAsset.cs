@@ -6,8 +6,6 @@ namespace com.selrorex.external.library
 	using System.Runtime.CompilerServices;
 	
 	using com.selrorex.common.logging;
-	using com.selrorex.util;
-	using com.selrorex.external.integrationdelegate;
 	
 	/// <summary>
 	/// Asset picked by a user; identity for Equals is the URN only, so name, version and validity

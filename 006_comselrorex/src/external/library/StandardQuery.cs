@@ -5,8 +5,6 @@ namespace com.selrorex.external.library
 	using System.Runtime.CompilerServices;
 	
 	using com.selrorex.common.logging;
-	using com.selrorex.util;
-	using com.selrorex.external.integrationdelegate;
 
 	/// <summary>
 	/// Free-text asset query; the flags pick which fields the text is matched against, and all

@@ -2,7 +2,6 @@ using System;
 
 namespace com.selrorex.external.library
 {
-	using com.ms.lang;
 
 	using com.selrorex.common.logging;
 
@@ -14,11 +13,7 @@ namespace com.selrorex.external.library
 	public class User:Entity, java.io.Serializable
 	{
 		public static System.String COPYRIGHT = com.selrorex.common.DevConstants.IBM_COPYRIGHT_NOTICE;
-		/// <summary>
-		/// Built once per type from a throwaway instance; that instance runs through init like any
-		/// other user.
-		/// </summary>
-		private static Logger logger = Logger.getLogger(new User());
+		private static Logger logger = Logger.getLogger(typeof(User).FullName);
 		public System.String mAccountName;
 		public System.String mPassword;
 		public System.String mEmail;

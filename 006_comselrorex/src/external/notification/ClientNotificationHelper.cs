@@ -2,7 +2,6 @@ using System;
 
 namespace com.selrorex.external.notification
 {
-	using com.ms.lang;
 
 	using com.selrorex.external.library;
 

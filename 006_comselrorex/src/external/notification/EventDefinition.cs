@@ -75,7 +75,7 @@ namespace com.selrorex.external.notification
 [JavaFlags(25)] 
 		public static EventPropertyDefinition EXCEPTION_PROPERTY_DEFINITION;
 [JavaFlags(25)] 
-		public static string ARTIFACTID_PROPERTY;
+		public static string ARTIFACTID_PROPERTY = "ARTIFACT_ID";
 [JavaFlags(25)] 
 		public static EventPropertyDefinition ARTIFACT_ID_PROPERTY_DEFINITION;
 [JavaFlags(25)] 
@@ -225,7 +225,7 @@ namespace com.selrorex.external.notification
 
             //Artifact Constants
 [JavaFlags(25)] 
-		public static string ARTIFACT_ACCESSED_EVENT;
+		public static string ARTIFACT_ACCESSED_EVENT = "ARTIFACT_ACCESSED";
 
             //Asset Acquisition Event constants
 [JavaFlags(25)] 
@@ -453,9 +453,9 @@ namespace com.selrorex.external.notification
 [JavaFlags(25)] 
 		public static string PROPERTY_NOT_SPECIFIED_VALUE;
 [JavaFlags(12)] 
-		public static java.util.ArrayList cv_eventDefinitionArray;
+		public static java.util.ArrayList cv_eventDefinitionArray = intializeEventDefinitions();
 [JavaFlags(12)] 
-		public static java.util.Hashtable cv_eventDefinitionMap;
+		public static java.util.Hashtable cv_eventDefinitionMap = intializeEventDefinitionMap();
 [JavaFlags(4)] 
 		public string iv_component;
 [JavaFlags(4)] 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using java.io;
 using com.selrorex.common.logging;
-using com.selrorex.common.util;
 
 namespace com.selrorex.common.metadata.asset
 {/** Artifact represents an artifactual unit of data
@@ -110,7 +109,7 @@ private System.String iv_el_name;
 /** The String representation of the artifact id attribute. */
 private System.String iv_id;
 
-    private static Logger logger = LogFactory.getLogger("com.selrorex.common.metadata.asset.Artifact");
+    private static Logger logger = Logger.getLogger("com.selrorex.common.metadata.asset.Artifact");
 
 
 	/**
@@ -186,10 +185,10 @@ public Artifact(Element artifact,AssetMetadata parent)
       // init always overwrites iv_source_filename, iv_file_type and iv_data_key, so calling it
       // again (as clear and readObject do) discards any values set through their setters.
       iv_element = artifact;
-      iv_name_attr = iv_element.getAttribute("name");
-      iv_type_attr = iv_element.getAttribute("type");
-      iv_reference_attr = iv_element.getAttribute("reference");
-      iv_id_attr = iv_element.getAttribute("id");
+      iv_name_attr = (Attribute) iv_element.getAttribute("name");
+      iv_type_attr = (Attribute) iv_element.getAttribute("type");
+      iv_reference_attr = (Attribute) iv_element.getAttribute("reference");
+      iv_id_attr = (Attribute) iv_element.getAttribute("id");
       iv_source_filename = "";
       iv_file_type = "";
       iv_data_key = null;
@@ -204,7 +203,7 @@ public virtual System.String getName()
 {
    // Re-reads the attribute on each call so a name attribute added or replaced on the element
    // after init is still seen.
-   iv_name_attr = iv_element.getAttribute("name");
+   iv_name_attr = (Attribute) iv_element.getAttribute("name");
    return iv_name_attr.getValue();
 }
 
@@ -240,7 +239,7 @@ public virtual System.String getCategory()
  */
 public virtual Item getCategoryItem()
 {
-  return new AttributeItem( iv_element.getAttribute("category") );
+  return new AttributeItem( (Attribute) iv_element.getAttribute("category") );
 }
 
 /** Set the category of this artifact.  The category
@@ -287,7 +286,7 @@ public virtual Containment getContainment()
  */
     public virtual Attribute getReferenceAttribute()
 {
-      iv_reference_attr = iv_element.getAttribute("reference");
+      iv_reference_attr = (Attribute) iv_element.getAttribute("reference");
       return iv_reference_attr;
 }
 
@@ -296,7 +295,7 @@ public virtual Containment getContainment()
  */
     public virtual Attribute getTypeAttribute()
 {
-      iv_type_attr = iv_element.getAttribute("type");
+      iv_type_attr = (Attribute) iv_element.getAttribute("type");
       return iv_type_attr;
 }
 
@@ -315,7 +314,7 @@ public virtual Containment getContainment()
  */
     public virtual Attribute getIdAttribute()
 {
-  Attribute id_attr = iv_element.getAttribute("id");
+  Attribute id_attr = (Attribute) iv_element.getAttribute("id");
   // When no id attribute exists, one is created with the value "" so callers always get an
   // Attribute; "" marks an id not yet assigned, as in a template.
   if (id_attr == null)
@@ -566,7 +565,7 @@ public virtual void clear()
   java.util.Iterator i = iv_element.getAttributes().iterator();
   while (i.hasNext())
   {
-	com.selrorex.common.metadata.asset.Attribute attr = (com.selrorex.common.metadata.asset.Attribute)i.next();
+	com.selrorex.common.metadata.Attribute attr = (com.selrorex.common.metadata.Attribute)i.next();
 	attr.setValue(attr.getInitialValue());
   }
   removeData();

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System;
-using com.selrorex.common.util;
 namespace com.selrorex.common.metadata.asset
 {/**
  * This class represents an identifier for an Artifact object.
@@ -127,6 +126,23 @@ public class ArtifactID
       // The integer is appended after the separator, so prefix "LL-data" and value 3 give
       // "LL-data-3".
       id = System.String.Concat(System.String.Concat(prefix , SEPARATOR ), value);
+    }
+
+    /** Construct an id from its string form: "LL-data-3" gives prefix "LL-data" and value 3;
+    an id without a number after the last separator has no prefix and the value -1.
+    @param id  The full id
+    */
+    public ArtifactID(System.String id)
+    {
+      initFields();
+      this.id = id;
+      int sep = (id == null) ? -1 : id.LastIndexOf(SEPARATOR);
+      int value;
+      if (sep > 0 && id.StartsWith(ARTIFACT_PREFIX + SEPARATOR) && System.Int32.TryParse(id.Substring(sep + 1), out value) && value >= 0)
+      {
+        prefix = id.Substring(0, sep);
+        intVal = value;
+      }
     }
 
     /** Returns the integer portion of this artifact id, or -1 is the value hasn't been determined.

@@ -1,7 +1,6 @@
 using System;
 using java.util;
 using java.io;
-using com.selrorex.common.util;
 using com.selrorex.common.metadata;
 
 namespace com.selrorex.common.metadata.asset

@@ -52,7 +52,7 @@ namespace com.selrorex.common.metadata.asset
 		public static int ARTIFACT_ID_MAX_LENGTH = 128;
 		public static int RELATIONSHIP_ROLENAME_MAX_LENGTH = 128;
 		
-		private static com.selrorex.common.logging.Logger logger = new com.selrorex.common.logging.Logger("com.selrorex.toolkit");
+		private static com.selrorex.common.logging.Logger logger = com.selrorex.common.logging.Logger.getLogger("com.selrorex.toolkit");
 		
 		/// <summary>
 		/// Custom serialization: the Element and Metadata fields are marked NonSerialized, so the

@@ -15,15 +15,15 @@ namespace com.selrorex.common.metadata.asset
 		[com.ms.vjsharp.cor.JavaFlags(25)]
 		public static System.String COPYRIGHT;
 		[com.ms.vjsharp.cor.JavaFlags(25)]
-		public static System.String TYPE_BY_VALUE;
+		public static System.String TYPE_BY_VALUE = "by-value";
 		[com.ms.vjsharp.cor.JavaFlags(25)]
-		public static System.String TYPE_BY_DESCRIPTION;
+		public static System.String TYPE_BY_DESCRIPTION = "by-description";
 		[com.ms.vjsharp.cor.JavaFlags(25)]
-		public static System.String TYPE_BY_REFERENCE;
-		public static Containment BY_VALUE;
-		public static Containment BY_REFERENCE;
-		public static Containment BY_DESCRIPTION;
-		public static Containment UNSPECIFIED;
+		public static System.String TYPE_BY_REFERENCE = "by-reference";
+		public static Containment BY_VALUE = new Containment("by-value");
+		public static Containment BY_REFERENCE = new Containment("by-reference");
+		public static Containment BY_DESCRIPTION = new Containment("by-description");
+		public static Containment UNSPECIFIED = new Containment("");
 		private System.String value;
 		
 		/// <summary> Protected constructor.</summary>

@@ -302,7 +302,7 @@ namespace com.selrorex.common.metadata.asset
 
 		// getter for internal Function.XML
 
-		public virtual Element getElement()
+		public virtual org.jdom.Element getElement()
 		{
 			return element;
 		}

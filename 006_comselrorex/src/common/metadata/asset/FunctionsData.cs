@@ -79,7 +79,7 @@ namespace com.selrorex.common.metadata.asset
 			{
 				// The schema-validating parser is used; a parse or validation error becomes an
 				// LLException that keeps the original as its cause.
-				iv_doc = com.selrorex.common.metadata.asset.XMLHelper.getValidatingBuilder(schemaFileName).build(functionsStream);
+				iv_doc = com.selrorex.common.XMLHelper.getValidatingBuilder(schemaFileName).build(functionsStream);
 			}
 			catch (org.jdom.JDOMException jde)
 			{

@@ -8,15 +8,6 @@ namespace com.selrorex.common.metadata.asset
 	[JavaInterface]
 	public interface Item
 	{
-		[JavaFlags(25)]
-		static System.String COPYRIGHT
-		{
-			get
-			{
-				return "Copyright \x00a9 SelroRex, Inc. 2002";
-			}
-			
-		}
 
 
 		Vector getValidValues();
@@ -38,5 +29,10 @@ namespace com.selrorex.common.metadata.asset
 		bool isMultiLine();
 
 
+	}
+
+	public static class Item_Fields
+	{
+		public static System.String COPYRIGHT = "Copyright \x00a9 SelroRex, Inc. 2002";
 	}
 }

@@ -4,9 +4,10 @@ using org.jdom;
 using com.ms.vjsharp.lang;
 using com.selrorex.common;
 using com.selrorex.common.logging;
-using Attribute = org.jdom.Attribute;
 
 namespace com.selrorex.common.metadata.asset {
+  using Element = org.jdom.Element;
+  using Attribute = org.jdom.Attribute;
   /// <summary>
   /// One link between an asset function and a reference-model function. All state lives in the JDOM
   /// element, so every getter and setter reads or writes its attributes directly, and the element

@@ -587,11 +587,10 @@ namespace com.selrorex.common.metadata.asset
 			if (logger.isLoggable(Level.FINER))
 				logger.entering(thisClassName, methodName);
 			// Every child of the root is treated as a mapping element, whatever its name.
-			System.Collections.IList mappingElemList = iv_root.getChildren();
-			System.Collections.IEnumerator iter = mappingElemList.GetEnumerator();
-			while (iter.MoveNext())
+			java.util.Iterator iter = iv_root.getChildren().iterator();
+			while (iter.hasNext())
 			{
-				org.jdom.Element mappingElem = (org.jdom.Element) iter.Current;
+				org.jdom.Element mappingElem = (org.jdom.Element) iter.next();
 				try
 				{
                     // A child that fails to parse is logged and skipped; the rest still load, so

@@ -28,7 +28,7 @@ namespace com.selrorex.common.metadata.asset
             this.init();
         }
 
-        public override void init()
+        public virtual void init()
         {
 			Containment containment = getContainment();
 			// Overview text is always held inline; any other containment is forced to BY_VALUE.

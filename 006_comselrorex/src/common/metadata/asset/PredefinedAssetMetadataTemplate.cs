@@ -39,7 +39,7 @@ namespace com.selrorex.common.metadata.asset
 		/// 
 		/// </param>
 		/// <throws>  MetadataSchemaConflictException if the generated template has a Classifier by the same name as a Predefined Classifier </throws>
-		public PredefinedAssetMetadataTemplate(System.IO.TextReader templateReader) : base(templateReader)
+		public PredefinedAssetMetadataTemplate(java.io.Reader templateReader) : base(templateReader)
 		{
 			// Set before fixAssetTypeDefinition so that step may define artifact minOccurs.
 			setAllowDefineArtifactMinOccurs(true);

@@ -289,7 +289,7 @@ namespace com.selrorex.common.metadata.asset
 		/// </summary>
 		/// <returns> the vector of valid relationship types
 		/// </returns>
-		public virtual System.Collections.ArrayList getValidRelationshipTypes()
+		public virtual java.util.Vector getValidRelationshipTypes()
 		{
 			Attribute a = (Attribute) iv_element.getAttribute("relationship-type");
 			return a.getValidValues();
@@ -348,15 +348,15 @@ namespace com.selrorex.common.metadata.asset
 		}
         //--------------------------------------------------------------------------
 		
-        public virtual System.Collections.ArrayList getContextNames()
+        public virtual java.util.Vector getContextNames()
         {
-            System.Collections.ArrayList retval = AssetTemplate.getContextNames(iv_element.getElementInfo());
+            java.util.Vector retval = AssetTemplate.getContextNames(iv_element.getElementInfo());
             // An empty list instead of null keeps display code from failing on a missing value.
             if (retval == null)
             {
                 // need to return empty vector instead of null to avoid null pointer
                 // exceptions in display routines
-                retval = new System.Collections.ArrayList();
+                retval = new java.util.Vector();
             }
             return retval;
         }

@@ -6,7 +6,7 @@ namespace com.selrorex.common.urlhandlers.dim
 	{
 		[com.ms.vjsharp.cor.JavaFlags(25)]
 		public static System.String COPYRIGHT;
-		private static System.String thisClassName;
+		private static System.String thisClassName = "com.selrorex.common.urlhandlers.dim.MerantDimensionsURLEncoder";
 		private static com.selrorex.common.logging.Logger logger;
 		
 		
@@ -30,7 +30,7 @@ namespace com.selrorex.common.urlhandlers.dim
 		private static System.String PARAMETER_ITEM_ID = "item_id";
 		
 		[com.ms.vjsharp.cor.JavaFlags(26)]
-		private static com.selrorex.common.CommonUtils utils;
+		private static com.selrorex.common.CommonUtils utils = com.selrorex.common.CommonUtils.create();
 
         public MerantDimensionsURLEncoder()
 		{

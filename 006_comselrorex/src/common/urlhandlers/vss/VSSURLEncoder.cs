@@ -6,7 +6,7 @@ namespace com.selrorex.common.urlhandlers.vss
 	{
 		[com.ms.vjsharp.cor.JavaFlags(25)]
 		public static System.String COPYRIGHT;
-		private static System.String thisClassName;
+		private static System.String thisClassName = "com.selrorex.common.urlhandlers.vss.VSSURLEncoder";
 		private static com.selrorex.common.logging.Logger logger;
 		
 		/// <summary> Protocol for VSS URLs = vss
@@ -51,7 +51,7 @@ namespace com.selrorex.common.urlhandlers.vss
 		private static System.String PARAMETER_CONTAINMENT = "containment";
 		
 		[com.ms.vjsharp.cor.JavaFlags(26)]
-		private static com.selrorex.common.CommonUtils utils;
+		private static com.selrorex.common.CommonUtils utils = com.selrorex.common.CommonUtils.create();
 
         public VSSURLEncoder()
 		{
