@@ -50,7 +50,7 @@ namespace com.selrorex.logidex.plugins.extensibility
 			printStackTrace(java.lang.System.err);
 		}
 
-		public override java.lang.Throwable getTargetException()
+		public virtual java.lang.Throwable getTargetException()
 		{
 			return chainedException;
 		}

@@ -12,6 +12,9 @@ namespace com.selrorex.logidex.plugins.extensibility
 		public const int BY_VALUE = 1;
 		public const int BY_REFERENCE = 2;
 		public const int BY_DESCRIPTION = 3;
+		public const int COMPOSITION_BY_VALUE = BY_VALUE;
+		public const int ABSTRACTION_BY_REFERENCE = BY_REFERENCE;
+		public const int DESCRIPTION_BY_DECRIPTION = BY_DESCRIPTION;
 		private int m_containtment;
 		private string m_reference;
 		private string m_category;

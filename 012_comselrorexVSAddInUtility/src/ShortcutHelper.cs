@@ -212,5 +212,17 @@ namespace com.selrorex.VSAddIn.Utility
 			// Shortcut.None.
 			return (Shortcut) hash[text];
 		}
+
+		/// <summary>
+		/// The text that maps to the shortcut, or an empty string when the table has none.
+		/// </summary>
+		internal static string getDisplayTitle(Shortcut shortcut)
+		{
+			foreach (DictionaryEntry entry in hash)
+			{
+				if ((Shortcut) entry.Value == shortcut) return (string) entry.Key;
+			}
+			return "";
+		}
 	}
 }
