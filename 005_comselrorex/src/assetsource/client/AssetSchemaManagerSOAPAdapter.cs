@@ -101,7 +101,7 @@ namespace com.selrorex.assetsource.client
 				java.util.Collection templateNames = new ArrayListImpl ();
 
 				com.selrorex.assetsource.stubs.AssetSchemaManager.AssetSchemaManagerWrapper
-					.wrapCompleteCaptureTemplates (o_templateNames, templateNames);
+					.wrapCompleteCaptureTemplates (o_templateNames, (ArrayListImpl) templateNames);
 				retiredCall = false;
 				return templateNames;
 			}
@@ -287,7 +287,7 @@ namespace com.selrorex.assetsource.client
 				java.util.Collection templateNames = new ArrayListImpl ();
 
 				com.selrorex.assetsource.stubs.AssetSchemaManager.AssetSchemaManagerWrapper
-					.wrapIndividualTemplates (o_templateNames, templateNames);
+					.wrapIndividualTemplates (o_templateNames, (ArrayListImpl) templateNames);
 
 				retiredCall = false;
 				return templateNames;

@@ -1256,7 +1256,7 @@ namespace com.selrorex.assetsource.client
 		/// <param name="fileName">Name of file being passed as artifact</param>
 		/// <param name="assetSource">The asset source containing the asset</param>
 		/// <returns>An artifact output stream so that artifacts can be added.</returns>
-		public ArtifactOutputStream addArtifact(String assetSourceId, String assetId,
+		public com.selrorex.external.assetsource.ArtifactOutputStream addArtifact(String assetSourceId, String assetId,
 			String artifactId, com.selrorex.common.ContentType contentType, String fileName,
 			IWriteableAssetSource assetSource) 
 		{
@@ -1367,7 +1367,7 @@ namespace com.selrorex.assetsource.client
 		/// <param name="fileName">Name of file being passed as artifact</param>
 		/// <param name="assetSource">The asset source containing the asset</param>
 		/// <returns>An artifact output stream so that artifacts can be updated.</returns>
-		public ArtifactOutputStream updateArtifact(String assetSourceId,
+		public com.selrorex.external.assetsource.ArtifactOutputStream updateArtifact(String assetSourceId,
 			String assetId, String artifactId, com.selrorex.common.ContentType contentType,
 			String fileName, IWriteableAssetSource assetSource) 
 		{

@@ -3,8 +3,6 @@ using java.util;
 using com.selrorex.external;
 using com.selrorex.external.assetsource;
 using com.selrorex.assetsource;
-using com.selrorex.external.propertyset;
-using com.selrorex.exception;
 using com.selrorex.assetsource.stubs.AssetStereotypeRepository;
 using com.selrorex.library.client;
 using com.selrorex.common;

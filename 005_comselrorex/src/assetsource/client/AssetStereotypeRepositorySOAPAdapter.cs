@@ -1,7 +1,6 @@
 using System;
 using com.selrorex.external.assetsource;
 using com.selrorex.external;
-using com.selrorex.exception;
 using com.selrorex.assetsource.stubs.AssetStereotypeRepository;
 using com.selrorex.library.client;
 using com.selrorex.common;
@@ -150,7 +149,7 @@ namespace com.selrorex.assetsource.client
 		/// <summary>
 		/// see com.selrorex.external.assetsource.IAssetStereotypeRepository
 		/// </summary>
-		public void create(AssetStereotype assetStereotype)
+		public void create(com.selrorex.external.assetsource.AssetStereotype assetStereotype)
 		{
 			try
 			{
@@ -189,7 +188,7 @@ namespace com.selrorex.assetsource.client
 		/// <summary>
 		/// see com.selrorex.external.assetsource.IAssetStereotypeRepository
 		/// </summary>
-		public AssetStereotype getAssetStereotype(string libraryId, string stereotypeName)
+		public com.selrorex.external.assetsource.AssetStereotype getAssetStereotype(string libraryId, string stereotypeName)
 		{
 			try
 			{
@@ -248,7 +247,7 @@ namespace com.selrorex.assetsource.client
 		/// <summary>
 		/// see com.selrorex.external.assetsource.IAssetStereotypeRepository
 		/// </summary>
-		public void update(AssetStereotype assetStereotype)
+		public void update(com.selrorex.external.assetsource.AssetStereotype assetStereotype)
 		{
 			try
 			{

@@ -1,8 +1,6 @@
 using System;
 using com.selrorex.external;
 using com.selrorex.external.assetsource;
-using com.selrorex.exception;
-using com.selrorex.external.propertyset;
 using com.selrorex.assetsource.stubs.AssetTypeDefinitionRepository;
 using com.selrorex.library.client;
 using java.util;
@@ -151,7 +149,7 @@ namespace com.selrorex.assetsource.client
 		/// <summary>
 		/// see com.selrorex.external.assetsource.IAssetTypeDefinitionRepository
 		/// </summary>
-		public AssetTypeDefinition getAssetTypeDefinition(string libraryId, string name)
+		public com.selrorex.external.assetsource.AssetTypeDefinition getAssetTypeDefinition(string libraryId, string name)
 		{
 			try
 			{
@@ -228,7 +226,7 @@ namespace com.selrorex.assetsource.client
 		/// <summary>
 		/// see com.selrorex.external.assetsource.IAssetTypeDefinitionRepository
 		/// </summary>
-		public void create(AssetTypeDefinition assetTypeDefinition)
+		public void create(com.selrorex.external.assetsource.AssetTypeDefinition assetTypeDefinition)
 		{
 			try
 			{
@@ -260,7 +258,7 @@ namespace com.selrorex.assetsource.client
 		/// <summary>
 		/// see com.selrorex.external.assetsource.IAssetTypeDefinitionRepository
 		/// </summary>
-		public void update(AssetTypeDefinition assetTypeDefinition)
+		public void update(com.selrorex.external.assetsource.AssetTypeDefinition assetTypeDefinition)
 		{
 			try
 			{

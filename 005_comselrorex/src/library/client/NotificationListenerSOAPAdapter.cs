@@ -38,7 +38,7 @@ namespace com.selrorex.library.client
 		/// <summary>
 		/// The event is encoded before sending.
 		/// </summary>
-		public void handleEvent(Event aEvent)
+		public void handleEvent(com.selrorex.external.notification.Event aEvent)
 		{
 			//handles the relevant encoding and decoding in the underlying stubs
 			m_NotificationListener.handleEvent(NotificationListenerWrapper.EncodeEvent(aEvent));

@@ -751,7 +751,7 @@ namespace com.selrorex.library.stubs.LibraryAPI
 			{
 				dest[i] = new ProjectUser();
 
-				dest[i].isProjectManager = src[i].isProjectManager;
+				dest[i].isProjectManager = src[i].isProjectManager();
 				dest[i].mAccountName = src[i].mAccountName;
 				dest[i].mEmail = src[i].mEmail;
 				dest[i].mFirstName = src[i].mFirstName;
@@ -1756,8 +1756,8 @@ namespace com.selrorex.library.stubs.LibraryAPI
 		{
 			ProjectUser dest = new ProjectUser();
 
-			dest.isAnonymous = src.isAnonymous;
-			dest.isProjectManager = src.isProjectManager;
+			dest.isAnonymous = src.isAnonymous();
+			dest.isProjectManager = src.isProjectManager();
 			dest.mAccountName = src.mAccountName;
 			dest.mEmail = src.mEmail;
 			dest.mFirstName= src.mFirstName;

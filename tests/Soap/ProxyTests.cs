@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+using ext = com.selrorex.external.library;
+using prx = com.selrorex.library.stubs.LibraryAPI;
+using Xunit;
+
+namespace Tests.Soap
+{
+    // Parts 010/005: every proxy's serializers build under Mono, and the wrapper keeps values both ways.
+    public class ProxyTests
+    {
+        [Theory]
+        [InlineData(typeof(prx.LibraryAPIClient))]
+        [InlineData(typeof(com.selrorex.library.stubs.NotificationListener.NotificationListenerClient))]
+        [InlineData(typeof(com.selrorex.assetsource.stubs.AssetTypeDefinitionRepository.AssetTypeDefinitionRepositoryClient))]
+        [InlineData(typeof(com.selrorex.assetsource.stubs.ServerInfo.ServerInfoClient))]
+        [InlineData(typeof(com.selrorex.assetsource.stubs.AssetStereotypeRepository.AssetStereotypeRepositoryClient))]
+        [InlineData(typeof(com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetSourceClientAPIClient))]
+        [InlineData(typeof(com.selrorex.assetsource.stubs.AssetSchemaManager.AssetSchemaManagerClient))]
+        [InlineData(typeof(com.selrorex.assetsource.stubs.AssetSourceListener.AssetSourceListenerClient))]
+        public void ProxyConstructs(Type proxy)
+        {
+            Assert.NotNull(Activator.CreateInstance(proxy));
+        }
+
+        private static T OverTheWire<T>(T value)
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(T));
+            StringWriter text = new StringWriter();
+            serializer.Serialize(text, value);
+            return (T)serializer.Deserialize(new StringReader(text.ToString()));
+        }
+
+        [Fact]
+        public void ClassifiedAssetTreeRoundTrip()
+        {
+            ext.ClassifiedAssetTree tree = new ext.ClassifiedAssetTree();
+            ext.ClassifierIntermediateNode platform = new ext.ClassifierIntermediateNode("platform", ".NET", ".NET", null);
+            platform.addNode(new ext.ClassifierLeafNode("vendor", "Acme", "Acme", platform));
+            tree.addNode(platform);
+
+            ext.ClassifiedAssetTree back = prx.LibraryAPIWrapper.DecodeClassifiedAssetTree(OverTheWire(prx.LibraryAPIWrapper.EncodeClassifiedAssetTree(tree)));
+
+            ext.ClassifierIntermediateNode top = (ext.ClassifierIntermediateNode)back.getChildNodes().get(0);
+            Assert.Equal("platform", top.getClassifierName());
+            Assert.Equal(".NET", top.getClassifierDisplayValue());
+            ext.ClassifierNode leaf = (ext.ClassifierNode)top.getChildNodes().get(0);
+            Assert.True(leaf.isLeaf());
+            Assert.Equal("vendor", leaf.getClassifierName());
+            Assert.Equal("Acme", leaf.getClassifierActualValue());
+            Assert.Same(top, leaf.getParentNode());
+        }
+
+        [Fact]
+        public void StandardQueryRoundTrip()
+        {
+            ext.StandardQuery query = new ext.StandardQuery();
+            query.setName("Converters");
+            query.setDescription("all converters");
+            query.setLibraryID("LIB-1");
+            query.setURN("Q-1");
+            query.setAssetNameSpecification("convert*");
+            query.setMatchAllTokens(true);
+            query.setQueryAssetNames(true);
+            query.setCreatedDate(1234567L);
+
+            ext.StandardQuery back = prx.LibraryAPIWrapper.DecodeTAQ(OverTheWire(prx.LibraryAPIWrapper.EncodeTAQ(query)));
+
+            Assert.Equal("Converters", back.getName());
+            Assert.Equal("all converters", back.getDescription());
+            Assert.Equal("LIB-1", back.getLibraryID());
+            Assert.Equal("Q-1", back.getURN());
+            Assert.Equal("convert*", back.getAssetNameSpecification());
+            Assert.True(back.getMatchAllTokens());
+            Assert.True(back.getQueryAssetNames());
+            Assert.False(back.getQueryArtifacts());
+            Assert.Equal(1234567L, back.getCreatedDate());
+        }
+    }
+}
