@@ -47,17 +47,17 @@ public class AssetTemplate : java.io.Serializable
 
     public static System.String TEMPLATE_ADD_CONTEXT_TAG = "addContext";
 
-    public static System.String LLI_DESCRIPTOR_PATH = "llem.lookupExportData";
+    public static System.String LLI_DESCRIPTOR_PATH = "/asset/selrorex-descriptor-group";
 
     public static System.String OTHER_DESCRIPTOR_PATH = "other.lookupExportData";
 
-    public static System.String LLI_DESCRIPTOR_GROUP_NAME = "LookupExportDataGroup";
+    public static System.String LLI_DESCRIPTOR_GROUP_NAME = "commonAssetCommon";
 
     public static System.String OTHER_DESCRIPTOR_GROUP_NAME = "OtherLookupExportDataGroup";
 
     public static System.String XSI_TYPE_ATTRIBUTE = "xsi:type";
 
-    public static System.String ASSET_PROFILE_NAME_ATTRIBUTE = "assetProfileName";
+    public static System.String ASSET_PROFILE_NAME_ATTRIBUTE = "asset-profile-name";
 
     public static System.String CLASSIFIER = "classifier";
 
@@ -124,19 +124,19 @@ public class AssetTemplate : java.io.Serializable
     public static System.String DEFINE_CLASSIFIER_HELP_TEXT_DEFAULT = "";
 
     // paths and schema types
-    public static System.String CLASSIFIER_PATH = CLASSIFIER;
+    public static System.String CLASSIFIER_PATH = LLI_DESCRIPTOR_PATH + "/" + CLASSIFIER;
 
-    public static System.String CLASSIFIER_SCHEMA_TYPE_NAME = "GenericClassifier";
+    public static System.String CLASSIFIER_SCHEMA_TYPE_NAME = CLASSIFIER;
 
-    public static System.String SOLUTION_PATH = "solution";
+    public static System.String SOLUTION_PATH = "/asset/solution";
 
-    public static System.String ARTIFACT_PATH = SOLUTION_PATH + "." + "artifact";
+    public static System.String ARTIFACT_PATH = SOLUTION_PATH + "/" + "artifact";
 
     public static System.String ARTIFACT = "artifact";
 
     public static System.String ARTIFACT_TAG = ARTIFACT;
 
-    public static System.String ARTIFACT_SCHEMA_TYPE_NAME = "GenericArtifact";
+    public static System.String ARTIFACT_SCHEMA_TYPE_NAME = ARTIFACT;
 
     //attributes
     public static System.String ARTIFACT_NAME_ATTRIBUTE = "name";
@@ -233,7 +233,7 @@ public class AssetTemplate : java.io.Serializable
 
     public static int DEFINE_ASSET_RELATIONSHIP_MIN_OCCURS_DEFAULT = 0;
 
-    public static int DEFINE_ASSET_RELATIONSHIP_MAX_OCCURS_DEFAULT = -1;
+    public static int DEFINE_ASSET_RELATIONSHIP_MAX_OCCURS_DEFAULT = Int32.MaxValue;
 
     public static System.String DEFINE_ASSET_RELATIONSHIP_HELP_TEXT_DEFAULT = "";
 
@@ -243,19 +243,19 @@ public class AssetTemplate : java.io.Serializable
 
     // paths and schema type names
 
-    public static System.String ASSET_PATH = "asset";
+    public static System.String ASSET_PATH = "/asset";
 
-    public static System.String RELATED_ASSET_TAG = "relatedAsset";
+    public static System.String RELATED_ASSET_TAG = "related-asset";
 
-    public static System.String RELATED_ASSET_PATH = ASSET_PATH + "." + RELATED_ASSET_TAG;
+    public static System.String RELATED_ASSET_PATH = ASSET_PATH + "/" + RELATED_ASSET_TAG;
 
-    public static System.String RELATED_ASSET_SCHEMA_TYPE_NAME = "StandardRelatedAsset";
+    public static System.String RELATED_ASSET_SCHEMA_TYPE_NAME = "relatedAsset";
 
     public static System.String RELATED_ASSET_NAME_ATTRIBUTE = DEFINE_ASSET_RELATIONSHIP_NAME;
 
     // attributes
 
-    public static System.String RELATED_ASSET_RELATIONSHIP_TYPE_ATTRIBUTE = DEFINE_ASSET_RELATIONSHIP_RELATIONSHIP_TYPE;
+    public static System.String RELATED_ASSET_RELATIONSHIP_TYPE_ATTRIBUTE = "relationship-type";
 
     // other template tags and attributes
     public static System.String TEMPLATE_NAME_ATTRIBUTE = "name";
@@ -2135,9 +2135,7 @@ public class AssetTemplate : java.io.Serializable
                 }
             }
 
-            // The max starts from the default of -1, not from the existing definition. Any numeric
-            // maxOccurs greater than -1 is therefore reported as an increase, and the definition
-            // keeps -1.
+            // The max starts from the default (unbounded), not from the existing definition.
             int cur_max = DEFINE_ASSET_RELATIONSHIP_MAX_OCCURS_DEFAULT;
             stringType = DEFINE_ASSET_RELATIONSHIP_MAX_OCCURS;
             strValue = e.getAttributeValue(stringType);

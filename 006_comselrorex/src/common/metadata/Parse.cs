@@ -66,7 +66,7 @@ namespace com.selrorex.common.metadata
 		public static String LLI_VALID_DESCRIPTOR_TYPES = "";
 		public static String LLI_VALID_DESCRIPTOR_TYPES_PATH = "";
 		
-		public static String NO_NAMESPACE_SCHEMA_LOCATION = "";
+		public static String NO_NAMESPACE_SCHEMA_LOCATION = "noNamespaceSchemaLocation";
 
 		public static String NON_LLI_SCHEMA_NAME = "other-tree.xsi";
 		

@@ -26,7 +26,7 @@ public abstract class AssetConstraintTemplate : AssetTemplate, java.io.Serializa
     
 
 public static System.String LOGIDEX_REFERENCE_MODEL_XML = "DMO-ref-model-cap-tool.xml";
-public static System.String ASSET_CONSTRAINT_TEMPLATE_SCHEMA = "CT";
+public static System.String ASSET_CONSTRAINT_TEMPLATE_SCHEMA = AssetDefinitionTemplate.ASSET_DEFINITION_TEMPLATE_SCHEMA;
 
 /// <summary>
 /// Subclasses decide whether the template is a submission template, which individual templates it

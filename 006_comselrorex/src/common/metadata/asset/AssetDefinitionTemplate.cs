@@ -14,7 +14,8 @@ namespace com.selrorex.common.metadata.asset
 		public static  String TEMPLATE_TARGET_SCHEMA_ATTRIBUTE = "targetschema";
 		public static  String DEFINE_CLASSIFIER_SCHEMA_TYPE_NAME = "define_classifier";
 		public static  String DEFINE_CLASSIFIER_ADD_VALUE_SCHEMA_TYPE_NAME = "add_value";
-        public static String ASSET_DEFINITION_TEMPLATE_SCHEMA;
+        /// <summary>Schema of the template documents, compiled in as the resource AssetTemplate.xsd.</summary>
+        public static String ASSET_DEFINITION_TEMPLATE_SCHEMA = new StreamReader(typeof(AssetDefinitionTemplate).Assembly.GetManifestResourceStream("com.selrorex.common.metadata.asset.AssetTemplate.xsd")).ReadToEnd();
 
 		public override String getAssetTemplateSchema()
 		{

@@ -9,11 +9,8 @@ namespace com.selrorex.common.metadata.asset
 	{
 		public static System.String COPYRIGHT = CopyrightInfo.COPYRIGHT_STRING_FULL;
 		
-		/// <summary>
-		/// Never assigned here, so getPredefinedAssetMetadataTemplate returns whatever other code
-		/// sets, or null.
-		/// </summary>
-		public static System.String PREDEFINED_ASSET_METADATA_TEMPLATE;
+		/// <summary>Compiled in as the resource PredefinedAssetMetadataTemplate.xml.</summary>
+		public static System.String PREDEFINED_ASSET_METADATA_TEMPLATE = new System.IO.StreamReader(typeof(PredefinedAssetMetadataTemplate).Assembly.GetManifestResourceStream("com.selrorex.common.metadata.asset.PredefinedAssetMetadataTemplate.xml")).ReadToEnd();
 		
 		
 		/// <summary> Get the predefined asset metadata template.
