@@ -80,7 +80,7 @@ namespace java.util
         Collection values();
     }
 
-    public abstract class AbstractCollection : Collection, System.Collections.IEnumerable
+    [global::System.Serializable] public abstract class AbstractCollection : Collection, System.Collections.IEnumerable
     {
         public abstract Iterator iterator();
         public abstract int size();
@@ -155,7 +155,7 @@ namespace java.util
         internal static string str(object o) { return o == null ? "null" : o.ToString(); }
     }
 
-    public abstract class AbstractList : AbstractCollection, List
+    [global::System.Serializable] public abstract class AbstractList : AbstractCollection, List
     {
         protected int modCount;
 
@@ -270,7 +270,7 @@ namespace java.util
         }
     }
 
-    public abstract class AbstractSet : AbstractCollection, Set
+    [global::System.Serializable] public abstract class AbstractSet : AbstractCollection, Set
     {
         public override bool Equals(object o)
         {

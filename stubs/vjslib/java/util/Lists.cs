@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace java.util
 {
-    public class ArrayList : AbstractList
+    [global::System.Serializable] public class ArrayList : AbstractList
     {
         private List<object> a;
 
@@ -36,7 +36,7 @@ namespace java.util
         public virtual void Add(object o) { add(o); }
     }
 
-    public class Vector : AbstractList
+    [global::System.Serializable] public class Vector : AbstractList
     {
         private List<object> a;
 
@@ -93,7 +93,7 @@ namespace java.util
         }
     }
 
-    public class LinkedList : AbstractList
+    [global::System.Serializable] public class LinkedList : AbstractList
     {
         private readonly List<object> a = new List<object>();
 

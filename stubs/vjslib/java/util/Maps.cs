@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace java.util
 {
     // Shared base of HashMap and Hashtable here (in Java, Hashtable derives from Dictionary).
-    public abstract class AbstractMap : Map
+    [global::System.Serializable] public abstract class AbstractMap : Map
     {
         private static readonly object NullKey = new object();
         private readonly Dictionary<object, object> d = new Dictionary<object, object>();
@@ -125,7 +125,7 @@ namespace java.util
         }
     }
 
-    public class HashMap : AbstractMap
+    [global::System.Serializable] public class HashMap : AbstractMap
     {
         public HashMap() { }
         public HashMap(int initialCapacity) { }
@@ -133,7 +133,7 @@ namespace java.util
     }
 
     // Rejects null keys and values, as Java's Hashtable does.
-    public class Hashtable : AbstractMap
+    [global::System.Serializable] public class Hashtable : AbstractMap
     {
         public Hashtable() { }
         public Hashtable(int initialCapacity) { }
@@ -157,7 +157,7 @@ namespace java.util
         public virtual Enumeration elements() { return new SnapshotIterator(valueArray(), null); }
     }
 
-    public class HashSet : AbstractSet
+    [global::System.Serializable] public class HashSet : AbstractSet
     {
         private readonly HashMap m = new HashMap();
 

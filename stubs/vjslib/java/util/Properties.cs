@@ -3,7 +3,7 @@ using System.Text;
 
 namespace java.util
 {
-    public class Properties : Hashtable
+    [global::System.Serializable] public class Properties : Hashtable
     {
         private readonly Properties defaults;
 

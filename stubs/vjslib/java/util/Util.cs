@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace java.util
 {
-    public class StringTokenizer : Enumeration
+    [global::System.Serializable] public class StringTokenizer : Enumeration
     {
         private readonly string str, delims;
         private readonly bool returnDelims;
@@ -48,7 +48,7 @@ namespace java.util
     }
 
     // Milliseconds since 1970-01-01 UTC, as in Java.
-    public class Date
+    [global::System.Serializable] public class Date
     {
         private readonly long time;
 
@@ -77,7 +77,7 @@ namespace java.util
         }
     }
 
-    public class EventObject
+    [global::System.Serializable] public class EventObject
     {
         private readonly object source;
         public EventObject(object source)
@@ -89,7 +89,7 @@ namespace java.util
         public override string ToString() { return GetType().FullName + "[source=" + source + "]"; }
     }
 
-    public class TimeZone
+    [global::System.Serializable] public class TimeZone
     {
         private readonly TimeZoneInfo zone;
         private TimeZone(TimeZoneInfo zone) { this.zone = zone; }
@@ -119,7 +119,7 @@ namespace java.util
         }
     }
 
-    public sealed class Locale
+    [global::System.Serializable] public sealed class Locale
     {
         private readonly CultureInfo culture;
         private Locale(CultureInfo culture) { this.culture = culture; }
@@ -130,7 +130,7 @@ namespace java.util
         public override string ToString() { return culture.Name.Replace('-', '_'); }
     }
 
-    public abstract class Calendar
+    [global::System.Serializable] public abstract class Calendar
     {
         private long time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 
@@ -139,7 +139,7 @@ namespace java.util
         public void setTime(Date date) { time = date.getTime(); }
     }
 
-    public class GregorianCalendar : Calendar
+    [global::System.Serializable] public class GregorianCalendar : Calendar
     {
         public GregorianCalendar(TimeZone zone, Locale locale) { }
     }
