@@ -226,6 +226,7 @@ namespace com.selrorex.authentication
                     Console.WriteLine("\r\nResponse stream received");
                     ch = new char[256];
                     cRecv = responseReader.Read(ch, 0, 256);
+                    urlResponse.Close();
                 }
                 catch (WebException)
                 {
