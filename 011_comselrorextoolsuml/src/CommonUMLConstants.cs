@@ -2,6 +2,9 @@ namespace com.selrorex.tools.uml
 {
 public interface CommonUMLConstants
 {
+}
+public static class CommonUMLConstants_Fields
+{
 	public static string COPYRIGHT = "Permission granted to SelroRex, Inc to use this code for" +
 		"the sole purpose of enhancing Logidex DRM project.  It is not to be" +
 		"distributed or used outside of the Logidex-DRM project.     Sam Sample 03/30/01";

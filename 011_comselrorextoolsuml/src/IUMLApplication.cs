@@ -6,12 +6,6 @@ namespace com.selrorex.tools.uml
 	 */
 	public interface IUMLApplication
 	{
-		public static String COPYRIGHT;
-		/// <summary>
-		/// Separator used inside qualified names, as in the "root::remotedata::remotedata" form
-		/// that findPackageByQualifiedName accepts.
-		/// </summary>
-		public static String PACKAGE_DELIMINATOR;
 
 		/** 
 		 * Quit the Modeler Application.
@@ -91,5 +85,14 @@ namespace com.selrorex.tools.uml
 		 * Release the handle to the UML Application.
 		 */
 		public void release();
+	}
+	public static class IUMLApplication_Fields
+	{
+		public static String COPYRIGHT;
+		/// <summary>
+		/// Separator used inside qualified names, as in the "root::remotedata::remotedata" form
+		/// that findPackageByQualifiedName accepts.
+		/// </summary>
+		public static String PACKAGE_DELIMINATOR;
 	}
 }

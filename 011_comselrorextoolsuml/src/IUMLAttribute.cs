@@ -10,11 +10,14 @@ namespace com.selrorex.tools.uml
 		/// Attributes come back from IUMLClass.getAttributes, and getType gives their type name as
 		/// a String, not as a class object.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/** 
 		 * Return the type of the attribute.
 		 */
 		public String getType();
+	}
+	public static class IUMLAttribute_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

@@ -11,7 +11,6 @@ namespace com.selrorex.tools.uml
 		/// Most queries below treat this class as the top of the walk and return java.util
 		/// Collections, not .NET collections.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/* following functions are called relative to this object as the top, ie "this" is the top */
 
@@ -124,5 +123,9 @@ namespace com.selrorex.tools.uml
 		 *  Returns the collection of any Fundamental Types that this class references.
 		 */
 		public Collection getComponentSpecFundamentalTypes(IUMLModel mdl);
+	}
+	public static class IUMLClass_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

@@ -10,7 +10,6 @@ namespace com.selrorex.tools.uml
 		/// A class diagram is found by ID or added under a package, and activate only brings it
 		/// forward in the modeler.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/* followings are called relative to this object as the top, ie "this" is the top */
 
@@ -18,5 +17,9 @@ namespace com.selrorex.tools.uml
 		 * Show this diagram to bring it to the forefront of the model explorer.
 		 */
 		public void activate();
+	}
+	public static class IUMLClassDiagram_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

@@ -10,6 +10,9 @@ namespace com.selrorex.tools.uml
 		/// Components are created through IUMLModel.addComponent, which always places the new
 		/// component in a component diagram.
 		/// </summary>
+	}
+	public static class IUMLComponent_Fields
+	{
 		public static String COPYRIGHT;
 	}
 }

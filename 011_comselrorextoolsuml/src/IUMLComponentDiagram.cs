@@ -11,7 +11,6 @@ namespace com.selrorex.tools.uml
 		/// The getDataTypes, getFundamentalTypes and getOperations queries take the model, because
 		/// the items they report are looked up there and not only in the diagram.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/* followings are called relative to this object as the top, ie "this" is the top */
 
@@ -60,5 +59,9 @@ namespace com.selrorex.tools.uml
 		 * CSS either directly or through a class.
 		 */
 		public Collection getOperations(IUMLModel mdl);
+	}
+	public static class IUMLComponentDiagram_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

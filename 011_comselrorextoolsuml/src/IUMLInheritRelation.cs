@@ -10,6 +10,9 @@ namespace com.selrorex.tools.uml
 		/// An inherit relation has no members beyond IUMLRelation; getInheritRelations on a class
 		/// returns these.
 		/// </summary>
+	}
+	public static class IUMLInheritRelation_Fields
+	{
 		public static String COPYRIGHT;
 	}
 }

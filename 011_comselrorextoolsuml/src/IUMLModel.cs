@@ -13,7 +13,6 @@ namespace com.selrorex.tools.uml
 		/// UniqueIdNotFound, the name lookups to throw NameNotFoundException or return null, and
 		/// findComponent returns null. Callers should handle both outcomes.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/** 
 		 * Return the class having the specified UniqueID.
@@ -213,5 +212,9 @@ namespace com.selrorex.tools.uml
 		 * value for the IUMLPackage that defines the component spec software library.
 		 */
 		public String getLibraryName(IUMLPackage pkg);
+	}
+	public static class IUMLModel_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

@@ -10,7 +10,6 @@ namespace com.selrorex.tools.uml
 		/// Custom properties added here apply across the model, one set for classes and one for
 		/// operations. To set a value on a single object, use IUMLObject.overrideProperty.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/* following functions are called relative to this object as the top, ie "this" is the top */
 
@@ -27,5 +26,9 @@ namespace com.selrorex.tools.uml
 		 * @param theValue the value of the property.
 		 */
 		public void addOperationProperty(String theProperty, String theValue);
+	}
+	public static class IUMLModelProperties_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

@@ -10,7 +10,6 @@ namespace com.selrorex.tools.uml
 		/// Every node in the model carries a unique ID. IUMLModel.findWithID looks nodes up by that
 		/// ID, and convertToIUMLObjects maps arrays of such IDs back to objects.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/** 
 		 * Return the name of the UML object.
@@ -60,5 +59,9 @@ namespace com.selrorex.tools.uml
 		 * if it was a new property
 		 */
 		public bool overrideProperty(String theProperty, String theValue);
+	}
+	public static class IUMLObject_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

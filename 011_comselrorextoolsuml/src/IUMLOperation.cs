@@ -11,7 +11,6 @@ namespace com.selrorex.tools.uml
 		/// Operations are compared by signature, not by name, so two overloads sharing a name are
 		/// still distinct.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/** 
 		 * Return the parameters that form the signature of the operation.
@@ -42,5 +41,9 @@ namespace com.selrorex.tools.uml
 		 * @return bool true if the signature is the same, false if not
 		 */
 		public bool sameSignatureAs(IUMLOperation theOp);
+	}
+	public static class IUMLOperation_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

@@ -11,7 +11,6 @@ namespace com.selrorex.tools.uml
 		/// A package is backed by a file, given by getFileName. getTimeStamp and isChanged on the
 		/// model track those files through their last-modified times.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/** 
 		 * Adds a new class diagram in the model below the package.
@@ -41,5 +40,9 @@ namespace com.selrorex.tools.uml
 		 * Return the parent of this UML package
 		 */
 		public IUMLPackage getParentPackage();
+	}
+	public static class IUMLPackage_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

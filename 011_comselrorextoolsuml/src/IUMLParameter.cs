@@ -10,11 +10,14 @@ namespace com.selrorex.tools.uml
 		/// Parameters come back from IUMLOperation.getParameters, and getType gives their type name
 		/// as a String.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/** 
 		 * Return the type of the parameter.
 		 */
 		public String getType();
+	}
+	public static class IUMLParameter_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

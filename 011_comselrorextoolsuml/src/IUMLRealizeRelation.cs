@@ -10,6 +10,9 @@ namespace com.selrorex.tools.uml
 		/// A realize relation has no members beyond IUMLRelation; setRealizeRelation on a class
 		/// creates one toward an interface class.
 		/// </summary>
+	}
+	public static class IUMLRealizeRelation_Fields
+	{
 		public static String COPYRIGHT;
 	}
 }

@@ -10,7 +10,6 @@ namespace com.selrorex.tools.uml
 		/// A relation line runs from its client to its supplier. Check hasClient or hasSupplier
 		/// before reading either end, because an end can be absent.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/** 
 		 * Return the client of the relation, the source of the relation line.
@@ -39,5 +38,9 @@ namespace com.selrorex.tools.uml
 		 * @return bool true if the relation has a supplier class associated with it
 		 */
 		public bool hasSupplier();
+	}
+	public static class IUMLRelation_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

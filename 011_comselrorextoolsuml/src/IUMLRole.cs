@@ -9,7 +9,6 @@ namespace com.selrorex.tools.uml
 		/// <summary>
 		/// getQualifiedClassName returns a qualified class name, not the role's own name.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/** 
 		 * Return the name of the class of the role.
@@ -22,5 +21,9 @@ namespace com.selrorex.tools.uml
 		 * @return bool true if the role is a navigable role from it's parent class, false if not
 		 */
 		public bool isNavigable();
+	}
+	public static class IUMLRole_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

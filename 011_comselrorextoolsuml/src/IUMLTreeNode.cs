@@ -10,7 +10,6 @@ namespace com.selrorex.tools.uml
 		/// Children are reached by index, from 0 up to getChildCount minus one, and getIndexOfChild
 		/// gives the reverse mapping.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/** 
 		 * Return the child at the specified index
@@ -26,5 +25,9 @@ namespace com.selrorex.tools.uml
 		 * Return the index of the child object.
 		 */
 		public int getIndexOfChild(Object child);
+	}
+	public static class IUMLTreeNode_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

@@ -10,7 +10,6 @@ namespace com.selrorex.tools.uml
 		/// Only classes and operations implement this writable form; models and packages are
 		/// read-only trees.
 		/// </summary>
-		public static String COPYRIGHT;
 
 		/** 
 		 * Set the specified object to be a child.
@@ -26,5 +25,9 @@ namespace com.selrorex.tools.uml
 		 * Remove all children from this parent node.
 		 */
 		public void removeAllChildren();
+	}
+	public static class IUMLWriteableTreeNode_Fields
+	{
+		public static String COPYRIGHT;
 	}
 }

@@ -40,10 +40,18 @@ public static string COPYRIGHT = "Permission granted to SelroRex, Inc to use thi
   }
   
   /// <summary>
-  /// Always returns null.
+  /// The class of that name in the loaded assemblies.
   /// </summary>
   public virtual java.lang.Class findClass(string name) {
-    return null;
+    return java.lang.Class.forName(name);
+  }
+  
+  /// <summary>
+  /// A new instance of the IUMLApplication implementation in the load path.
+  /// </summary>
+  public virtual IUMLApplication loadUMLApplication()
+  {
+    return (IUMLApplication) findClass(getImplementationClass("com.selrorex.tools.uml.IUMLApplication")).newInstance();
   }
   
   public new virtual object MemberwiseClone()

@@ -8,7 +8,6 @@ namespace com.selrorex.automation
 	/// </summary>
 	public interface AssetSource
 	{
-		public static readonly string COPYRIGHT = "Copyright 2000 Example Software, Inc. All Rights Reserved";
 		
 		///<summary>
 		/// Retrieve the asset from the repository. The asset is returned as an object.
@@ -234,5 +233,9 @@ namespace com.selrorex.automation
 		///<exception cref="AssetSourceException">If there was a problem getting the asset out of the repository</exception>
 		///<exception cref="IOException">If the publishTemplate type is different than this asset source type.  It should either be a java class or a .xml/XMTP file.</exception>
 		String[] validateForPublish(String assetId, java.io.File publishTemplate);
+	}
+	public static class AssetSource_Fields
+	{
+		public static readonly string COPYRIGHT = "Copyright 2000 Example Software, Inc. All Rights Reserved";
 	}
 }

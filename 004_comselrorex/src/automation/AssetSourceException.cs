@@ -88,7 +88,7 @@ namespace com.selrorex.automation
             }
         }
 
-        public override string dumpException()
+        public virtual string dumpException()
         {
             string text = Helper.dumpException(this);
             Throwable throwable = this.throwable;

@@ -29,23 +29,23 @@ namespace com.selrorex.automation
         private java.util.Properties iv_props;
         private org.jdom.Element element;
         [com.ms.vjsharp.cor.JavaFlags(26)]
-        private static string TOP_ELEMENT;
+        private static string TOP_ELEMENT = "connection";
         [com.ms.vjsharp.cor.JavaFlags(26)]
-        private static string ATTR_CONN_NAME;
+        private static string ATTR_CONN_NAME = "name";
         [com.ms.vjsharp.cor.JavaFlags(26)]
-        private static string ATTR_HOST;
+        private static string ATTR_HOST = "host";
         [com.ms.vjsharp.cor.JavaFlags(26)]
-        private static string ATTR_LIB;
+        private static string ATTR_LIB = "library";
         [com.ms.vjsharp.cor.JavaFlags(26)]
-        private static string ATTR_AUTHENTICATOR;
+        private static string ATTR_AUTHENTICATOR = "authenticator";
         [com.ms.vjsharp.cor.JavaFlags(26)]
-        private static string ATTR_USER;
+        private static string ATTR_USER = "user";
         [com.ms.vjsharp.cor.JavaFlags(26)]
-        private static string ATTR_PASSWORD;
-        public static string ERIGHTS_AUTHENTICATOR;
-        public static string NETPOINT_AUTHENTICATOR;
-        public static string ACTIVEDIRECTORY_AUTHENTICATOR;
-        public static string LDAP_AUTHENTICATOR;
+        private static string ATTR_PASSWORD = "password";
+        public static string ERIGHTS_AUTHENTICATOR = "ERIGHTS_AUTHENTICATOR";
+        public static string NETPOINT_AUTHENTICATOR = "NETPOINT_AUTHENTICATOR";
+        public static string ACTIVEDIRECTORY_AUTHENTICATOR = "ACTIVEDIRECTORY_AUTHENTICATOR";
+        public static string LDAP_AUTHENTICATOR = "LDAP_AUTHENTICATOR";
         private string iv_password;
         [com.ms.vjsharp.cor.JavaFlags(4)]
         public com.selrorex.common.logging.Logger logger;
@@ -55,8 +55,8 @@ namespace com.selrorex.automation
         public bool loggedIn;
         [com.ms.vjsharp.cor.JavaFlags(0)]
         public bool passwordSaved;
-        private static string thisClassName;
-        private static string CONNECTIONNAME;
+        private static string thisClassName = "com.selrorex.automation.Connection";
+        private static string CONNECTIONNAME = "connectionname";
 
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;com/selrorex/automation/ConnectionException;")]
         public Connection ( string connectionName, string hostURL, string libraryName, string userId, string authenticator ) 

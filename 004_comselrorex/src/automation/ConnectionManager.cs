@@ -4,7 +4,6 @@ using java.io;
 using org.jdom;
 using org.jdom.input;
 using org.jdom.output;
-using org.jdom.xpath;
 using com.selrorex.common;
 using com.selrorex.common.logging;
 using com.selrorex.tools.utilities;

@@ -112,6 +112,11 @@ namespace com.selrorex.tools.uml.logidexdrm
 			// exist.
 			return iv_model;
 		}
+		/// <summary>  The model opened last, or null. </summary>
+		public virtual IUMLModel getCurrentModel()
+		{
+			return iv_model;
+		}
 		/// <method>    saveAs </method>
 		/// <summary>  method to save model as file
 		/// 

@@ -9,6 +9,9 @@ namespace com.selrorex.tools.uml.logidexdrm
 	/// </summary>
 	public interface UMLConstants
 	{
+	}
+	public static class UMLConstants_Fields
+	{
 		/* IUMLComponentDiagram constants */
 
 		/* element names - first level */

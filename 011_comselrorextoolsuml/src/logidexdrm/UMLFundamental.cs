@@ -4,8 +4,6 @@ namespace com.selrorex.tools.uml.logidexdrm {
    using com.ms.vjsharp.cor;
    using com.ms.vjsharp.lang;
    using com.selrorex.common;
-   using com.selrorex.lgx.common;
-   using com.selrorex.lgx.common.dialog;
    using com.selrorex.tools.uml;
    using com.selrorex.tools.utilities.log;
    

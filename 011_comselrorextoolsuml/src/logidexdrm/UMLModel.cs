@@ -5,8 +5,6 @@ namespace com.selrorex.tools.uml.logidexdrm {
    using com.ms.vjsharp.cor;
    using com.ms.vjsharp.lang;
    using com.selrorex.common;
-   using com.selrorex.lgx.common.dialog;
-   using com.selrorex.lgx.common;
    using com.selrorex.tools.uml;
    using com.selrorex.tools.utilities.log;
    
@@ -134,6 +132,15 @@ namespace com.selrorex.tools.uml.logidexdrm {
          iv_pkg_elms = null;
          iv_modelXMLFileName = null;
          iv_fundamentalClsList = new UMLModel.FundamentalClassList(this);
+      }
+      
+      /// <summary> Reads the model XML file; its first package is the drm package. </summary>
+      public UMLModel(java.io.File theModelXMLFile) {
+         InstanceHelper();
+         iv_modelXMLFileName = theModelXMLFile.getAbsolutePath();
+         iv_doc = new org.jdom.input.SAXBuilder(false).build(theModelXMLFile);
+         iv_root = iv_doc.getRootElement();
+         iv_drmPkg = (UMLPackage) getTopPackage();
       }
       
       /// <summary>

@@ -67,7 +67,7 @@ namespace com.selrorex.automation.asset
         /// File separator used when building the destination path.
         /// </summary>
         [JavaFlags(8)]
-        public static string fs;
+        public static string fs = java.lang.System.getProperty("file.separator");
 
         /**
          * is this ArtifactData a local representation

@@ -12,7 +12,7 @@ namespace com.selrorex.automation.asset
 
 		private static com.selrorex.common.logging.Logger logger;
 
-		private static System.String fs;
+		private static System.String fs = java.lang.System.getProperty("file.separator");
 
 		private System.String iv_libraryId;
 
@@ -105,6 +105,7 @@ namespace com.selrorex.automation.asset
 			{
 				this.iv_properties = assetsourceConnection.getAsProperties();
 				this.iv_libraryId = assetsourceConnection.getLibraryId();
+				this.iv_connection = assetsourceConnection;
 				// A null or whitespace-only template name selects the library's definition
 				// template instead of a named constraint template.
 				if (constraintTemplateName == null || constraintTemplateName.Trim().Equals(""))
@@ -173,6 +174,7 @@ namespace com.selrorex.automation.asset
 			{
 				this.iv_properties = assetsourceConnection.getAsProperties();
 				this.iv_libraryId = assetsourceConnection.getLibraryId();
+				this.iv_connection = assetsourceConnection;
 				if (constraintTemplateName == null || constraintTemplateName.Trim().Equals(""))
 				{
 					this.iv_constraint_tmpl = getSchemaManager(this.iv_properties).getCompositeDefinitionTemplate(this.iv_libraryId);
@@ -235,6 +237,7 @@ namespace com.selrorex.automation.asset
 				this.iv_assetMetadata = getExistingMetadata(theAssetReader, schema);
 				this.iv_tmpl = this.iv_assetMetadata.getAssetProfileName();
 				this.iv_libraryId = assetsourceConnection.getLibraryId();
+				this.iv_connection = assetsourceConnection;
 				if (this.iv_tmpl == null || this.iv_tmpl.Trim().Equals(""))
 				{
 					this.iv_constraint_tmpl = getSchemaManager(this.iv_properties).getCompositeDefinitionTemplate(this.iv_libraryId);

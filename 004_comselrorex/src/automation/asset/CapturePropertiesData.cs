@@ -34,6 +34,7 @@ namespace com.selrorex.automation.asset
 		private const string SCHEMA_FILE_NAME = "CaptureProperties.xsd";
 		public static string ARTIFACT_FILE_PREFIX = "data_";
 		public static string ARTIFACT_FILE_SUFFIX = "_capture";
+		public static string ARTIFACT_FILE_EXTENSION = ".xml";
 		/// <summary>
 		/// Built from the base class's extension at type initialization, e.g. "data_" + "_capture"
 		/// + extension.

@@ -9,7 +9,7 @@ namespace com.selrorex.automation.asset {
     public class Function {
         [com.ms.vjsharp.cor.JavaFlags(24)]
         public static string COPYRIGHT;
-        private static string thisClassName;
+        private static string thisClassName = "com.selrorex.automation.asset.Function";
         private static com.selrorex.common.logging.Logger logger;
         [com.ms.vjsharp.cor.JavaFlags(0)]
         public com.selrorex.common.metadata.asset.Function iv_function;

@@ -6,10 +6,10 @@ namespace com.selrorex.automation.asset {
     /// artifact as "functions.xml", plus a UML model that is filled in as the mapping engine is
     /// built.
     /// </summary>
-    public class FunctionsData : com.selrorex.automation.ArtifactData {
+    public class FunctionsData : com.selrorex.automation.asset.ArtifactData {
         [com.ms.vjsharp.cor.JavaFlags(24)]
         public static string COPYRIGHT;
-        private static string thisClassName;
+        private static string thisClassName = "com.selrorex.automation.asset.FunctionsData";
         private static com.selrorex.common.logging.Logger logger;
         private UMLModel iv_umlMdl;
         private com.selrorex.common.metadata.asset.FunctionsData iv_functionsData;

@@ -9,7 +9,7 @@ namespace com.selrorex.automation.asset {
     public class Mapping {
         [com.ms.vjsharp.cor.JavaFlags(24)]
         public static string COPYRIGHT;
-        private static string thisClassName;
+        private static string thisClassName = "com.selrorex.automation.asset.Mapping";
         private static com.selrorex.common.logging.Logger logger;
         [com.ms.vjsharp.cor.JavaFlags(0)]
         public com.selrorex.common.metadata.asset.Mapping iv_mapping;

@@ -10,9 +10,9 @@ namespace com.selrorex.automation.asset
 	{
 		[com.ms.vjsharp.cor.JavaFlags(24)]
 		public static System.String COPYRIGHT;
-		private static System.String thisClassName;
+		private static System.String thisClassName = "com.selrorex.automation.asset.MappingsData";
 		private static com.selrorex.common.logging.Logger logger;
-		private static System.String fundaFileName;
+		private static System.String fundaFileName = "FundamentalTypes.xml";
 		private AssetSource assetsource;
 		private com.selrorex.common.metadata.asset.MappingsData iv_mappingsData;
 		private bool verbose;

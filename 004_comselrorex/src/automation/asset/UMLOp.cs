@@ -19,7 +19,7 @@ namespace com.selrorex.automation.asset
         [JavaFlags(25)]
         public static string COPYRIGHT;
 
-        private static string thisClassName;
+        private static string thisClassName = "com.selrorex.automation.asset.UMLOp";
         private static Logger logger;
         private ArrayList @params;
         private Function func;

@@ -18,7 +18,7 @@ namespace com.selrorex.automation.asset
         [JavaFlags(25)]
         public static string COPYRIGHT;
 
-        private static string thisClassName;
+        private static string thisClassName = "com.selrorex.automation.asset.UMLParameter";
 
         private static Logger logger;
 

@@ -959,6 +959,275 @@ namespace com.selrorex.@internal.automation
             }
         }
 
+        /// <summary>
+        /// Adds the asset when the source does not know its id, otherwise overwrites it under an
+        /// implicit lock. Returns the asset id.
+        /// </summary>
+        [com.ms.vjsharp.cor.JavaThrownExceptions("4;com/selrorex/automation/AssetLockException;com/selrorex/automation/AssetStateException;com/selrorex/automation/AssetSourceException;com/selrorex/automation/AutomationException;")]
+        public virtual string storeAsset(com.selrorex.automation.asset.Asset asset, string note)
+        {
+            string __actionName = "storeAsset";
+            string __id = asset.getId();
+            bool __implicitLock = false;
+            try
+            {
+                com.selrorex.external.assetsource.AssetIdentifier __aid = null;
+                try
+                {
+                    __aid = ((com.selrorex.external.assetsource.IAssetSource)w_assetsource).getAssetIdentifier(__id);
+                }
+                catch (com.selrorex.external.NotFoundException)
+                {
+                }
+                if (__aid == null)
+                {
+                    w_assetsource.addAsset(asset.getXML(), iv_userId, note, lockasset);
+                }
+                else
+                {
+                    __implicitLock = lockIt(__id, __actionName);
+                    w_assetsource.updateAsset(asset.getXML(), iv_userId, note);
+                }
+            }
+            catch (com.selrorex.external.assetsource.AssetLockingException __ex)
+            {
+                throw new com.selrorex.automation.AssetLockException(__actionName, __ex);
+            }
+            catch (com.selrorex.external.assetsource.AssetStateException __ex)
+            {
+                throw new com.selrorex.automation.AssetStateException(__actionName, __ex);
+            }
+            catch (com.selrorex.external.BaseException __ex)
+            {
+                throw new com.selrorex.automation.AssetSourceException(__actionName, __ex);
+            }
+            catch (com.selrorex.common.LLException __ex)
+            {
+                throw new com.selrorex.automation.AssetSourceException(__actionName, __ex);
+            }
+            finally
+            {
+                if (__implicitLock)
+                {
+                    releaseImplicitLock(__id);
+                }
+            }
+            if (LLAssetSource.logger.isLoggable(com.selrorex.common.logging.Level.INFO))
+            {
+                LLAssetSource.logger.info("[" + __actionName.ToUpper() + "]: " + __actionName + "(" + __id + "," + note + ")");
+            }
+            return __id;
+        }
+
+        /// <exception cref="com.selrorex.automation.NotFoundException"></exception>
+        /// <exception cref="com.selrorex.automation.AssetSourceException"></exception>
+        [com.ms.vjsharp.cor.JavaThrownExceptions("5;com/selrorex/automation/NotFoundException;com/selrorex/automation/AssetLockException;com/selrorex/automation/AssetStateException;java/io/IOException;com/selrorex/automation/AssetSourceException;")]
+        public virtual void storeArtifact(string assetId, string artifactId, string artifactName, java.io.InputStream stream, com.selrorex.common.ContentType contentType)
+        {
+            string __actionName = "storeArtifact(assetId,artifactId,artifactName,stream,contentType)";
+            bool __implicitLock = false;
+            try
+            {
+                __implicitLock = lockIt(assetId, __actionName);
+                com.selrorex.external.assetsource.ArtifactOutputStream __artifact =
+                    ((com.selrorex.external.assetsource.IAssetSource)w_assetsource).getArtifactInfo(assetId, artifactId) != null
+                    ? w_assetsource.updateArtifact(assetId, artifactId, contentType, artifactName)
+                    : w_assetsource.addArtifact(assetId, artifactId, contentType, artifactName);
+                __artifact.write(stream);
+            }
+            catch (com.selrorex.external.NotFoundException __ex)
+            {
+                throw new com.selrorex.automation.NotFoundException(__actionName, __ex);
+            }
+            catch (com.selrorex.external.BaseException __ex)
+            {
+                throw new com.selrorex.automation.AssetSourceException(__actionName, __ex);
+            }
+            catch (com.selrorex.common.LLException __ex)
+            {
+                throw new com.selrorex.automation.AssetSourceException(__actionName, __ex);
+            }
+            finally
+            {
+                if (__implicitLock)
+                {
+                    releaseImplicitLock(assetId);
+                }
+            }
+            if (LLAssetSource.logger.isLoggable(com.selrorex.common.logging.Level.INFO))
+            {
+                LLAssetSource.logger.info("[" + __actionName.ToUpper() + "]: " + __actionName + "(" + assetId + "," + artifactId + ")");
+            }
+        }
+
+        /// <summary>
+        /// Marks the stored asset ready for publishing with the template text of publishTemplate
+        /// (none when null), under an implicit lock when the user holds none.
+        /// </summary>
+        [com.ms.vjsharp.cor.JavaThrownExceptions("5;com/selrorex/automation/AssetLockException;com/selrorex/automation/AssetStateException;com/selrorex/automation/NotFoundException;com/selrorex/automation/AssetSourceException;java/io/IOException;")]
+        public virtual void submitForPublish(string assetId, java.io.File publishTemplate, string note)
+        {
+            string __actionName = "submitForPublish";
+            bool __implicitLock = false;
+            try
+            {
+                string __template = (publishTemplate != null) ? getPublishInfo(publishTemplate) : null;
+                __implicitLock = lockIt(assetId, __actionName);
+                w_assetsource.markPublishReady(assetId, __template, iv_userId, note);
+            }
+            catch (org.jdom.JDOMException __ex)
+            {
+                throw new java.io.IOException(__ex.getMessage());
+            }
+            catch (com.selrorex.external.NotFoundException __ex)
+            {
+                throw new com.selrorex.automation.NotFoundException(__actionName, __ex);
+            }
+            catch (com.selrorex.external.assetsource.AssetLockingException __ex)
+            {
+                throw new com.selrorex.automation.AssetLockException(__actionName, __ex);
+            }
+            catch (com.selrorex.external.assetsource.AssetStateException __ex)
+            {
+                throw new com.selrorex.automation.AssetStateException(__actionName, __ex);
+            }
+            catch (com.selrorex.external.assetsource.PublishTemplateValidationException __ex)
+            {
+                throw new com.selrorex.automation.AssetSourceException(__actionName, __ex);
+            }
+            catch (com.selrorex.external.BaseException __ex)
+            {
+                throw new com.selrorex.automation.AssetSourceException(__actionName, __ex);
+            }
+            catch (com.selrorex.common.LLException __ex)
+            {
+                throw new com.selrorex.automation.AssetSourceException(__actionName, __ex);
+            }
+            finally
+            {
+                if (__implicitLock)
+                {
+                    releaseImplicitLock(assetId);
+                }
+            }
+            if (LLAssetSource.logger.isLoggable(com.selrorex.common.logging.Level.INFO))
+            {
+                LLAssetSource.logger.info("[" + __actionName.ToUpper() + "]: " + __actionName + "(" + assetId + "," + note + ")");
+            }
+        }
+
+        /// <summary>
+        /// One line per problem: a publish template that does not parse, each artifact the source
+        /// reports without content. Empty when the asset passes.
+        /// </summary>
+        [com.ms.vjsharp.cor.JavaThrownExceptions("3;com/selrorex/automation/NotFoundException;com/selrorex/automation/AssetSourceException;java/io/IOException;")]
+        public virtual string[] validateForPublish(string assetId, java.io.File publishTemplate)
+        {
+            string __actionName = "validateForPublish";
+            java.util.ArrayList __problems = new java.util.ArrayList();
+            try
+            {
+                if (publishTemplate != null)
+                {
+                    getPublishInfo(publishTemplate);
+                }
+                java.util.Collection __invalid = w_assetsource.validateArtifacts(assetId);
+                if (__invalid != null)
+                {
+                    java.util.Iterator __iterator = __invalid.iterator();
+                    while (__iterator.hasNext())
+                    {
+                        __problems.add("Artifact " + __iterator.next() + " of Asset " + assetId + " has no content");
+                    }
+                }
+            }
+            catch (org.jdom.JDOMException __ex)
+            {
+                __problems.add("Publish template " + publishTemplate + " is not valid: " + __ex.getMessage());
+            }
+            catch (com.selrorex.external.NotFoundException __ex)
+            {
+                throw new com.selrorex.automation.NotFoundException(__actionName, __ex);
+            }
+            catch (com.selrorex.common.LLException __ex)
+            {
+                throw new com.selrorex.automation.AssetSourceException(__actionName, __ex);
+            }
+            string[] __result = new string[__problems.size()];
+            __problems.toArray(__result);
+            if (LLAssetSource.logger.isLoggable(com.selrorex.common.logging.Level.INFO))
+            {
+                LLAssetSource.logger.info("[" + __actionName.ToUpper() + "]: " + __actionName + "(" + assetId + ") problems#->" + __result.Length);
+            }
+            return __result;
+        }
+
+        /// <summary>
+        /// Releases a lock taken by lockIt; failures are ignored so they cannot hide the original
+        /// error.
+        /// </summary>
+        private void releaseImplicitLock(string assetId)
+        {
+            try
+            {
+                w_assetsource.unlockAsset(assetId, iv_userId);
+            }
+            catch (com.selrorex.external.NotFoundException)
+            {
+            }
+            catch (com.selrorex.external.assetsource.AssetLockingException)
+            {
+            }
+            catch (com.selrorex.external.assetsource.AssetStateException)
+            {
+            }
+        }
+
+        public virtual com.selrorex.external.assetsource.AssetIdentifier getAssetIdentifier(string assetId)
+        {
+            try
+            {
+                return ((com.selrorex.external.assetsource.IAssetSource)w_assetsource).getAssetIdentifier(assetId);
+            }
+            catch (com.selrorex.common.LLException __ex)
+            {
+                throw new com.selrorex.automation.AssetSourceException("getAssetIdentifier", __ex);
+            }
+        }
+
+        public virtual java.util.Collection getAssetsLockedBy(string userID)
+        {
+            return w_assetsource.getAssetsLockedBy(userID);
+        }
+
+        public virtual java.util.Collection getAssetsChangedBy(string userID)
+        {
+            return w_assetsource.getAssetsChangedBy(userID);
+        }
+
+        public virtual java.util.Collection getAssetsCompletedBy(string userID)
+        {
+            return w_assetsource.getAssetsCompletedBy(userID);
+        }
+
+        /// <summary>
+        /// The source's incomplete assets; the source does not keep them per user.
+        /// </summary>
+        public virtual java.util.Collection getIncompleteAssets(string userID)
+        {
+            return ((com.selrorex.external.assetsource.IAssetSource)w_assetsource).getIncompleteAssets();
+        }
+
+        public virtual java.util.Collection getAssetsAvailableTo(string userID)
+        {
+            return com.selrorex.external.library.LibraryAPIClientAccess.getLibraryAPI(iv_properties).getAssets(iv_libraryId, userID);
+        }
+
+        public virtual java.util.Collection getCompleteCaptureTemplates()
+        {
+            return getSchemaManager().getCompleteCaptureTemplates(iv_libraryId);
+        }
+
         /// <exception cref="java.io.IOException"></exception>
         /// <exception cref="org.jdom.JDOMException"></exception>
         [com.ms.vjsharp.cor.JavaThrownExceptions("2;java/io/IOException;org/jdom/JDOMException;")]

@@ -25,7 +25,7 @@ namespace com.selrorex.tools.mapping
 		/// <summary>Map of asset data types</summary>
 		public Map iv_AssetDataTypes;
 		
-		private static Logger logger;
+		private static Logger logger = Logger.getLogger("com.selrorex.tools.mapping.AssetDataTypeController");
 
 		private const long serialVersionUID = 5241592037599935063L;
 		
@@ -331,6 +331,24 @@ namespace com.selrorex.tools.mapping
 			}
 		}
 		
+		
+		/// <summary>
+		/// Clears the graph, then links each complex data type to the data types of its class's
+		/// attributes in the model.
+		/// </summary>
+		public virtual void  buildGraph(com.selrorex.tools.uml.IUMLModel model)
+		{
+			resetGraph();
+			IEnumerator iterator = iv_AssetDataTypes.values().iterator();
+			while (iterator.hasNext())
+			{
+				ComplexDataType complexDataType = iterator.next() as ComplexDataType;
+				if (complexDataType != null)
+				{
+					complexDataType.addAttributes(model.findClassWithID(complexDataType.getUid()), iv_AssetDataTypes);
+				}
+			}
+		}
 		
 		public virtual void  resetGraph()
 		{

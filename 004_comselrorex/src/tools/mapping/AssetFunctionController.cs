@@ -37,7 +37,7 @@ namespace com.selrorex.tools.mapping
 
 		public MappingEngine mappingEngine;
 
-		private static Logger logger;
+		private static Logger logger = Logger.getLogger("com.selrorex.tools.mapping.AssetFunctionController");
 
 		private const long serialVersionUID = -4062857788110579299L;
 

@@ -40,6 +40,25 @@ namespace com.selrorex.tools.mapping
 			iv_Attributes.add(newAttr);
 		}
 		
+		/// <summary>
+		/// Adds an attribute for each attribute of the UML class whose type is in dataTypes (keyed
+		/// by type name). A class that reports no attribute list adds none.
+		/// </summary>
+		public virtual void  addAttributes(IUMLClass umlClass, java.util.Map dataTypes)
+		{
+			java.util.Collection umlAttributes = umlClass.getAttributes();
+			java.util.Iterator it = (umlAttributes != null) ? umlAttributes.iterator() : new java.util.ArrayList().iterator();
+			while (it.hasNext())
+			{
+				com.selrorex.tools.uml.IUMLAttribute umlAttribute = (com.selrorex.tools.uml.IUMLAttribute) it.next();
+				DataType dataType = (DataType) dataTypes.get(umlAttribute.getType());
+				if (dataType != null)
+				{
+					addAttribute(umlAttribute.getName(), umlAttribute.getDocumentation(), dataType);
+				}
+			}
+		}
+		
 		public virtual void  clearAllAttributes()
 		{
 			this.iv_Attributes.clear();

@@ -21,7 +21,7 @@ namespace com.selrorex.tools.mapping
 		[JavaFlags(0x8 | 0x10 | 0x19)]
 		public static string COPYRIGHT = "Copyright (c) 2000,2001 Example Software , Inc.;All Rights Reserved.";
 		
-		private static Logger logger;
+		private static Logger logger = Logger.getLogger("com.selrorex.tools.mapping.DataTypeMappingInfoController");
 		
 		[JavaFlags(0x4)]
 		public java.util.Collection iv_DataTypeMappingInformations;

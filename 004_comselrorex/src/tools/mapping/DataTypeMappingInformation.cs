@@ -8,7 +8,6 @@ namespace com.selrorex.tools.mapping
 	using Helper = com.selrorex.common.Helper;
 	using Logger = com.selrorex.common.logging.Logger;
 	using IUMLClass = com.selrorex.tools.uml.IUMLClass;
-	using IUMLInterface = com.selrorex.tools.uml.IUMLInterface;
 	using IUMLObject = com.selrorex.tools.uml.IUMLObject;
 
 	/// <summary>

@@ -295,6 +295,6 @@ namespace com.selrorex.tools.mapping
 		/// <summary>Copyright notice</summary>
 		public static System.String COPYRIGHT = com.selrorex.common.Copyright.one;
 		/// <summary>Sets up Logger</summary>
-		private static Logger logger = Log.getLogger(com.ms.vjsharp.lang.ClassLiteral<FunctionMappingInformation>.Value);
+		private static Logger logger = Logger.getLogger("com.selrorex.tools.mapping.FunctionMappingInformation");
 	}
 }

@@ -272,6 +272,24 @@ namespace com.selrorex.tools.mapping
 		/// <summary> IC Datatype is a complex datatype have have attributes so we need to
 		/// clear them before attaching
 		/// </summary>
+		/// <summary>
+		/// Clears the graph, then links each complex data type to the data types of its class's
+		/// attributes in the model.
+		/// </summary>
+		public virtual void  buildGraph(com.selrorex.tools.uml.IUMLModel model)
+		{
+			resetGraph();
+			java.util.Iterator iterator = iv_ICDataTypes.values().iterator();
+			while (iterator.hasNext())
+			{
+				ComplexDataType complexDataType = iterator.next() as ComplexDataType;
+				if (complexDataType != null)
+				{
+					complexDataType.addAttributes(model.findClassWithID(complexDataType.getUid()), iv_ICDataTypes);
+				}
+			}
+		}
+		
 		public virtual void  resetGraph()
 		{
 			java.util.Collection dataTypes = iv_ICDataTypes.values();
@@ -388,6 +406,6 @@ namespace com.selrorex.tools.mapping
 		/// <summary>Copyright notice</summary>
 		public static System.String COPYRIGHT = com.selrorex.common.Copyright.one;
 		
-		private static Logger logger = Log.getLogger(com.ms.vjsharp.lang.ClassLiteral<ICDataTypeController>.Value);
+		private static Logger logger = Logger.getLogger("com.selrorex.tools.mapping.ICDataTypeController");
 	}
 }

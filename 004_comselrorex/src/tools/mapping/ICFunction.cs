@@ -17,7 +17,7 @@ namespace com.selrorex.tools.mapping
 		public System.String iv_ICName;
 		/// <summary>Logger</summary>
 		
-		private static Logger logger = Log.getLogger(com.ms.vjsharp.lang.ClassLiteral<ICFunction>.Value);
+		private static Logger logger = Logger.getLogger("com.selrorex.tools.mapping.ICFunction");
 		/// <summary>A state of Mapping</summary>
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		public char iv_State;

@@ -13,7 +13,7 @@ namespace com.selrorex.tools.mapping
 	{
 		[com.ms.vjsharp.cor.JavaFlags(25)]
 		public static System.String COPYRIGHT;
-		private static com.selrorex.common.logging.Logger logger;
+		private static com.selrorex.common.logging.Logger logger = com.selrorex.common.logging.Logger.getLogger("com.selrorex.tools.mapping.ICFunctionController");
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		public java.util.Map iv_ICFunctions = null;
 		[com.ms.vjsharp.cor.JavaFlags(4)]

@@ -16,7 +16,6 @@ namespace com.selrorex.tools.mapping{
 		/// inspect or report what will go. getMappingInformation returns null when no mapping links
 		/// the pair, so use containsMapping when only a yes or no answer is needed.
 		/// </summary>
-		public static readonly System.String COPYRIGHT = "Copyright 2000 Example Software, Inc. All Rights Reserved";
 		
 		/// <summary> Adds a new mapping information to the mapping maintained by
 		/// this controller, given the ICF, the asset function, and various
@@ -106,5 +105,9 @@ namespace com.selrorex.tools.mapping{
 		/// <summary> Deletes all mapping info objects that are marked for deletion
 		/// </summary>
 		void  deleteMappingInfosMarkedForDelete();
+	}
+	public static class IMappingInfoController_Fields
+	{
+		public static readonly System.String COPYRIGHT = "Copyright 2000 Example Software, Inc. All Rights Reserved";
 	}
 }

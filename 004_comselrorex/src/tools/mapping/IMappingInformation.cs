@@ -15,7 +15,6 @@ namespace com.selrorex.tools.mapping{
 		/// The additional flag marks a mapping as speculative rather than declared, and both it and
 		/// the partial flag start as false until set.
 		/// </summary>
-		public static readonly System.String COPYRIGHT = "Copyright 2000 Example Software, Inc. All Rights Reserved";
 		
 		/// <summary> A purely speculative mapping is when the mapping info is
 		/// yielded from computation as opposed to the tool author explictly
@@ -105,5 +104,9 @@ namespace com.selrorex.tools.mapping{
 		/// <param name="affinityRating">     the new affinity rating
 		/// </param>
 		void  setAffinityRating(int affinityRating);
+	}
+	public static class IMappingInformation_Fields
+	{
+		public static readonly System.String COPYRIGHT = "Copyright 2000 Example Software, Inc. All Rights Reserved";
 	}
 }

@@ -8,10 +8,6 @@ namespace com.selrorex.tools.mapping
 	using System.Windows.Forms;
 	using com.selrorex.automation.asset;
 	using com.selrorex.common;
-	using com.selrorex.common.cmrdb;
-	using com.selrorex.common.properties;
-	using com.selrorex.common.util;
-	using com.selrorex.common.trace;
 	using com.selrorex.common.logging;
 	using com.selrorex.tools.uml;
 
@@ -20,11 +16,7 @@ namespace com.selrorex.tools.mapping
 
 	public class MappingEngine : java.io.Serializable
 	{
-		/// <summary>
-		/// Null here and never assigned in this class, so every method that logs needs it set from
-		/// elsewhere before the first call.
-		/// </summary>
-		private static Logger       logger = null;
+		private static Logger       logger = Logger.getLogger("com.selrorex.tools.mapping.MappingEngine");
 		public string               ilrfileName;
 		private java.io.InputStream iv_rulesStream;
 
@@ -104,8 +96,6 @@ namespace com.selrorex.tools.mapping
 			java.util.Collection aliases,
 			System.String drmName, java.util.Properties newProperties)
 		{
-			// The constructor logs before anything else, so it fails while the static logger is
-			// still null.
 			logger.entering("MappingEngine", 
 				"MappingEngine(IUMLModel drmModel, IUMLModel assetModel, Collection aliases, String drmName, java.util.Properties newProperties)");
 			logger.finer("Parms  drmModel: " + drmModel + " assetModel: " + assetModel + " aliases: " +
@@ -504,7 +494,7 @@ namespace com.selrorex.tools.mapping
 
 		/// method: generateAlterateFunctionNames
 		/// @param function
-		public virtual void generateAlterateFunctionNames ( Function function)
+		public virtual void generateAlterateFunctionNames ( com.selrorex.automation.asset.Function function)
 		{
 			iv_AssetFunctionController.generateAlterateFunctionNames (function);
 		}

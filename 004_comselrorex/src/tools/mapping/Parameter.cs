@@ -43,7 +43,7 @@ namespace com.selrorex.tools.mapping
 		/// <summary>
 		/// Not used by the shown members.
 		/// </summary>
-		static Logger logger = Logger.getLogger();
+		static Logger logger = Logger.getLogger("com.selrorex.tools.mapping.Parameter");
 
 		/// <summary>
 		/// Serial Verson ID for Serialization/Deserialization

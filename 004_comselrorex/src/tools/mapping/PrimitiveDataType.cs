@@ -19,7 +19,7 @@ namespace com.selrorex.tools.mapping
 		/// </summary>
 		public static string COPYRIGHT = "Copyright (c) 2003 Example Corp., All rights reserved.";
 
-		static Logger logger = Logger.getLogger();
+		static Logger logger = Logger.getLogger("com.selrorex.tools.mapping.PrimitiveDataType");
 
 		/// <summary>
 		/// Serial Verson ID for Serialization/Deserialization

@@ -20,7 +20,7 @@ namespace com.selrorex.tools.mapping
 		/// <summary>
 		/// Used by the system to report progress and error messages.
 		/// </summary>
-		private static Logger logger = Logger.getLogger();
+		private static Logger logger = Logger.getLogger("com.selrorex.tools.mapping.PublishHelper");
 
 		/// <summary>
 		/// Files given to the constructor, written by writeOutFiles.

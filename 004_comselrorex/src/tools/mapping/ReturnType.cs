@@ -22,7 +22,7 @@ namespace com.selrorex.tools.mapping
 		/// This marks a static field, which is never serialized anyway.
 		/// </summary>
 		[NonSerialized()]
-		static Logger logger = Logger.getLogger();
+		static Logger logger = Logger.getLogger("com.selrorex.tools.mapping.ReturnType");
 
 		/// <summary>
 		/// @serial

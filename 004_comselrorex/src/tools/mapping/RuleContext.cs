@@ -32,12 +32,15 @@ namespace com.selrorex.tools.mapping
 		/// </summary>
 		private const long serialVersionUID = -8487571561019484962L;
 
+		[NonSerialized] private MappingEngine iv_engine;
+
 		/// <summary>
 		/// Constructor
 		/// </summary>
 		public RuleContext(MappingEngine me)
 		{
 			InitBlock();
+			iv_engine = me;
 		}
 
 		/// <summary>
@@ -57,11 +60,37 @@ namespace com.selrorex.tools.mapping
 		}
 
 		/// <summary>
-		/// Gets the candidate IC functions for auto map.
+		/// Pairs each asset function with every IC function of the same name (ignoring case) and
+		/// the same number of parameters: rated 100 when the parameter types also match in order,
+		/// else 50 and partial.
 		/// </summary>
 		public virtual java.util.Collection getCandidateICFunctionsForAutoMap(java.util.Collection assetFns, java.util.Collection icOperations)
 		{
-			return new java.util.ArrayList();
+			java.util.ArrayList result = new java.util.ArrayList();
+			java.util.Iterator assets = assetFns.iterator();
+			while (assets.hasNext())
+			{
+				AssetFunction assetFn = (AssetFunction) assets.next();
+				Function asset = assetFn.getFunction();
+				java.util.Iterator ics = icOperations.iterator();
+				while (ics.hasNext())
+				{
+					ICFunction icFn = iv_engine.getICFunctionController().findICFunction(((com.selrorex.tools.uml.IUMLObject) ics.next()).getQualifiedName());
+					if (icFn == null || !icFn.getFunction().getFunctionName().Equals(asset.getFunctionName(), StringComparison.OrdinalIgnoreCase) || icFn.getFunction().getNoOfParameters() != asset.getNoOfParameters())
+					{
+						continue;
+					}
+					bool sameTypes = true;
+					java.util.Iterator assetParams = asset.getParamList().iterator();
+					java.util.Iterator icParams = icFn.getFunction().getParamList().iterator();
+					while (assetParams.hasNext())
+					{
+						sameTypes = sameTypes && Helper.equal(((Parameter) assetParams.next()).getTypeName(), ((Parameter) icParams.next()).getTypeName());
+					}
+					result.add(new FunctionMappingInformation(icFn, assetFn, !sameTypes, false, sameTypes ? 100 : 50, "Automapped by function name"));
+				}
+			}
+			return result;
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]

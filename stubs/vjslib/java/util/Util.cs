@@ -54,6 +54,15 @@ namespace java.util
 
         public Date() : this(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()) { }
         public Date(long date) { time = date; }
+        // Java's deprecated Date(String): reads the form toString writes.
+        public Date(string s)
+        {
+            string[] f = s.Trim().Split(' ');
+            TimeSpan offset = f[4].Length > 3 ? TimeSpan.Parse(f[4].Substring(4)) : TimeSpan.Zero;
+            if (f[4].Length > 3 && f[4][3] == '-') offset = offset.Negate();
+            DateTime t = DateTime.ParseExact(f[1] + " " + f[2] + " " + f[5] + " " + f[3], "MMM dd yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            time = new DateTimeOffset(t, offset).ToUnixTimeMilliseconds();
+        }
 
         public virtual long getTime() { return time; }
         // The deprecated field getters, in the default time zone: years from 1900, months from 0.
