@@ -12,7 +12,6 @@ namespace com.selrorex.logidex.plugins.core
 	using ILibraryAPI = com.selrorex.external.library.ILibraryAPI;
 	using LibraryProject = com.selrorex.external.library.LibraryProject;
 	using Note = com.selrorex.external.library.Note;
-	using Notes = com.selrorex.external.library.Notes;
 	using ProjectUser = com.selrorex.external.library.ProjectUser;
 	using IApplicationService = com.selrorex.logidex.plugins.core.services.IApplicationService;
 	using PluginServices = com.selrorex.logidex.plugins.core.services.PluginServices;
@@ -788,6 +787,41 @@ namespace com.selrorex.logidex.plugins.core
 			// m_filter starts as null in initialize, so setFilter must be called before saving.
 			element.addContent(this.m_filter.saveToXML());
 			return element;
+		}
+
+		/// <summary>
+		/// Reads back a "connection" element written by saveToXML. The library ID stays empty until
+		/// connect looks the library up; a saved password or proxy password is decoded.
+		/// </summary>
+		public virtual void restoreFromXML(Element root)
+		{
+			IApplicationService applicationService = (IApplicationService)PluginServices.getService("IApplicationService");
+			this.setHost(root.getAttributeValue("host"));
+			this.setLibraryIdentifier(new LibraryIdentifier("", root.getAttributeValue("libname")));
+			this.setLibraryProject(new LibraryProject(root.getAttributeValue("projectname")));
+			this.setUser(root.getAttributeValue("user"));
+			this.setConnectionName(root.getAttributeValue("conn_name"));
+			this.setPredefinedID(root.getAttributeValue("predefinedid"));
+			string pass = root.getAttributeValue("pass");
+			this.setSavePassword(pass != null && pass.Length > 0);
+			if (this.isSavePassword())
+			{
+				this.setPassword(applicationService.decodePassword(pass));
+			}
+			this.setUseProxy(root.getAttributeValue("proxyhost") != null);
+			if (this.isUseProxy())
+			{
+				this.setProxyHost(root.getAttributeValue("proxyhost"));
+				this.setProxyPort(root.getAttributeValue("proxyport"));
+				this.setUseProxyAuth(root.getAttributeValue("proxyuseraccount") != null);
+				if (this.isUseProxyAuth())
+				{
+					this.setProxyUserAccount(root.getAttributeValue("proxyuseraccount"));
+					this.setProxyUserPassword(applicationService.decodePassword(root.getAttributeValue("proxyuserpassword")));
+				}
+			}
+			((ILibraryDispatcher)this).getFavorites().restore(root.getChild("favorites"));
+			this.m_filter.restoreFromXML(root.getChild(AssetTreeFilter.TAG_FILTER));
 		}
 
 		[JavaFlags(32770)]

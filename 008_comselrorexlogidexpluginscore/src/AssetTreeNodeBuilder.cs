@@ -11,23 +11,31 @@ namespace com.selrorex.logidex.plugins.core
 	/// </summary>
 	public class AssetTreeNodeBuilder
 	{
-		private static Logger logger = Logger.getLogger(typeof(AssetTreeNodeBuilder));
+		private static Logger logger = Logger.getLogger(typeof(AssetTreeNodeBuilder).FullName);
 
 		/// <summary>
-		/// Starts null and is not set here, so every createNode call fails until a factory is
-		/// assigned.
+		/// Taken from the registered application service on first use.
 		/// </summary>
 		private static IAssetTreeNodeFactory factory = null;
 
+		private static IAssetTreeNodeFactory getFactory()
+		{
+			if (factory == null)
+			{
+				factory = ((com.selrorex.logidex.plugins.core.services.IApplicationService) com.selrorex.logidex.plugins.core.services.PluginServices.getService(com.selrorex.logidex.plugins.core.services.ServicesConstants.IApplicationService_ID)).getAssetTreeNodeFactory();
+			}
+			return factory;
+		}
+
 		public static IAssetTreeNode createNode()
 		{
-			IAssetTreeNode node = factory.createNode();
+			IAssetTreeNode node = getFactory().createNode();
 			return node;
 		}
 
 		public static IAssetTreeNode createNode(Object userData, System.Int32 type)
 		{
-			return factory.createNode(userData, type);
+			return getFactory().createNode(userData, type);
 		}
 
 		public static IAssetTreeNode createNode(Object userData)

@@ -23,7 +23,7 @@ namespace com.selrorex.logidex.plugins.core
 		private java.util.HashMap iv_models;  //list of IModels; can be DRM or a mock objects
 		
 		private static string iv_className = "ModelController";
-		private static Logger iv_logger = new Logger(new CommonHelper().getClientLogManager().getConfigFile());
+		private static Logger iv_logger = Logger.getLogger(iv_className);
 		
 		private ModelController()
 		{

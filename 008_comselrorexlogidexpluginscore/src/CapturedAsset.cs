@@ -7,17 +7,12 @@ using java.util;
 
 using com.selrorex.automation;
 using com.selrorex.automation.asset;
-using com.selrorex.logidex.core;
 using com.selrorex.logidex.plugins;
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.common.metadata;
 using com.selrorex.common.metadata.asset;
-using com.selrorex.common.metadata.status;
 using com.selrorex.common;
 using com.selrorex.common.logging;
-using com.selrorex.common.util;
-using com.selrorex.common.xml;
-using com.selrorex.common.metadata.profile;
 using com.selrorex.tools.utilities;
 using com.selrorex.tools.utilities.log;
 using com.selrorex.logidex.plugins.utility;
@@ -245,7 +240,7 @@ namespace com.selrorex.logidex.plugins.core {
             AssetMetadata assetMetadata = getAssetMetadata();
             Vector classifiers = assetMetadata.getAllClassifiers();
             for (int i = 0; i < classifiers.size(); i++) {
-                Classifier classifier = (Classifier)classifiers.elementAt(i);
+                com.selrorex.common.metadata.asset.Classifier classifier = (com.selrorex.common.metadata.asset.Classifier)classifiers.elementAt(i);
                 if (!classifier.isValid()) {
                     assetMetadata.removeClassifier(classifier);
                 }
@@ -260,7 +255,7 @@ namespace com.selrorex.logidex.plugins.core {
             }
             Vector relatedAssets = assetMetadata.getRelatedAssets();
             for (int i = 0; i < relatedAssets.size(); i++) {
-                RelatedAsset relatedAsset = (RelatedAsset)relatedAssets.elementAt(i);
+                com.selrorex.common.metadata.asset.RelatedAsset relatedAsset = (com.selrorex.common.metadata.asset.RelatedAsset)relatedAssets.elementAt(i);
                 if (!relatedAsset.isValid()) {
                     assetMetadata.removeRelatedAsset(relatedAsset);
                 }
@@ -365,15 +360,15 @@ public static void setValueForElement(
         private static String normalizeReference(String reference){
             int lastslash = 0;        
 
-            if (reference.indexOf("\\") != -1){
-                lastslash = reference.lastIndexOf("\\") + 1;
+            if (reference.IndexOf('\\') != -1){
+                lastslash = reference.LastIndexOf('\\') + 1;
             }
             
-            if (reference.indexOf("/") != -1){
-                lastslash = reference.lastIndexOf("/") + 1;
+            if (reference.IndexOf('/') != -1){
+                lastslash = reference.LastIndexOf('/') + 1;
             }
             
-            reference = reference.substring(lastslash);
+            reference = reference.Substring(lastslash);
             
             return reference;
         }//normalizeReference
@@ -434,6 +429,53 @@ public static void setValueForElement(
                 statusEvent.finished();
             }
         }//downloadArtifact
+
+        /// <summary>
+        /// Removes the artifact with the given id from the metadata; an unknown id changes
+        /// nothing.
+        /// </summary>
+        public virtual void removeArtifact(String artifactID) {
+            com.selrorex.common.metadata.asset.Artifact artifact = iv_assetMetadata.getArtifact(new ArtifactID(artifactID));
+            if (artifact != null) {
+                iv_assetMetadata.removeArtifact(artifact);
+            }
+        }//removeArtifact
+
+        /// <summary>
+        /// Removes the first classifier of the schema with the given value; none found changes
+        /// nothing.
+        /// </summary>
+        public virtual void removeClassifier(String schema, String value) {
+            Vector classifiers = iv_assetMetadata.getClassifiers(schema);
+            for (int i = 0; classifiers != null && i < classifiers.size(); i++) {
+                com.selrorex.common.metadata.asset.Classifier classifier = (com.selrorex.common.metadata.asset.Classifier)classifiers.elementAt(i);
+                if (classifier.getValue().Equals(value)) {
+                    iv_assetMetadata.removeClassifier(classifier);
+                    return;
+                }
+            }
+        }//removeClassifier
+
+        /// <summary>
+        /// Downloads the asset's mappings artifact into a temporary file; null when the asset has
+        /// none.
+        /// </summary>
+        public static File getMappingsDataArtifact(CommonAssetSource assetSource, String assetId) {
+            ArtifactData artifactData;
+            try {
+                artifactData = assetSource.getStoredArtifact(assetId, com.selrorex.automation.asset.Artifact.MAPPINGS_ID);
+            } catch (NotFoundException) {
+                return null;
+            }
+            File mappingsFile = createTemporaryArtifactFile("mappings.xml");
+            FileOutputStream fileOutputStream = new FileOutputStream(mappingsFile);
+            try {
+                artifactData.write(fileOutputStream);
+            } finally {
+                fileOutputStream.close();
+            }
+            return mappingsFile;
+        }//getMappingsDataArtifact
 
         private File downloadArtifact(com.selrorex.automation.asset.Artifact artifact)
                  {
@@ -542,7 +584,7 @@ public static void setValueForElement(
                 return val;
             }//getProperty
 
-            public override bool isDirty() {
+            public virtual bool isDirty() {
                 return this.iv_dirty;
             }//isDirty
 
@@ -551,7 +593,7 @@ public static void setValueForElement(
                     "Capture Tool specific information was not saved", null, e);
             }//handleStoreException
 
-            public override void store() {
+            public virtual void store() {
                 try {
                     FileOutputStream outputStream = new FileOutputStream(iv_tempFile);
                     try {

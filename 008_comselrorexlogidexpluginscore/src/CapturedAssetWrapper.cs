@@ -4,19 +4,12 @@ using java.io;
 
 using com.selrorex.automation;
 using com.selrorex.automation.asset;
-using com.selrorex.logidex.core;
 using com.selrorex.logidex.plugins;
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.common.metadata;
 using com.selrorex.common.metadata.asset;
-using com.selrorex.common.metadata.status;
 using com.selrorex.common;
 using com.selrorex.common.logging;
-using com.selrorex.common.util;
-using com.selrorex.common.xml;
-using com.selrorex.common.metadata.profile;
-using com.selrorex.tools.utilities;
-using com.selrorex.tools.utilities.log;
 using com.selrorex.logidex.plugins.utility;
 using com.selrorex.logidex.plugins.core.services;
 
@@ -32,7 +25,7 @@ namespace com.selrorex.logidex.plugins.core {
         public ILibraryDispatcher libraryDispatcher = null;
         public CapturedAsset capturedAsset = null;
 
-        private MappingsData m_mappingsData = null;
+        private com.selrorex.common.metadata.asset.MappingsData m_mappingsData = null;
         private TextFileItem m_overviewItem = null;
         private File m_overviewFile = null;
         private bool m_dirtyFlag = false;
@@ -85,11 +78,11 @@ namespace com.selrorex.logidex.plugins.core {
             capturedAsset.getAssetMetadata().setTemplate(cct);
         }//setTemplate
 
-        public virtual MappingsData getMappingData() {
+        public virtual com.selrorex.common.metadata.asset.MappingsData getMappingData() {
             return m_mappingsData;
         }//getMappingData
 
-        public virtual void setMappingData(MappingsData data) {
+        public virtual void setMappingData(com.selrorex.common.metadata.asset.MappingsData data) {
             m_mappingsData = data;
         }//setMappingData
 

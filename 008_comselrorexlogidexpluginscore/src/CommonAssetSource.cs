@@ -10,9 +10,14 @@ namespace com.selrorex.logidex.plugins.core
 	public class CommonAssetSource : com.selrorex.@internal.automation.LLAssetSource
 	{
 		[JavaFlags(26)]
-		private static string thisClassName;
+		private static string thisClassName = "com.selrorex.logidex.plugins.core.CommonAssetSource";
 
-		private static com.selrorex.common.logging.Logger logger;
+		private static com.selrorex.common.logging.Logger logger = com.selrorex.common.logging.Logger.getLogger(thisClassName);
+
+		/// <summary>
+		/// Key of the captured asset property that holds the overview file.
+		/// </summary>
+		public static string PROP_OVERVIEW_FILE = "OVERVIEW_FILE";
 
 		[JavaFlags(0x00000004)]
 		public java.util.Properties iv_properties;
@@ -31,6 +36,20 @@ namespace com.selrorex.logidex.plugins.core
 
 		[JavaFlags(0x00000004)]
 		public com.selrorex.external.assetsource.IAssetSchemaManager iv_schemaManager;
+
+		/// <summary>
+		/// Works on the library of the given (logged-in) connection; the asset-source client is
+		/// made from the connection's properties.
+		/// </summary>
+		[JavaThrownExceptions("1;com/selrorex/automation/NotFoundException;")]
+		public CommonAssetSource(com.selrorex.automation.Connection connection) : base(connection)
+		{
+			this.iv_connection = connection;
+			this.iv_properties = connection.getAsProperties();
+			this.iv_libraryId = this.getLibraryId();
+			this.iv_wassetsource = this.w_assetsource;
+			this.iv_assetSourceClientAPI = this.getAssetSourceClientAPI();
+		}
 
 		/// <summary>
 		/// A new SOAP adapter is created on each call, unlike the schema manager, which is cached.

@@ -34,7 +34,7 @@ namespace com.selrorex.logidex.plugins.core
 		/// <summary>This class' name</summary>
 		private static /*final*/ System.String CLASS_NAME = "DispatchingManager";
 		/// <summary>This class' logger</summary>
-		private static /*final*/ Logger logger = Logger.getPluginLogger(CLASS_NAME, "jpflog");
+		private static /*final*/ Logger logger = Logger.getLogger(CLASS_NAME);
 		/// <summary>
 		/// Name of the current active connection.
 		/// </summary>
@@ -545,6 +545,45 @@ namespace com.selrorex.logidex.plugins.core
 				{
 					((DispatchingManagerListener) listeners.elementAt(i)).libraryDispatcherRemoved(changeEvent);
 				}
+			}
+		}
+
+		/// <summary>
+		/// Adds a dispatcher, disconnected, for each connection saved in the application service's
+		/// connections file; a missing file adds none. No added events are fired.
+		/// </summary>
+		public virtual void  loadConnections()
+		{
+			java.io.File file = this.getApplicationService().getConnectionsFile();
+			if (!file.exists())
+			{
+				return ;
+			}
+			java.util.List connections = readXML(new java.io.FileInputStream(file)).getRootElement().getChildren(TAG_CONNECTION);
+			for (int i = 0; i < connections.size(); i++)
+			{
+				addLibraryDispatcher(new LibraryDispatcherImpl((Element) connections.get(i)));
+			}
+		}
+
+		/// <summary>
+		/// Writes every dispatcher, with its favorites and filter, to the connections file.
+		/// </summary>
+		public virtual void  saveConnections()
+		{
+			Element root = new Element(TAG_CONNECTIONS);
+			for (int i = 0; i < libraries.size(); i++)
+			{
+				((ILibraryConnection) libraries.get(i)).saveToXML(root);
+			}
+			java.io.FileOutputStream outputStream = new java.io.FileOutputStream(this.getApplicationService().getConnectionsFile());
+			try
+			{
+				getOutputter().output(new Document(root), outputStream);
+			}
+			finally
+			{
+				outputStream.close();
 			}
 		}
 

@@ -42,7 +42,7 @@ namespace com.selrorex.logidex.plugins.core
 
         // constant class related members
         private static string CLASS_NAME = typeof(Favorites).FullName;
-        private static Logger logger = Logger.getInstance(CLASS_NAME);
+        private static Logger logger = Logger.getLogger(CLASS_NAME);
 
         //
         // Property change listeners.

@@ -18,7 +18,7 @@ namespace com.selrorex.logidex.plugins.core
             printStackTrace(java.lang.System.err);
         }
 
-        public override java.lang.Throwable getTargetException()
+        public virtual java.lang.Throwable getTargetException()
         {
             return chainedException;
         }

@@ -40,7 +40,7 @@ namespace com.selrorex.logidex.plugins.core
 		/// <pyinfo> 
 		/// Acessor to newValue field.
 		/// </pyinfo>
-		public override System.Object getNewValue()
+		public virtual System.Object getNewValue()
 		{
 			return newValue;
 		}
@@ -48,7 +48,7 @@ namespace com.selrorex.logidex.plugins.core
 		/// <summary>
 		/// Acessor to oldValue field.
 		/// </summary> 
-		public override System.Object getOldValue()
+		public virtual System.Object getOldValue()
 		{
 			return oldValue;
 		}
@@ -56,7 +56,7 @@ namespace com.selrorex.logidex.plugins.core
 		/// <summary>
 		/// Acessor to propertyName field.
 		/// </summary> 
-		public override System.String getProperty()
+		public virtual System.String getProperty()
 		{
 			return propertyName;
 		}

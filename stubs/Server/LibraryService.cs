@@ -117,7 +117,7 @@ namespace ServerStandIn
                 {
                     iv_name = at(a, "name"), iv_id = at(a, "id"), iv_description = at(a, "description"), iv_category = at(a, "category"), iv_reference = at(a, "reference"), iv_action = at(a, "action"),
                     iv_artifactType = at(a, "type") == "by-description" ? 2 : at(a, "type") == "by-reference" ? 3 : 1,
-                    iv_isByDescription = at(a, "type") == "by-description", iv_publiclyVisible = true, iv_primaryVisibility = !(at(a, "id") ?? "").StartsWith("LL-")
+                    iv_isByDescription = at(a, "type") == "by-description", iv_publiclyVisible = true, iv_primaryVisibility = !(at(a, "id") ?? "").StartsWith("LL-") && at(a, "id") != Store.FunctionsId
                 }).ToArray(),
                 m_relatedAssets = m.Related.Select(r =>
                 {

@@ -66,7 +66,7 @@ namespace ServerStandIn
     public class Store
     {
         public const string Ns = "http://www.selrorex.com/types";
-        public const string OverviewId = "LL-overview", FunctionsId = "LL-functions", MappingsId = "LL-mappings_synonyms";
+        public const string OverviewId = "LL-overview", FunctionsId = "selrorex.iammi.toplevelfunctions", MappingsId = "LL-mappings_synonyms";
         public readonly Seed Seed;
         public readonly Dictionary<string, AssetRec> Assets = new Dictionary<string, AssetRec>();
         public readonly Dictionary<string, AssetQuery> Queries = new Dictionary<string, AssetQuery>();

@@ -24,14 +24,15 @@ namespace com.selrorex.logidex.plugins.core.impl
 		{
 			// The listeners are created first because the favourites listener is registered just
 			// below and must not be null.
+			bindServices();
 			this.initializeFields();
 			if (logger.isLoggable(Level.FINER))
 			{
 				logger.entering(CLASS_NAME, "LibraryDispatcherImpl");
 			}
-			this.favorites = new com.selrorex.logidex.plugins.core.impl.Favorites(this);
+			this.favorites = new com.selrorex.logidex.plugins.core.Favorites(this);
 			this.favorites.addPropertyChangeListener(this.favoritesStateListener);
-			this.setFilter(com.selrorex.logidex.plugins.core.impl.AssetTreeFilter.getUserSpecificFilter(this.getProjectUser(), this));
+			this.setFilter(com.selrorex.logidex.plugins.core.AssetTreeFilter.getUserSpecificFilter(this.getProjectUser(), this));
 			this.connectionID = "ID" + java.lang.System.currentTimeMillis();
 			if (logger.isLoggable(Level.FINER))
 			{
@@ -1196,7 +1197,7 @@ namespace com.selrorex.logidex.plugins.core.impl
 			// under.
 			this.viewer.release();
 			this.getLibraryModel().release();
-			com.selrorex.logidex.plugins.core.impl.ModelController.getInstance().clear();
+			com.selrorex.logidex.plugins.core.ModelController.getInstance().clear();
 			this.transientQueries.clear();
 			this.setConnected(false);
 			
@@ -1534,6 +1535,23 @@ namespace com.selrorex.logidex.plugins.core.impl
 			return "LibraryDispatcherImpl: Name = '" + this.getLibraryIdentifier().getLibraryName() + "' ;ID = " + this.getLibraryIdentifier().getLibraryId();
 		}//toString()
 		
+		/// <summary>
+		/// Takes the shared services from the application service registered in PluginServices,
+		/// again whenever another one has been registered since.
+		/// </summary>
+		private static void  bindServices()
+		{
+			com.selrorex.logidex.plugins.core.services.IApplicationService application = (com.selrorex.logidex.plugins.core.services.IApplicationService) com.selrorex.logidex.plugins.core.services.PluginServices.getService(com.selrorex.logidex.plugins.core.services.ServicesConstants.IApplicationService_ID);
+			if (application != null && application != m_application)
+			{
+				m_application = application;
+				m_operationExecuter = application.getOperationExecuter();
+				m_dispatchingManager = application.getDispatchingManager();
+				m_searchManager = application.getSearchManager();
+				m_catalogFactory = application.getCatalogFactory();
+			}
+		}//bindServices()
+		
 		private void  initializeFields()
 		{
 			this.transientQueries = new HashMap(2);
@@ -1542,9 +1560,9 @@ namespace com.selrorex.logidex.plugins.core.impl
 		}//initializeFields()
 		
 
-		private static String CLASS_NAME;
+		private static String CLASS_NAME = "com.selrorex.logidex.plugins.core.impl.LibraryDispatcherImpl";
 		
-		private static Logger logger;
+		private static Logger logger = Logger.getLogger(CLASS_NAME);
 		
 		public static String ASSET_ROOT_TITLE;
 		

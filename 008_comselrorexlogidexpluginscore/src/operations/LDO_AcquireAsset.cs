@@ -7,13 +7,9 @@ using java.lang;
 using com.selrorex.external;
 using com.selrorex.automation;
 using com.selrorex.common.logging;
-using com.selrorex.external.classifier;
-using com.selrorex.external.managed;
 using com.selrorex.external.assetsource;
 using com.selrorex.common;
 using AssetLicense = com.selrorex.external.library.AssetLicense;
-using IAssetSource = com.selrorex.external.IAssetSource;
-using StorageException = com.selrorex.external.library.StorageException;
 
 namespace com.selrorex.logidex.plugins.core.operations
 {
@@ -78,6 +74,23 @@ namespace com.selrorex.logidex.plugins.core.operations
 			{
 				out_Renamed = wasc.updateArtifact(assetID, artID, ct, file.getName());
 				out_Renamed.write(file);
+			}
+		}
+
+		/// <summary> Requests the license; an existing justification document is then stored as an artifact of the asset under the license URN.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_assetLicense = m_library.getILibraryAPI().acquireAsset(m_library.getLibraryIdentifier().getLibraryId(), m_library.getLibraryProject().getURN(), m_library.getUser(), m_assetURN, m_comment);
+				if (m_assetLicense != null && m_attachment != null && m_attachment.exists())
+				{
+					addJustificationDocArtifact(m_library, m_library.getILibraryAPI().getPublishedAsset(m_assetURN, m_library.getUser()).getAssetId(), m_assetLicense.getLicenseURN(), m_attachment);
+				}
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
 			}
 		}
 	}

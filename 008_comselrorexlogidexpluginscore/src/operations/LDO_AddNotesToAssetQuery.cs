@@ -5,8 +5,6 @@ using com.ms.com;
 using java.lang;
 using java.util;
 using com.selrorex.common.logging;
-using com.selrorex.external.classifier;
-using com.selrorex.external.managed;
 
 namespace com.selrorex.logidex.plugins.core.operations
 {
@@ -31,6 +29,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 			m_library = library;
 			m_identifier = identifier;
 			m_notes = notes;
+		}
+
+		/// <summary> Adds the notes to the query on the server.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_library.getILibraryAPI().addNotesToAssetQuery(m_identifier, m_notes);
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

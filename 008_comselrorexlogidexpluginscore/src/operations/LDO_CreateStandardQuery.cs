@@ -5,10 +5,7 @@ using com.ms.com;
 using java.lang;
 using java.util;
 using com.selrorex.common.logging;
-using com.selrorex.external.classifier;
-using com.selrorex.external.managed;
 using com.selrorex.external.library;
-using AssetRetrievalPluginsException = com.selrorex.external.exception.AssetRetrievalPluginsException;
 
 namespace com.selrorex.logidex.plugins.core.operations
 {
@@ -37,6 +34,26 @@ namespace com.selrorex.logidex.plugins.core.operations
 		public virtual com.selrorex.external.library.AssetQueryIdentifier getQueryIdentifier()
 		{
 			return m_identifier;
+		}
+
+		/// <summary> Stores the query on the server, gives it the new URN and builds its "TAQ" identifier.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_query.setURN(m_library.getILibraryAPI().createStandardQuery(m_query));
+				m_identifier = new com.selrorex.external.library.AssetQueryIdentifier();
+				m_identifier.setLibraryID(m_query.getLibraryID());
+				m_identifier.setProjectURN(m_query.getProjectURN());
+				m_identifier.setURN(m_query.getURN());
+				m_identifier.setUserID(m_query.getUserID());
+				m_identifier.setName(m_query.getName());
+				m_identifier.setType("TAQ");
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	} //LDO_CreateStandardQuery
 }

@@ -5,12 +5,7 @@ using com.ms.com;
 using java.lang;
 using com.selrorex.automation;
 using com.selrorex.common.logging;
-using com.selrorex.external.classifier;
-using com.selrorex.external.managed;
 using com.selrorex.external.assetsource;
-using com.selrorex.external.subscriber;
-using Identifier = com.selrorex.common.Identifier;
-using IAssetSource = com.selrorex.external.IAssetSource;
 using com.selrorex.external;
 
 namespace com.selrorex.logidex.plugins.core.operations
@@ -32,6 +27,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 		{
 			m_library = library;
 			m_id = id;
+		}
+
+		/// <summary> Deletes the asset from the library through the asset source.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_library.getAssetSource().deleteAsset(m_id);
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

@@ -4,9 +4,6 @@ using com.ms.vjsharp.lang;
 using com.ms.com;
 using java.lang;
 using com.selrorex.common.logging;
-using com.selrorex.external.classifier;
-using com.selrorex.external.managed;
-using AssetRetrievalPluginsException = com.selrorex.external.exception.AssetRetrievalPluginsException;
 using AssetQueryIdentifier = com.selrorex.external.library.AssetQueryIdentifier;
 
 namespace com.selrorex.logidex.plugins.core.operations
@@ -28,6 +25,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 		{
 			m_library = library;
 			m_identifier = identifier;
+		}
+
+		/// <summary> Deletes the query on the server.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_library.getILibraryAPI().deleteAssetQuery(m_identifier);
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

@@ -39,5 +39,18 @@ namespace com.selrorex.logidex.plugins.core.operations
 			m_artifactID = artifactID;
 			m_fileName = fileName;
 		}
+
+		/// <summary> Writes the stored artifact into the given file.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_library.getAssetSource().getStoredArtifact(m_assetID, m_artifactID).write(m_fileName);
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
+		}
 	}
 }

@@ -6,8 +6,6 @@ using com.ms.com;
 using java.lang;
 using java.util;
 using com.selrorex.common.logging;
-using com.selrorex.external.classifier;
-using com.selrorex.external.managed;
 
 namespace com.selrorex.logidex.plugins.core.operations
 {
@@ -38,6 +36,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 		public virtual java.util.Collection getResult()
 		{
 			return m_result;
+		}
+
+		/// <summary> Finds the assets mapped to the given element of the reference model.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_result.addAll(m_library.getILibraryAPI().getAssetsByIC(m_library.getLibraryProject().getURN(), m_library.getUser(), m_modelURN, m_icName, m_iName, m_fName));
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	} //LDO_FindAssetsByIC
 }

@@ -6,8 +6,6 @@ using com.ms.com;
 using java.lang;
 using java.util;
 using com.selrorex.common.logging;
-using com.selrorex.external.classifier;
-using com.selrorex.external.managed;
 
 namespace com.selrorex.logidex.plugins.core.operations
 {
@@ -35,6 +33,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 		public virtual java.util.Collection getResult()
 		{
 			return m_result;
+		}
+
+		/// <summary> Searches assets by name in the project.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_result.addAll(m_library.getILibraryAPI().getAssetsByName(m_query, m_library.getLibraryProject().getURN(), m_library.getUser()));
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

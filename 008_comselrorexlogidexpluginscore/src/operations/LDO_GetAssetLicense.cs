@@ -4,8 +4,6 @@ using com.ms.vjsharp.lang;
 using com.ms.com;
 using java.lang;
 using com.selrorex.common.logging;
-using com.selrorex.external.classifier;
-using com.selrorex.external.managed;
 using AssetLicense = com.selrorex.external.library.AssetLicense;
 using com.selrorex.external;
 
@@ -35,6 +33,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 		public virtual com.selrorex.external.library.AssetLicense getAssetLicense()
 		{
 			return m_assetLicense;
+		}
+
+		/// <summary> Reads the project's license for the asset; null when there is none.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_assetLicense = m_library.getILibraryAPI().getAssetLicense(m_library.getLibraryIdentifier().getLibraryId(), m_library.getLibraryProject().getURN(), m_URN);
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

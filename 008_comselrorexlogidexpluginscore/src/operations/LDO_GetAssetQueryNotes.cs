@@ -6,9 +6,7 @@ using com.ms.com;
 using java.lang;
 using java.util;
 using com.selrorex.common.logging;
-using com.selrorex.external.classifier;
 using com.selrorex.external.library;
-using com.selrorex.external.managed;
 using AssetLicense = com.selrorex.external.library.AssetLicense;
 
 namespace com.selrorex.logidex.plugins.core.operations
@@ -37,6 +35,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 		public virtual java.util.ArrayList getNotes()
 		{
 			return m_notes;
+		}
+
+		/// <summary> Reads the notes of the query.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_notes.addAll(m_library.getILibraryAPI().getAssetQueryNotes(m_identifier));
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

@@ -12,8 +12,8 @@ namespace com.selrorex.logidex.plugins.core.operations
 	{
 		public ILibraryDispatcher m_library;
 		public com.selrorex.external.library.ClassifiedAssetTree m_tree;
-		private static System.String CLASS_NAME;
-		private static Logger logger;
+		private static System.String CLASS_NAME = "com.selrorex.logidex.plugins.core.operations.LDO_GetCAT";
+		private static Logger logger = Logger.getLogger(CLASS_NAME);
 		private System.String[] m_classifiers;
 		
 		/// <summary> Public constructor</summary>
@@ -47,6 +47,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 public override System.String ToString()
 		{
 			return ObjectImpl.jloToString(this);
+		}
+
+		/// <summary> Reads the classified asset tree of the project, grouped by the classifiers.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_tree = m_library.getILibraryAPI().getClassifiedAssetTree(m_library.getLibraryProject().getURN(), m_library.getUser(), m_classifiers);
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

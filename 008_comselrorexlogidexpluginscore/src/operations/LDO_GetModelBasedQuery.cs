@@ -13,8 +13,8 @@ namespace com.selrorex.logidex.plugins.core.operations
 		public ILibraryDispatcher m_library;
 		public com.selrorex.external.library.AssetQueryIdentifier m_identifier;
 		public com.selrorex.external.library.ModelBasedQuery m_query;
-		private static System.String CLASS_NAME;
-		private static Logger logger;
+		private static System.String CLASS_NAME = "com.selrorex.logidex.plugins.core.operations.LDO_GetModelBasedQuery";
+		private static Logger logger = Logger.getLogger(CLASS_NAME);
 		
 		/// <summary> Public constructor</summary>
 		/// <param name="library">- an instance of <code>ILibraryDispatcher</code>
@@ -45,6 +45,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 public override System.String ToString()
 		{
 			return ObjectImpl.jloToString(this);
+		}
+
+		/// <summary> Reads the query.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_query = m_library.getILibraryAPI().getModelBasedQuery(m_identifier);
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

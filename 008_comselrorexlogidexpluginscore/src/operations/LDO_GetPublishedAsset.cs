@@ -14,8 +14,8 @@ namespace com.selrorex.logidex.plugins.core.operations
 		public com.selrorex.external.library.PublishedAsset m_asset;
 		public com.selrorex.external.library.AssetLicense m_assetLicense;
 		public System.String m_URN;
-		private static System.String CLASS_NAME;
-		private static Logger logger;
+		private static System.String CLASS_NAME = "com.selrorex.logidex.plugins.core.operations.LDO_GetPublishedAsset";
+		private static Logger logger = Logger.getLogger(CLASS_NAME);
 		
 		/// <returns> <code>PublishedAsset</code> object.
 		/// </returns>
@@ -55,6 +55,20 @@ namespace com.selrorex.logidex.plugins.core.operations
 public override System.String ToString()
 		{
 			return ObjectImpl.jloToString(this);
+		}
+
+		/// <summary> Reads the published asset for the user and the project's license for it.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_asset = m_library.getILibraryAPI().getPublishedAsset(m_URN, m_library.getUser());
+				m_assetLicense = m_library.getILibraryAPI().getAssetLicense(m_library.getLibraryIdentifier().getLibraryId(), m_library.getLibraryProject().getURN(), m_URN);
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

@@ -12,8 +12,8 @@ namespace com.selrorex.logidex.plugins.core.operations
 	{
 		public ILibraryDispatcher m_library;
 		public java.util.ArrayList m_result;
-		private static System.String CLASS_NAME;
-		private static Logger logger;
+		private static System.String CLASS_NAME = "com.selrorex.logidex.plugins.core.operations.LDO_GetRecentlyEditedAssets";
+		private static Logger logger = Logger.getLogger(CLASS_NAME);
 		
 		/// <summary> Public constructor</summary>
 		/// <param name="library">- an instance of <code>ILibraryDispatcher</code>

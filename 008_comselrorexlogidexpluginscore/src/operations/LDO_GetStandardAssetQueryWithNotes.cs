@@ -15,8 +15,8 @@ namespace com.selrorex.logidex.plugins.core.operations
 		public com.selrorex.external.library.AssetQueryIdentifier m_identifier;
 		public com.selrorex.external.library.StandardQuery m_query;
 		public java.util.ArrayList m_notes;
-		private static System.String CLASS_NAME;
-		private static Logger logger;
+		private static System.String CLASS_NAME = "com.selrorex.logidex.plugins.core.operations.LDO_GetStandardAssetQueryWithNotes";
+		private static Logger logger = Logger.getLogger(CLASS_NAME);
 		
 		/// <summary> Public constructor</summary>
 		/// <param name="library">- an instance of <code>ILibraryDispatcher</code> object
@@ -54,6 +54,20 @@ namespace com.selrorex.logidex.plugins.core.operations
 public override System.String ToString()
 		{
 			return ObjectImpl.jloToString(this);
+		}
+
+		/// <summary> Reads the query and its notes.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_query = m_library.getILibraryAPI().getStandardQuery(m_identifier);
+				m_notes.addAll(m_library.getILibraryAPI().getAssetQueryNotes(m_identifier));
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

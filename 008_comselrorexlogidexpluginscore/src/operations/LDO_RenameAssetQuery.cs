@@ -12,8 +12,8 @@ namespace com.selrorex.logidex.plugins.core.operations
 	{
 		public com.selrorex.external.library.AssetQueryIdentifier m_identifier;
 		public ILibraryDispatcher m_library;
-		private static System.String CLASS_NAME;
-		private static Logger logger;
+		private static System.String CLASS_NAME = "com.selrorex.logidex.plugins.core.operations.LDO_RenameAssetQuery";
+		private static Logger logger = Logger.getLogger(CLASS_NAME);
 		
 		/// <summary> Public constructor</summary>
 		/// <param name="library">- an instance of <code>ILibraryDispatcher</code>
@@ -37,6 +37,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 public override System.String ToString()
 		{
 			return ObjectImpl.jloToString(this);
+		}
+
+		/// <summary> Renames the query on the server to the name its identifier carries.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_library.getILibraryAPI().renameAssetQuery(m_identifier);
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

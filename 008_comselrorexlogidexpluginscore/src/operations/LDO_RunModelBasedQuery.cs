@@ -14,8 +14,8 @@ namespace com.selrorex.logidex.plugins.core.operations
 		public ILibraryDispatcher m_library;
 		public com.selrorex.external.library.AssetQueryIdentifier m_identifier;
 		public java.util.ArrayList m_result;
-		private static System.String CLASS_NAME;
-		private static Logger logger;
+		private static System.String CLASS_NAME = "com.selrorex.logidex.plugins.core.operations.LDO_RunModelBasedQuery";
+		private static Logger logger = Logger.getLogger(CLASS_NAME);
 		
 		/// <summary> Public constructor</summary>
 		/// <param name="library">- an instance of <code>ILibraryDispatcher</code>
@@ -50,6 +50,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 public override System.String ToString()
 		{
 			return ObjectImpl.jloToString(this);
+		}
+
+		/// <summary> Runs the stored query.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_result.addAll(m_library.getILibraryAPI().getModelBasedQueryResult(m_identifier));
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

@@ -12,8 +12,8 @@ namespace com.selrorex.logidex.plugins.core.operations
 	{
 		public ILibraryDispatcher m_library;
 		public System.String m_id;
-		private static System.String CLASS_NAME;
-		private static Logger logger;
+		private static System.String CLASS_NAME = "com.selrorex.logidex.plugins.core.operations.LDO_UnlockAsset";
+		private static Logger logger = Logger.getLogger(CLASS_NAME);
 		
 		/// <summary> Public constructor</summary>
 		/// <param name="library">- The instance of <code>ILibraryDispatcher</code>
@@ -36,6 +36,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 public override System.String ToString()
 		{
 			return ObjectImpl.jloToString(this);
+		}
+
+		/// <summary> Releases the lock on the asset through the asset source.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_library.getAssetSource().unLockAsset(m_id);
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

@@ -12,8 +12,8 @@ namespace com.selrorex.logidex.plugins.core.operations
 	{
 		public ILibraryDispatcher m_library;
 		public System.String[] m_URNs;
-		private static System.String CLASS_NAME;
-		private static Logger logger;
+		private static System.String CLASS_NAME = "com.selrorex.logidex.plugins.core.operations.LDO_UnsubscribeUser";
+		private static Logger logger = Logger.getLogger(CLASS_NAME);
 		
 		/// <summary> Public constructor.</summary>
 		/// <param name="library">- an instance of <code>ILibraryDispatcher</code>
@@ -36,6 +36,19 @@ namespace com.selrorex.logidex.plugins.core.operations
 public override System.String ToString()
 		{
 			return ObjectImpl.jloToString(this);
+		}
+
+		/// <summary> Removes the subscriptions of the user to the assets.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_library.getILibraryAPI().removeUserNotificationRegistration(m_URNs, m_library.getLibraryIdentifier().getLibraryId(), m_library.getUser());
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

@@ -19,8 +19,8 @@ namespace com.selrorex.logidex.plugins.core.operations
 		/// </summary>
 		public bool m_specificationChanged;
 		public java.util.ArrayList m_notes;
-		private static System.String CLASS_NAME;
-		private static Logger logger;
+		private static System.String CLASS_NAME = "com.selrorex.logidex.plugins.core.operations.LDO_UpdateStandardQuery";
+		private static Logger logger = Logger.getLogger(CLASS_NAME);
 		
 		/// <summary> Public constructor</summary>
 		/// <param name="library">- an instance of <code>ILibraryDispatcher</code>
@@ -57,6 +57,23 @@ namespace com.selrorex.logidex.plugins.core.operations
 public override System.String ToString()
 		{
 			return ObjectImpl.jloToString(this);
+		}
+
+		/// <summary> Updates the query, then adds the new notes.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_specificationChanged = m_library.getILibraryAPI().updateStandardQuery(m_query);
+				if (m_notes.size() > 0)
+				{
+					m_library.getILibraryAPI().addNotesToAssetQuery(m_identifier, m_notes);
+				}
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
 		}
 	}
 }

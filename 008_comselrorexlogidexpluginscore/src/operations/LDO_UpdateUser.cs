@@ -39,5 +39,18 @@ public override System.String ToString()
 		{
 			return ObjectImpl.jloToString(this);
 		}
+
+		/// <summary> Stores the user's settings; the request is made as the project user.</summary>
+		public virtual void  execute()
+		{
+			try
+			{
+				m_library.getILibraryAPI().updateUser(m_user, m_library.getProjectUser().getURN());
+			}
+			catch (java.lang.Exception e)
+			{
+				throw new LibraryException(e);
+			}
+		}
 	}
 }

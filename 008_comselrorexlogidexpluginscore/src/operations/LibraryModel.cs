@@ -3,11 +3,7 @@ using com.ms.win32;
 using com.ms.vjsharp.lang;
 using com.ms.com;
 using java.util;
-using com.selrorex.external.classifier;
-using com.selrorex.external.managed;
 using com.selrorex.external.library;
-using com.selrorex.external.subscriber;
-using Identifier = com.selrorex.common.Identifier;
 using Util = com.selrorex.logidex.plugins.utility.CollectionsUtil;
 
 namespace com.selrorex.logidex.plugins.core.operations

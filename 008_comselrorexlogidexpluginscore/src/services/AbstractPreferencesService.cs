@@ -13,6 +13,15 @@ namespace com.selrorex.logidex.plugins.core.services
 	{
 		#region IPreferencesService Members
 
+		/// <summary>
+		/// A missing key or a value that is not a number gives 0.
+		/// </summary>
+		public virtual int getIntValue(System.String key)
+		{
+			int value_Renamed;
+			return System.Int32.TryParse(((IPreferencesService) this).getStringValue(key), out value_Renamed) ? value_Renamed : 0;
+		}
+
 		public virtual void  setIntValue(System.String key, int value)
 		{
 			((IPreferencesService) this).setStringValue(key, System.Convert.ToString(value));

@@ -10,7 +10,7 @@ namespace com.selrorex.logidex.plugins.core.services
 	public class IPreferenceConstants
 	{
         [JavaFlags(25)]
-        public static string REFRESH_OPEN_ITEMS;
+        public static string REFRESH_OPEN_ITEMS = "REFRESH_ASSETS";
 
         /// <exception cref="CloneNotSupportedException">
         /// Signals that an  attempt

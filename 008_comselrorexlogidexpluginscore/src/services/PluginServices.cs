@@ -79,10 +79,10 @@ namespace com.selrorex.logidex.plugins.core.services
 			return ObjectImpl.jloToString(this);
 		}
 
-		private static string CLASS_NAME;
+		private static string CLASS_NAME = "com.selrorex.logidex.plugins.core.services.PluginServices";
 
-		private static com.selrorex.common.logging.Logger logger;
+		private static com.selrorex.common.logging.Logger logger = com.selrorex.common.logging.Logger.getLogger(CLASS_NAME);
 
-		private static HashMap m_services;
+		private static HashMap m_services = new HashMap();
 	}
 }

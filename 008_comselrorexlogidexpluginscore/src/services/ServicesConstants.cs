@@ -8,15 +8,15 @@ namespace com.selrorex.logidex.plugins.core.services
 	public class ServicesConstants
 	{
 		[com.ms.vjsharp.cor.JavaFlags(25)]
-		public static string IApplicationService_ID;
+		public static string IApplicationService_ID = "IApplicationService";
 		[com.ms.vjsharp.cor.JavaFlags(25)]
-		public static string IDialogsService_ID;
+		public static string IDialogsService_ID = "IDialogsService";
 		[com.ms.vjsharp.cor.JavaFlags(25)]
-		public static string IInformationViewService_ID;
+		public static string IInformationViewService_ID = "IInformationViewService";
 		[com.ms.vjsharp.cor.JavaFlags(25)]
-		public static string IReferenceModelViewService_ID;
+		public static string IReferenceModelViewService_ID = "IReferenceModelViewService";
 		[com.ms.vjsharp.cor.JavaFlags(25)]
-		public static string ISearchResultViewService_ID;
+		public static string ISearchResultViewService_ID = "ISearchResultViewService";
 		public ServicesConstants()
 		{
 		}

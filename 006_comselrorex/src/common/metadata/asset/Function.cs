@@ -24,7 +24,7 @@ namespace com.selrorex.common.metadata.asset
 
 		// Constants
 		private static String thisClassName = "com.selrorex.common.metadata.asset.Function";
-		private static Logger logger;
+		private static Logger logger = com.selrorex.common.logging.Logger.getLogger(thisClassName);
 
 		private static String TOP_ELEMENT = "function";
 		private static String ATTR_QUAL_NAME = "qualifiedName";
@@ -51,9 +51,7 @@ namespace com.selrorex.common.metadata.asset
 			String thisMethodName = "Function(String, String, String, String)";
 
 
-			// The logger is static and created lazily here, so the element constructor depends on
-			// at least one instance having been built this way first, or on another path setting
-			// it.
+			// The logger is also set where it is declared, so the element constructor can use it.
 			if (logger == null)
 			{
 				logger = com.selrorex.common.logging.Logger.getLogger(thisClassName);
@@ -357,7 +355,7 @@ namespace com.selrorex.common.metadata.asset
 			while (itr.hasNext())
 			{
 				sb.Append(Helper.LIST_DELIMITER);
-				org.jdom.Element elm = (Element)itr.next();
+				org.jdom.Element elm = (org.jdom.Element)itr.next();
 				String currAlternateName = elm.getAttributeValue(ATTR_ALT_NAME);
 				sb.Append(currAlternateName);
 				logger.finest(thisClassName + "." + thisMethodName + ", " + currAlternateName);

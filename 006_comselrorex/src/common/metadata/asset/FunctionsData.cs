@@ -340,7 +340,7 @@ namespace com.selrorex.common.metadata.asset
 			// list can have fewer entries than the root has children.
 			for (java.util.Iterator itr = children.iterator(); itr.hasNext();)
 			{
-				org.jdom.Element XMLFunction = (Element)itr.next();
+				org.jdom.Element XMLFunction = (org.jdom.Element)itr.next();
 				try
 				{
 					lnkFunction.add(new Function(XMLFunction));

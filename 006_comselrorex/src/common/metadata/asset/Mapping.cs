@@ -22,7 +22,7 @@ namespace com.selrorex.common.metadata.asset {
 	// Class Variables
 	//--------------------
 		
-	private static string thisClassName;
+	private static string thisClassName = "com.selrorex.common.metadata.asset.Mapping";
 	/// <summary>
 	/// Shared by all instances and created on first construction. Every instance passes through a
 	/// constructor, so instance methods can use it without a null check.

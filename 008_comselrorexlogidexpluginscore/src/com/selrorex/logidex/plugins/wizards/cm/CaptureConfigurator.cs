@@ -27,11 +27,23 @@ namespace com.selrorex.logidex.plugins.wizards.cm {
         /// hence changed save asset option will mean to create new version of the
         /// asset instead of updating the existing one in case of edit asset.
         public const int EDIT_ASSET = 4;
+        
+        /// <summary>
+        ///  Save-action bits as the capture wizard tests them: SAVE and DO_NEW_VERSION store the
+        ///  asset, DO_SUBMISSION also submits it, DO_UPDATE edits the stored asset.
+        ///  </summary>
+        public const int SAVE = SAVE_ASSET;
+        
+        public const int DO_NEW_VERSION = SAVE_ASSET;
+        
+        public const int DO_SUBMISSION = PERFORM_PUBLISH;
+        
+        public const int DO_UPDATE = EDIT_ASSET;
 
         [com.ms.vjsharp.cor.JavaFlags(26)]
-        private static string CLASS_NAME;
+        private static string CLASS_NAME = "com.selrorex.logidex.plugins.wizards.cm.CaptureConfigurator";
 
-        private static com.selrorex.common.logging.Logger logger;
+        private static com.selrorex.common.logging.Logger logger = com.selrorex.common.logging.Logger.getLogger(CLASS_NAME);
         
         [com.ms.vjsharp.cor.JavaFlags(25)]
         public static string SCHEMATYPE_OVERVIEW;
@@ -277,6 +289,69 @@ namespace com.selrorex.logidex.plugins.wizards.cm {
                 return this.m_capturedAsset.getDescription();
             }
             return this.m_initAssetDescription;
+        }
+        
+        /// <summary>
+        ///  The setters mirror the getters: once the captured asset exists they change it,
+        ///  before that the initial values.
+        ///  </summary>
+        public virtual void setAssetName(string name) {
+            if (this.isAssetCreated()) {
+                this.m_capturedAsset.setName(name);
+            }
+            else {
+                this.m_initAssetName = name;
+            }
+        }
+        
+        public virtual void setAssetVersion(string version) {
+            if (this.isAssetCreated()) {
+                this.m_capturedAsset.setVersion(version);
+            }
+            else {
+                this.m_initAssetVersion = version;
+            }
+        }
+        
+        public virtual void setAssetType(string assetType) {
+            if (this.isAssetCreated()) {
+                this.m_capturedAsset.getAssetMetadata().setAssetType(assetType);
+            }
+            else {
+                this.m_initAssetType = assetType;
+            }
+        }
+        
+        public virtual void setAssetTemplateName(string templateName) {
+            if (this.isAssetCreated()) {
+                this.m_capturedAsset.getAssetMetadata().setAssetProfileName(templateName);
+            }
+            else {
+                this.m_initAssetTemplateName = templateName;
+            }
+        }
+        
+        public virtual void setAssetDescription(string desc) {
+            if (this.isAssetCreated()) {
+                this.m_capturedAsset.getAssetMetadata().setAssetDescription(desc);
+            }
+            else {
+                this.m_initAssetDescription = desc;
+            }
+        }
+        
+        /// <summary>
+        ///  Once the asset exists the text goes into its overview file, as getAssetOverview reads
+        ///  it back; without such a file it is kept in memory.
+        ///  </summary>
+        public virtual void setAssetOverview(string over) {
+            object overviewObj = this.isAssetCreated() ? this.m_capturedAsset.getProperty("OVERVIEW_FILE") : null;
+            if (overviewObj != null) {
+                System.IO.File.WriteAllText(((java.io.File)(overviewObj)).getAbsolutePath(), over);
+            }
+            else {
+                this.m_overview = over;
+            }
         }
         
         public virtual string getAssetOverview() {

@@ -1,0 +1,163 @@
+using System.IO;
+using com.selrorex.automation;
+using com.selrorex.automation.asset;
+using Tests.Common;
+using Tests.Server;
+using Xunit;
+
+namespace Tests.Automation
+{
+    // Jobs J1-J8: the automation API (part 004) against the server stand-in; each test uses its own assets.
+    public class AutomationTests : IClassFixture<ServerFixture>
+    {
+        private readonly ServerFixture fixture;
+        public AutomationTests(ServerFixture fixture) { this.fixture = fixture; }
+
+        private Connection Login(string user)
+        {
+            Connection connection = new Connection("demo", fixture.Host, "Demo Library", user, Connection.ACTIVEDIRECTORY_AUTHENTICATOR);
+            connection.login(user, false);
+            return connection;
+        }
+
+        [Fact]
+        public void J1_ConnectionsFileAddModifyDeleteSaveReload()
+        {
+            string dir = TestDirs.New("connections");
+            java.io.File file = new java.io.File(Path.Combine(dir, "connections.xml"));
+            ConnectionManager manager = new ConnectionManager(file);
+            Connection first = manager.addConnection("first", "host1:80", "Lib A", "alice", Connection.LDAP_AUTHENTICATOR);
+            manager.addConnection("second", "host2:80", "Lib B", "bob", Connection.ACTIVEDIRECTORY_AUTHENTICATOR);
+            manager.setActiveConnection("first");
+            manager.modifyConnection(first, "renamed", "host3:8080", "Lib C", "carol", Connection.LDAP_AUTHENTICATOR);
+            manager.getConnection("renamed").setPassword("secret", true);
+            manager.deleteConnection("second");
+            manager.save(new java.io.File(dir));
+
+            ConnectionManager reloaded = new ConnectionManager(file);
+            Assert.Single(reloaded.getConnections());
+            Assert.Equal("renamed", reloaded.getActiveConnectionName());
+            Connection c = reloaded.getActiveConnection();
+            Assert.Equal("http://host3:8080", c.getHostURL());
+            Assert.Equal("Lib C", c.getLibraryName());
+            Assert.Equal("carol", c.getUserId());
+            Assert.Equal("secret", c.getPassword());
+            Assert.Null(reloaded.getConnection("second"));
+        }
+
+        [Fact]
+        public void J2_LoginLogoutAndWrongPassword()
+        {
+            Connection connection = Login("bob");
+            Assert.True(connection.isLoggedIn());
+            Assert.Equal("LIB-1", connection.getLibraryId());
+            Assert.Equal("bob", connection.getAsProperties().get("userid"));
+            connection.logout();
+            Assert.False(connection.isLoggedIn());
+            Assert.Throws<com.selrorex.authentication.InvalidCredentialsException>(() => connection.getLibraryId());
+
+            Connection wrong = new Connection("demo", fixture.Host, "Demo Library", "bob", Connection.ACTIVEDIRECTORY_AUTHENTICATOR);
+            Assert.Throws<ConnectionException>(() => wrong.login("bob", "nope", false));
+            Assert.False(wrong.isLoggedIn());
+        }
+
+        [Fact]
+        public void J3_ReadAssetAndInfo()
+        {
+            AssetSource source = AssetSourceFactory.createAssetSource(Login("bob"));
+            Asset asset = source.getAsset("A-1001", false);
+            Assert.Equal("Currency Converter", asset.getName());
+            Assert.Equal("1.0", asset.getVersion());
+            Assert.Equal("Component", asset.getType());
+            Assert.Equal(".NET", asset.getClassifiers("platform")[0].getValue());
+            Assert.NotNull(asset.getArtifact("ART-1"));
+
+            AssetInformation[] infos = source.getAssetsInfo("Currency Converter", "1.0");
+            Assert.Single(infos);
+            Assert.Equal("A-1001", infos[0].getId());
+            Assert.Equal("editable", infos[0].getState());
+            Assert.Null(infos[0].getLockedBy());
+            Assert.Throws<NotFoundException>(() => source.getAssetsInfo("No Such Asset", null));
+        }
+
+        [Fact]
+        public void J4_CreateFromTemplateValidateStoreReadBack()
+        {
+            Connection connection = Login("alice");
+            Asset asset = new Asset("Sample Widget", "1.0", "Component", connection);
+            asset.addClassifier("asset-type", "Component");
+            Assert.False(asset.isValid(), "the template requires a platform");
+            asset.addClassifier("platform", "Java");
+            asset.setDescription("A widget made by a test");
+            Assert.True(asset.isValid(), asset.validate());
+
+            AssetSource source = AssetSourceFactory.createAssetSource(connection);
+            string id = source.storeAsset(asset, "created by J4");
+            Asset back = source.getAsset(id, false);
+            Assert.Equal("Sample Widget", back.getName());
+            Assert.Equal("Component", back.getTemplateName());
+            Assert.Equal("Java", back.getClassifiers("platform")[0].getValue());
+            Assert.True(back.isValid());
+        }
+
+        [Fact]
+        public void J5_StoreAndReadBackArtifactByteForByte()
+        {
+            string dir = TestDirs.New("artifact");
+            byte[] bytes = new byte[3000];
+            new System.Random(5).NextBytes(bytes);
+            string path = Path.Combine(dir, "blob.bin");
+            File.WriteAllBytes(path, bytes);
+
+            AssetSource source = AssetSourceFactory.createAssetSource(Login("alice"));
+            source.storeArtifact("A-1001", "ART-50", new java.io.File(path));
+            ArtifactData data = source.getStoredArtifact("A-1001", "ART-50");
+            Assert.Equal("blob.bin", data.getFileName());
+            string back = Path.Combine(TestDirs.New("artifact-back"), "blob.bin");
+            data.write(back);
+            Assert.Equal(bytes, File.ReadAllBytes(back));
+            Assert.Null(source.getAssetsInfo("Currency Converter", "1.0")[0].getLockedBy());
+        }
+
+        [Fact]
+        public void J6_LockRefusedSecondLockUnlockDelete()
+        {
+            AssetSource alice = AssetSourceFactory.createAssetSource(Login("alice"));
+            AssetSource bob = AssetSourceFactory.createAssetSource(Login("bob"));
+            alice.lockAsset("A-1002");
+            Assert.Equal("alice", alice.getAssetsInfo("Payment Gateway Client", "2.1")[0].getLockedBy());
+            Assert.Throws<AssetLockException>(() => bob.lockAsset("A-1002"));
+            Assert.Throws<AssetLockException>(() => bob.deleteAsset("A-1002"));
+            alice.unLockAsset("A-1002");
+            Assert.Null(alice.getAssetsInfo("Payment Gateway Client", "2.1")[0].getLockedBy());
+
+            alice.deleteAsset("A-1002");
+            Assert.Throws<NotFoundException>(() => alice.getAsset("A-1002", false));
+        }
+
+        [Fact]
+        public void J7_ValidateSubmitForPublishThenPublished()
+        {
+            Connection connection = Login("alice");
+            AssetSource source = AssetSourceFactory.createAssetSource(connection);
+            com.selrorex.external.library.ILibraryAPI library = com.selrorex.external.library.LibraryAPIClientAccess.getLibraryAPI(connection.getAsProperties());
+            Assert.Null(library.getPublishedAssetById("LIB-1", "A-1003", "alice"));
+
+            Assert.Empty(source.validateForPublish("A-1003", null));
+            source.submitForPublish("A-1003", null, "ready");
+            Assert.Equal("Logging Framework", library.getPublishedAssetById("LIB-1", "A-1003", "alice").getName());
+        }
+
+        [Fact]
+        public void J8_AutoMapFunctionsToReferenceModel()
+        {
+            Connection connection = Login("bob");
+            FunctionsData functions = (FunctionsData)AssetSourceFactory.createAssetSource(connection).getStoredArtifact("A-1001", Artifact.FUNCTIONS_ID);
+            Assert.Equal(2, functions.getFunctions().Length);
+
+            Mapping[] mappings = new MappingsData().autoMap("Payments Reference Model", functions, new SynonymsData[0], connection);
+            Assert.Contains(mappings, m => m.getAssetQualifiedFunctionName() == "Acme.Currency.Converter.Convert" && m.getICFunctionName() == "convert");
+            Assert.Contains(mappings, m => m.getAssetQualifiedFunctionName() == "Acme.Currency.Converter.GetRate" && m.getICFunctionName() == "getRate");
+        }
+    }
+}
