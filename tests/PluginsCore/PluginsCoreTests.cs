@@ -1,0 +1,123 @@
+using System.IO;
+using com.selrorex.external.library;
+using com.selrorex.logidex.plugins.core;
+using Xunit;
+
+namespace Tests.PluginsCore
+{
+    // Issue 8: the library jobs as the UI drives them, through DispatchingManager and LibraryDispatcherImpl.
+    public class PluginsCoreTests : IClassFixture<PluginsCoreFixture>
+    {
+        readonly PluginsCoreFixture f; readonly ILibraryDispatcher lib;
+        public PluginsCoreTests(PluginsCoreFixture f) { this.f = f; lib = f.Lib; }
+
+        [Fact] // A6
+        public void ConnectFillsLibraryModelAndCatalog()
+        {
+            var model = lib.getLibraryModel();
+            Assert.True(lib.isConnected() && f.App.dm.getActiveLibraryDispatcher() == lib);
+            Assert.Equal("LIB-1", lib.getLibraryIdentifier().getLibraryId());
+            Assert.True(model.getAssets().containsKey(f.Urn("A-1001")));
+            Assert.Equal(1, model.getLibraryDRMs().size());
+            Assert.Equal(3, model.getQueryStatuses().Length);
+            Assert.True(lib.isAssetCataloger() && lib.getCatalog() != null);
+            Assert.Contains("added;connected;", f.Listener.Log);
+        }
+
+        [Fact] // C1
+        public void KeywordAndNameSearchFindStoredAssets()
+        {
+            Assert.Equal(2, lib.getAssetsByKeyword("currency").size());
+            Assert.Equal(1, lib.getAssetsByName("Currency*").size());
+        }
+
+        [Fact] // D1, D5, D6
+        public void StandardQueryCreateRunRenameDelete()
+        {
+            var q = new StandardQuery(); q.setName("Converters"); q.setAssetNameSpecification("converter"); q.setQueryAssetNames(true); q.setQueryAssetDescriptions(true);
+            var id = lib.createStandardQuery(q);
+            Assert.Contains("TAQ", id.getURN());
+            Assert.True(lib.getLibraryModel().getStandardQueries().containsKey(id.getURN()));
+            Assert.Equal(1, f.Viewer.findNodesByURN(id.getURN(), 2).size());
+            Assert.Equal(1, lib.runStandardQuery(id.getURN()).size());
+            id.setName("Renamed"); lib.renameAssetQuery(id);
+            Assert.Equal("Renamed", lib.getStandardQuery(id).getAssetQuery().getName());
+            lib.deleteAssetQuery(id.getURN());
+            Assert.False(lib.getLibraryModel().getStandardQueries().containsKey(id.getURN()));
+        }
+
+        [Fact] // D2
+        public void ModelBasedQueryCreateRunDelete()
+        {
+            var q = new ModelBasedQuery(); q.setName("Currency functions");
+            var drm = (ReferenceModel)lib.getLibraryModel().getLibraryDRMs().iterator().next(); q.setReferenceModel(drm);
+            var fn = new SelectedFunction(); fn.setName("convert"); fn.setICName("CurrencyServices"); fn.setICInterfaceName("ICurrencyConversion"); fn.setDRMURN(drm.getURN()); fn.setWeight(100);
+            var fns = new java.util.ArrayList(); fns.add(fn); q.setSelectedFunctions(fns);
+            var id = lib.createModelBasedQuery(q);
+            Assert.Contains("TCS", id.getURN());
+            Assert.Equal(1, lib.runModelBasedQuery(id.getURN()).size());
+            lib.deleteAssetQuery(id.getURN());
+            Assert.False(lib.getLibraryModel().getModelBasedQueries().containsKey(id.getURN()));
+        }
+
+        [Fact] // E1
+        public void GetPublishedAsset()
+        {
+            Assert.Equal("Currency Converter", lib.getPublishedAsset(f.Urn("A-1001")).getPublishedAsset().getName());
+        }
+
+        [Fact] // H1
+        public void SubscribeAndUnsubscribe()
+        {
+            string urn = f.Urn("A-1002");
+            lib.registerForNotification(new[] { urn });
+            Assert.True(lib.getLibraryModel().getSubscribedAssets().containsKey(urn));
+            Assert.Equal(1, lib.getILibraryAPI().getSubscribedAssets("LIB-1", "alice").size());
+            lib.removeUserNotificationRegistration(new[] { urn });
+            Assert.False(lib.getLibraryModel().getSubscribedAssets().containsKey(urn));
+            Assert.Equal(0, lib.getILibraryAPI().getSubscribedAssets("LIB-1", "alice").size());
+        }
+
+        [Fact] // G1
+        public void AcquireAsset()
+        {
+            string urn = f.Urn("A-1001");
+            var license = lib.acquireAsset(urn, "needed for payments", null);
+            Assert.Equal("Registered", license.getStatus().getName());
+            Assert.True(lib.getLibraryModel().getAcquiredAssets().containsKey(urn));
+            Assert.NotNull(lib.getAssetLicense(urn));
+        }
+
+        [Fact] // G4
+        public void DownloadArtifact()
+        {
+            string target = Path.Combine(f.App.Dir, "CurrencyConverter.cs");
+            lib.downloadArtifact("A-1001", "ART-1", target);
+            Assert.Equal(f.Server.Server.Store.Assets["A-1001"].Artifact("ART-1").Content, File.ReadAllBytes(target));
+        }
+
+        [Fact] // H3
+        public void DeleteAsset()
+        {
+            Assert.NotNull(lib.getAssetSource().getAssetIdentifier("A-1003"));
+            lib.deleteAsset("A-1003");
+            Assert.Null(lib.getAssetSource().getAssetIdentifier("A-1003"));
+            Assert.False(f.Server.Server.Store.Assets.ContainsKey("A-1003"));
+        }
+
+        [Fact] // A8
+        public void SaveAndReloadConnectionsAndFavorites()
+        {
+            var favs = lib.getFavorites();
+            favs.addFavFolder(favs.getFavRoot(), "Mine");
+            favs.addFavAsset(favs.getFavRoot().findNodeByTitle("Mine"), new FavoriteAsset("Currency Converter", "1.0", f.Urn("A-1001"), "A-1001", lib));
+            f.App.dm.saveConnections();
+            var dm = new DispatchingManager();
+            dm.loadConnections();
+            var back = Assert.Single(dm.getLibraryDispatchers());
+            Assert.Equal(new[] { "Demo", f.Server.Host, "alice", "alice" }, new[] { back.getConnectionName(), back.getHost(), back.getUser(), back.getPassword() });
+            var node = back.getFavorites().getFavRoot().getNodeByPath("/Mine").getChildren()[0];
+            Assert.Equal(f.Urn("A-1001"), ((FavoriteAsset)node.getUserData()).getAssetURN());
+        }
+    }
+}
