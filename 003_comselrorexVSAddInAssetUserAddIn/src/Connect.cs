@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Microsoft.Win32;
 using com.selrorex.VSAddIn.AssetUserAddIn.Dialogs;
-using com.selrorex.VSAddIn.AssetUserAddIn.PlugIns;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.VSAddIn.AssetUserAddIn.Views;
 using com.selrorex.VSAddIn.AssetUserAddIn.Wizards;
@@ -60,7 +59,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddInInterop
 			{
 				// Looking up a missing command bar by name throws instead of returning null, so
 				// the failure is swallowed and handled by the null check below.
-				cbLogidexAssetViewer = this.applicationObject.CommandBars["Logidex Asset Viewer"];
+				cbLogidexAssetViewer = ((_CommandBars)this.applicationObject.CommandBars)["Logidex Asset Viewer"];
 			}
 			catch (System.Exception)
 			{
@@ -70,7 +69,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddInInterop
 			{
 				// The bar is created as non-temporary (last argument false), so it stays in the
 				// IDE across sessions and the lookup above finds it next time.
-				cbLogidexAssetViewer = (CommandBar)(this.applicationObject.CommandBars.Add("Logidex Asset Viewer", MsoBarPosition.msoBarTop, null, false));
+				cbLogidexAssetViewer = (CommandBar)(((_CommandBars)this.applicationObject.CommandBars).Add("Logidex Asset Viewer", MsoBarPosition.msoBarTop, null, false));
 			}
 
 			if (cbLogidexAssetViewer != null)
@@ -127,7 +126,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddInInterop
 		{
 			try
 			{
-				_CommandBars oCmdBars = this.applicationObject.CommandBars;
+				_CommandBars oCmdBars = (_CommandBars)this.applicationObject.CommandBars;
 				CommandBarControls oCmdBarControls;
 
 				CommandBar oCmdBar = oCmdBars["Tools"];

@@ -10,7 +10,6 @@ using com.selrorex.automation.asset;
 
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.external.library;
-using com.selrorex.external.asset;
 
 using com.selrorex.common.logging;
 

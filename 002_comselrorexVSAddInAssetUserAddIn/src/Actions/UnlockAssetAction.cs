@@ -5,18 +5,13 @@ using System.Net;
 using EnvDTE;
 
 using com.selrorex.common;
-using com.selrorex.common.util;
-using com.selrorex.common.coms;
 using com.selrorex.common.logging;
 using com.selrorex.common.metadata;
 using com.selrorex.common.metadata.asset;
 using com.selrorex.automation.asset;
-using com.selrorex.logidex.core.library;
 using com.selrorex.logidex.plugins;
-using com.selrorex.logidex.plugins.eventmodel;
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
-using com.selrorex.VSAddIn.AssetUserAddIn.Core.Templates;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.VSAddIn.AssetUserAddIn.Actions;
 using com.selrorex.VSAddIn.AssetUserAddIn.Operations;

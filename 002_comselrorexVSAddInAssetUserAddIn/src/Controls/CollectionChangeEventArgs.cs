@@ -22,4 +22,6 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls
             get{return index;}
         }
 	}
+	public delegate void CollectionChangeEventHandler(object sender, CollectionChangeEventArgs e);
+	public delegate void CollectionClearEventHandler(object sender, EventArgs e);
 }

@@ -502,4 +502,6 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls
 
 		public event AfterMenuHiddenHandler AfterMenuHidden;
 	}
+	public delegate void BeforeMenuShownHandler();
+	public delegate void AfterMenuHiddenHandler();
 }

@@ -28,4 +28,5 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls
         }
     }
 
+	public delegate void LLToolBarButtonClickEventHandler(object sender, LLToolBarButtonClickEventArgs e);
 }

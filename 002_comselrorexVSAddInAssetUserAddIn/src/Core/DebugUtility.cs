@@ -6,6 +6,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
 	using System.Diagnostics;
 	using System.Windows.Forms;
 	using System.Text;
+	using StackFrame = System.Diagnostics.StackFrame;
 
 	public class DebugUtility
 	{

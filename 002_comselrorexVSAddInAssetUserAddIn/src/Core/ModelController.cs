@@ -1,3 +1,4 @@
+using java.lang;
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
 {
 	using System;
@@ -10,13 +11,10 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
 	using java.io;
 	using java.text;
 	using java.util;
-	using java.lang;
 
 
 	using LOGIDEXOPTIONPAGELib;
 	using com.selrorex.external.library;
-	using com.selrorex.logidex.configurationpersistence;
-	using com.selrorex.VSAddIn.AssetUserAddIn.Services.Settings;
 
 
 	/// <summary>

@@ -1,3 +1,4 @@
+using java.lang;
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
 {
 	using System;
@@ -6,17 +7,12 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
 
 	using com.selrorex.logidex.plugins.core;
 	using com.selrorex.logidex.plugins.core.search;
-	using com.selrorex.logidex.configurationpersistence;
-	using com.selrorex.logidex.exceptions;
 	using com.selrorex.common.logging;
 	using EnvDTE;
 	using LOGIDEXOPTIONPAGELib;
 	using com.selrorex.VSAddIn.AssetUserAddIn.Operations;
-	using java.lang;
 	using AxSHDocVw;
 	using com.selrorex.external.library;
-	using com.selrorex.logidex.common;
-    using com.selrorex.logidex.localization;
 	using com.selrorex.VSAddIn.AssetUserAddIn.Dialogs;
 	using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 	using com.selrorex.VSAddIn.AssetUserAddIn.Views;
@@ -130,7 +126,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
 					wrapper = (AssetQueryIdentifierWrapper)operation.getQueryObject();
             
 					// if we're the anonymous user, we need to to a transient query run.
-					if (library.getProjectUser().isAnonymous) 
+					if (library.getProjectUser().isAnonymous()) 
 					{
 						StandardQuery sq = (StandardQuery)((AssetQueryWrapper)library.getStandardQuery(wrapper.getAssetQueryIdentifier())).getAssetQuery();
 						nl = new java.util.ArrayList(library.runTransientStandardQuery(sq));
@@ -153,7 +149,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
 					wrapper = (AssetQueryIdentifierWrapper)operation.getQueryObject();
             
 					// if we're the anonymous user, we need to to a transient query run.
-					if (library.getProjectUser().isAnonymous) 
+					if (library.getProjectUser().isAnonymous()) 
 					{
 						ModelBasedQuery mbq = (ModelBasedQuery)((AssetQueryWrapper)library.getModelBasedQuery(wrapper.getAssetQueryIdentifier())).getAssetQuery();
 						nl = new java.util.ArrayList(library.runTransientModelBasedQuery(mbq));

@@ -25,4 +25,19 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
             uint uFlags);
 
     }
+
+    /// <summary>
+    /// File information that SHGetFileInfo fills; laid out as the Win32 structure.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+    internal struct SHFILEINFO
+    {
+        public IntPtr hIcon;
+        public int iIcon;
+        public uint dwAttributes;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+        public string szDisplayName;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
+        public string szTypeName;
+    }
 }

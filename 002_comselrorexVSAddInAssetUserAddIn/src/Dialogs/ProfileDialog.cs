@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using com.selrorex.logidex.plugins.common;
 using com.selrorex.logidex.plugins.core;
 
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;

@@ -7,10 +7,10 @@ using com.selrorex.common.metadata.asset;
 
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.logidex.plugins.core.operations;
-using com.selrorex.logidex.plugins.core.gui;
 using com.selrorex.automation.asset;
 using com.selrorex.@internal.automation;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
+using RelatedAsset = com.selrorex.common.metadata.asset.RelatedAsset;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 {

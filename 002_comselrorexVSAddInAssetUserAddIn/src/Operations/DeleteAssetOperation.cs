@@ -1,12 +1,11 @@
 using System;
 using System.Windows.Forms;
 using com.selrorex.common.logging;
-using com.selrorex.common.util.strings.filenames;
-using com.selrorex.common.util.strings;
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.logidex.plugins.core.operations;
 using com.selrorex.common;
 using com.selrorex.@internal.automation;
+using StatusEvent = com.selrorex.logidex.plugins.core.operations.StatusEvent;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 {

@@ -8,13 +8,12 @@ using com.selrorex.common.logging;
 using com.selrorex.@internal.automation;
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.logidex.plugins.core.operations;
-using com.selrorex.common.string_common;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.external.assetsource;
 
 using java.io;
-using com.selrorex.common.exceptions;
 using com.selrorex.automation;
+using StatusEvent = com.selrorex.logidex.plugins.core.operations.StatusEvent;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 {

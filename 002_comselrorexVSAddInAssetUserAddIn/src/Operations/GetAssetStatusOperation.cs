@@ -3,14 +3,13 @@ using System.Windows.Forms;
 
 using com.selrorex.common.logging;
 using com.selrorex.common;
-using com.selrorex.common.exceptions;
 
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.logidex.plugins.core.operations;
-using com.selrorex.logidex.plugins.core.gui;
 using com.selrorex.@internal.automation;
 using com.selrorex.automation.asset;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
+using StatusEvent = com.selrorex.logidex.plugins.core.operations.StatusEvent;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 {

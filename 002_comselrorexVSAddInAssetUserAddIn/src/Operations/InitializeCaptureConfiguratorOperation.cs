@@ -4,16 +4,13 @@ using System.Collections;
 
 using com.selrorex.common.logging;
 using com.selrorex.common.metadata.asset;
-using com.selrorex.common.configuredasset;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ExtensionsSupport;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
-using com.selrorex.VSAddIn.AssetUserAddIn.Core.Exceptions;
 using com.selrorex.VSAddIn.AssetUserAddIn.Views;
 using com.selrorex.@internal.automation;
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.logidex.plugins.core.operations;
-using com.selrorex.logidex.plugins.core.gui;
 using com.selrorex.automation.asset;
 
 using com.selrorex.logidex.plugins.extensibility;

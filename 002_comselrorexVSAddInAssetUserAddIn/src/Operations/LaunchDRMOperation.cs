@@ -4,13 +4,14 @@ using System.Xml;
 
 using com.selrorex.common.logging;
 using com.selrorex.common;
-using com.selrorex.common.exceptions;
 using com.selrorex.common.metadata.asset;
 
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.logidex.plugins.core.operations;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core;
+using ModelController = com.selrorex.VSAddIn.AssetUserAddIn.Core.ModelController;
+using StatusEvent = com.selrorex.logidex.plugins.core.operations.StatusEvent;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using com.selrorex.common.logging;
 using com.selrorex.common;
-using com.selrorex.common.exceptions;
 
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.logidex.plugins.core.operations;
@@ -11,7 +10,7 @@ using com.selrorex.@internal.automation;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.VSAddIn.AssetUserAddIn.Views;
 using com.selrorex.automation.asset;
-using com.selrorex.common.util;
+using StatusEvent = com.selrorex.logidex.plugins.core.operations.StatusEvent;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 {

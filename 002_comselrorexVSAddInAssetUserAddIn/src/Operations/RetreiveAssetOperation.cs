@@ -11,6 +11,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 	using com.selrorex.logidex.plugins.core;
 	using com.selrorex.logidex.plugins.core.operations;
 	using ResourceManagers = com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
+	using Artifact = com.selrorex.automation.asset.Artifact;
+	using MappingsData = com.selrorex.common.metadata.asset.MappingsData;
 
 	/// <summary>
 	/// Loads an asset, optionally locking it, and wraps it as a CapturedAsset with its state and

@@ -11,6 +11,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 	using com.selrorex.logidex.plugins.core;
 	using com.selrorex.logidex.plugins.core.operations;
 	using ResourceManagers = com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
+	using Artifact = com.selrorex.automation.asset.Artifact;
 
 
 	/// <summary>

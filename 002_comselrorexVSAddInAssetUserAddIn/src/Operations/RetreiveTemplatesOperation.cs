@@ -8,6 +8,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 	using com.selrorex.logidex.plugins.core;
 	using com.selrorex.logidex.plugins.core.operations;
 	using ResourceManagers = com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
+	using StatusEvent = com.selrorex.logidex.plugins.core.operations.StatusEvent;
 	
 	/// <summary>
 	/// Asks the asset source for the complete capture templates and sets the task name for the

@@ -83,7 +83,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 
           // Anonymous users run the query definition transiently instead of asking for stored
           // results by identifier.
-          if (Lib.getProjectUser().isAnonymous)
+          if (Lib.getProjectUser().isAnonymous())
           {
             Results = (ArrayList)Lib.getILibraryAPI().runTransientStandardQuery((StandardQuery)((AssetQueryWrapper)Lib.getStandardQuery(TACid)).getAssetQuery());
           }
@@ -98,7 +98,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
           String strTaskName = String.Format(LibraryMessages.GetString("RUNNING_OBJECT"), strObjectName);
           oStat.setTaskName(strTaskName);
 
-          if (Lib.getProjectUser().isAnonymous)
+          if (Lib.getProjectUser().isAnonymous())
           {
             Results = (ArrayList)Lib.getILibraryAPI().runTransientModelBasedQuery((ModelBasedQuery)((AssetQueryWrapper)Lib.getModelBasedQuery(TACid)).getAssetQuery());
           }

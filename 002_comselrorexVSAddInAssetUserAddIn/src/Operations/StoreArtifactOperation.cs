@@ -14,7 +14,6 @@ using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
 using com.selrorex.common.logging;
 
 using auto=com.selrorex.automation;
-using com.selrorex.automation.security;
 using java.util;
 using java.io;
 

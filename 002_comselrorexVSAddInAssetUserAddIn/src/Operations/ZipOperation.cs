@@ -2,8 +2,6 @@ using System.IO;
 using com.selrorex.common.logging;
 
 
-using com.selrorex.VSAddIn.AssetUserAddIn.DAO;
-using com.selrorex.VSAddIn.AssetUserAddIn.DAO.enums;
 
 using java.util;
 using java.util.zip;

@@ -29,6 +29,10 @@ using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Artifacts;
 using com.selrorex.VSAddIn.AssetUserAddIn.Wizards;
 using com.selrorex.VSAddIn.AssetUserAddIn.Dialogs;
 using com.selrorex.VSAddIn.AssetUserAddIn.Operations;
+using Artifact = com.selrorex.common.metadata.asset.Artifact;
+using Containment = com.selrorex.common.metadata.asset.Containment;
+using Process = System.Diagnostics.Process;
+using Project = EnvDTE.Project;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 {

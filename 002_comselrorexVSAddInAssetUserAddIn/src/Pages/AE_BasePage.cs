@@ -3,17 +3,12 @@ using System.Windows.Forms;
 
 using com.selrorex.common.logging;
 
-using com.selrorex.VSAddIn.AssetUserAddIn.DAO;
 
-using com.selrorex.VSAddIn.AssetUserAddIn.Util;
 
-using com.selrorex.VSAddIn.AssetUserAddIn.Config;
 
-using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Config;
 
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms;
 
-using com.selrorex.VSAddIn.AssetUserAddIn.DAO.enums;
 
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages

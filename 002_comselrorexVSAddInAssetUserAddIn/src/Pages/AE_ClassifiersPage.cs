@@ -1,7 +1,6 @@
 using com.selrorex.common.logging;
 using com.selrorex.common.metadata;
 using com.selrorex.common.metadata.asset;
-using com.selrorex.common.metadata.types;
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Cls;

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Drawing;
 using System.ComponentModel;
 
-using com.selrorex.util.xml.log;
 using com.selrorex.common.metadata.asset;
 using com.selrorex.common.logging;
 using com.selrorex.external.assetsource;
@@ -14,11 +13,8 @@ using com.selrorex.VSAddIn.AssetUserAddIn.Controls;
 using com.selrorex.automation.asset;
 using com.selrorex.logidex.plugins.core;
 
-using WebMetadata = com.selrorex.automation.metadata.WebMetadata;
 using DecoratorsRegistry = com.selrorex.VSAddIn.AssetUserAddIn.Controls.DecoratorsRegistry;
-using LLConstants = com.selrorex.automation.asset.LLConstants;
 using Asset = com.selrorex.automation.asset.Asset;
-using ICatalog = com.selrorex.automation.ICatalog;
 using IconManager = com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers.IconManager;
 
 

@@ -16,8 +16,8 @@ using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
 using com.selrorex.VSAddIn.AssetUserAddIn.Operations;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.VSAddIn.AssetUserAddIn.Views;
-using Crownwood.Magic.Docking;
 using Crownwood.Magic.Menus;
+using RelatedAsset = com.selrorex.common.metadata.asset.RelatedAsset;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 {

@@ -7,7 +7,6 @@ using System.Net;
 
 using Crownwood.Magic.Menus;
 
-using com.selrorex.plugins;
 using com.selrorex.external.library;
 using com.selrorex.external.notification;
 using com.selrorex.common.logging;
@@ -565,7 +564,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages{
 			if (art.getPubliclyVisible() || m_asset.isAssetAttached()) 	
 			{
 				cmenu = new  PopupMenu();
-				if (Utility.IsOpenInIEEnabled(art)) 
+				if (Core.Utility.IsOpenInIEEnabled(art)) 
 				{
 					MenuCommand menuOpenURL = new MenuCommand("Open URL In Browser", 
 						IconManager.GetMainImageList(), 
@@ -573,7 +572,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages{
 						new EventHandler(listViewArtifacts_downloadByRef));
 					cmenu.MenuCommands.Add(menuOpenURL);
 				}
-				if (Utility.IsViewEnabled(art)) 
+				if (Core.Utility.IsViewEnabled(art)) 
 				{
 					MenuCommand menuViewArtifact = new MenuCommand("Open With System Editor", 
 						IconManager.GetMainImageList(), 
@@ -581,7 +580,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages{
 						new EventHandler(listViewArtifacts_downloadAndLaunch));
 					cmenu.MenuCommands.Add(menuViewArtifact);
 				}
-				if (Utility.IsDownloadEnabled(art)) 
+				if (Core.Utility.IsDownloadEnabled(art)) 
 				{
 					MenuCommand menuDownload = new MenuCommand("Download...", 
 						IconManager.GetMainImageList(), 
@@ -703,7 +702,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages{
 					if (artifact.getPubliclyVisible() || 
                         m_asset.isAssetAttached()) 
 					{
-						dnEnabled = Utility.IsDownloadEnabled(artifact);
+						dnEnabled = Core.Utility.IsDownloadEnabled(artifact);
 					}
 				} else 
 				{
@@ -725,7 +724,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages{
 					if (artifact.getPubliclyVisible() || 
 						m_asset.isAssetAttached()) 
 					{
-						viewEnabled = Utility.IsViewEnabled(artifact);
+						viewEnabled = Core.Utility.IsViewEnabled(artifact);
 					}
 				} else 
 				{
@@ -745,11 +744,11 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages{
 			if (artifact.getPubliclyVisible() || 
 				m_asset.isAssetAttached()) 
 			{
-				if (Utility.IsOpenInIEEnabled(artifact)) 
+				if (Core.Utility.IsOpenInIEEnabled(artifact)) 
 				{
 					listViewArtifacts_downloadByRef(null, null);
 					return;
-				} else if (Utility.IsViewEnabled(artifact)) 
+				} else if (Core.Utility.IsViewEnabled(artifact)) 
 				{
 					listViewArtifacts_downloadAndLaunch(null, null);
 					return;

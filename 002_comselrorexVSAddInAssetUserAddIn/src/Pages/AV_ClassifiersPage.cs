@@ -8,11 +8,11 @@ using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core;
 
 using com.selrorex.common.logging;
-using logidex = com.selrorex.logidex.plugins.core;
 using asset = com.selrorex.external.library;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 {
+    using logidex = com.selrorex.logidex.plugins.core;
     /// <summary>
     /// Tab page listing the classifiers of an asset.
     /// </summary>

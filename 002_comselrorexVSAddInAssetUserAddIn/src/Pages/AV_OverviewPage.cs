@@ -13,7 +13,6 @@ using com.selrorex.common;
 using System.Text.RegularExpressions;
 
 
-using logidex = com.selrorex.logidex.plugins.core;
 using asset = com.selrorex.external.library;
 
 using System.Threading;
@@ -24,6 +23,7 @@ using System.IO;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages 
 {
+    using logidex = com.selrorex.logidex.plugins.core;
 	/// <summary>
 	/// Tab page showing the overview of an asset.
 	/// </summary>

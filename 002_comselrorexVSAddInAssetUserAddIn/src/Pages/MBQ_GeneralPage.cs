@@ -10,19 +10,14 @@ using com.selrorex.common.logging ;
 using Level = com.selrorex.common.logging.Level ;
 
 using com.selrorex.external.library;
-using com.selrorex.external.search;  
 using com.selrorex.logidex.plugins.core ;
 
 using com.selrorex.VSAddIn.AssetUserAddIn.Core ;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers ;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls;
-using ApplicationException = com.selrorex.VSAddIn.AssetUserAddIn.Core.ApplicationException ;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services ;
  
 using Label = System.Windows.Forms.Label ;
-using Voyager.LogidexExtensibility;
-using Voyager.PluginsExtensibility;
-using ApplicationExtensibilityServices = com.selrorex.VSAddIn.AssetUserAddIn.Services.ApplicationExtensibilityServices;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms;
 using System.Windows.Forms;
 using System.Globalization;
@@ -494,10 +489,10 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 			m_statusControl.ValueCombo.Items.Clear();
 			// Anonymous users cannot change the query, so the status list stays empty and the
 			// control is collapsed below.
-			m_statusControl.ValueCombo.Enabled = (!Query.getLibrary().getProjectUser().isAnonymous);
+			m_statusControl.ValueCombo.Enabled = (!Query.getLibrary().getProjectUser().isAnonymous());
 
 			//Populate Status Controller
-			if (!Query.getLibrary().getProjectUser().isAnonymous)
+			if (!Query.getLibrary().getProjectUser().isAnonymous())
 			{
 				string [] query_statuses = ld.getLibraryModel().getQueryStatuses();
 				for (int i =0; i < query_statuses.Length; i++)
@@ -516,7 +511,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 			}
 
 			// Since changing a model query is impossible when in anonymous mode the editing fields below are hidden then
-			if (Query.getLibrary().getProjectUser().isAnonymous)
+			if (Query.getLibrary().getProjectUser().isAnonymous())
 			{
 				m_nameControl.ValueTextBox.Enabled		= false;
 				m_modifiedDateControl.Height = 0;
@@ -528,7 +523,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 			}
 
 			// Since changing a model query is impossible when in anonymous mode the alert subscription is hidden then
-			if (Query.getLibrary().getProjectUser().isAnonymous)
+			if (Query.getLibrary().getProjectUser().isAnonymous())
 			{
 				this.cbAlert.Visible = false;
 				this.lblAlertImg.Visible = false;
@@ -563,7 +558,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 			Query.setDescription(m_descControl.ValueTextBox.Text) ;
 			Query.getAssetQuery().setName(m_nameControl.ValueTextBox.Text);
 			
-			if (!Query.getLibrary().getProjectUser().isAnonymous)
+			if (!Query.getLibrary().getProjectUser().isAnonymous())
 			{
 				// Status is written only for signed-in users, because for anonymous users the
 				// combo is never filled.

@@ -5,7 +5,6 @@ using com.selrorex.logidex.plugins.core;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms;
 using com.selrorex.VSAddIn.AssetUserAddIn.Views;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
-using com.selrorex.VSAddIn.AssetUserAddIn.Core.Configuration;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
 using com.selrorex.common.logging;
 using com.selrorex.external.library;

@@ -8,7 +8,6 @@ using com.selrorex.VSAddIn.AssetUserAddIn.Controls;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls.LLSectionsBox;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core;
-using com.selrorex.VSAddIn.AssetUserAddIn.Core.Configuration;
 using com.selrorex.VSAddIn.AssetUserAddIn.Views;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.VSAddIn.AssetUserAddIn.Wizards;

@@ -12,18 +12,17 @@ using com.selrorex.logidex.plugins.core;
 using com.selrorex.logidex.plugins.core.services;
 using com.selrorex.VSAddIn.ExtensibilitySupport;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ExtensionsSupport;
-using com.selrorex.VSAddIn.AssetUserAddIn.Information;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls.KeyConfig;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core;
-using com.selrorex.VSAddIn.AssetUserAddIn.PlugIns.Core.Catalog;
 using com.selrorex.VSAddIn.AssetUserAddIn.Views;
 using com.selrorex.logidex.plugins.core.search;
 using com.selrorex.VSAddIn.AssetUserAddIn.Operations;
 using com.selrorex.tools.utilities;
 using com.selrorex.common.logging;
 using com.selrorex.automation;
+using SearchManager = com.selrorex.logidex.plugins.core.search.SearchManager;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Services
 {
@@ -132,7 +131,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Services
 
 		public IWin32Window GetHandle()
 		{
-			return new WinWrapper( new IntPtr(applicationObject.MainWindow.HWnd));
+			return new WinWrapper( new IntPtr((long)applicationObject.MainWindow.HWnd));
 		}
 
 		public EnvDTE._DTE getApplicationObject()

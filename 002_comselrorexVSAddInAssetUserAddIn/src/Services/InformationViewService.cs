@@ -5,10 +5,8 @@ using com.selrorex.logidex.plugins.core.search;
 using com.selrorex.VSAddIn.AssetUserAddIn.Views;
 using com.selrorex.VSAddIn.AssetUserAddIn.Dialogs;
 using com.selrorex.VSAddIn.AssetUserAddIn.Operations;
-using com.selrorex.VSAddIn.AssetUserAddIn.PlugIns.Core.Catalog;
 using com.selrorex.common.logging;
 using System.Windows.Forms;
-using com.selrorex.logidex.plugins.core.util;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Services
 {

@@ -1,5 +1,4 @@
 using com.selrorex.logidex.plugins.core;
-using com.selrorex.VSAddIn.AssetUserAddIn.PlugIns.Core.Catalog;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Services
 {

@@ -12,7 +12,6 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Setup {
 	using org.jdom;
 	using org.jdom.input;
 	using org.jdom.output;
-	using org.jdom.util;
 	// external dll
 	using com.selrorex.logidex.plugins.core.impl;
 	using com.selrorex.logidex.plugins;

@@ -27,6 +27,9 @@ using java.util;
 using LogidexPackageLib;
 using mshtml;
 using SHDocVw;
+using ModelController = com.selrorex.VSAddIn.AssetUserAddIn.Core.ModelController;
+using SearchManager = com.selrorex.VSAddIn.AssetUserAddIn.Core.SearchManager;
+using SearchOperation = com.selrorex.VSAddIn.AssetUserAddIn.Core.SearchOperation;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 {
@@ -36,6 +39,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
     public class GRMViewCtrl : System.Windows.Forms.UserControl,IToolWindow,DWebBrowserEvents
     {
 	public const string COPYRIGHT = "Copyright (c) 2003 SelroRex, Inc. All Rights Reserved.";
+	public const string GUID = FrameworkObj.constGRMViewGuid;
 	private const int BUT_BACK_INDEX = 0;
 	private const int BUT_NEXT_INDEX = 1;
 	private const int CSC_NAVIGATEFORWARD = 0x1;
@@ -768,7 +772,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 			 }
 		    }
             
-		    bool bAnonymousUser = m_library.getProjectUser().isAnonymous;
+		    bool bAnonymousUser = m_library.getProjectUser().isAnonymous();
 		    // do we need to create new query?
 		    if (bAnonymousUser && (m_library.getLibraryModel().getModelBasedQueries().size() == 0)) {
 			 // save to transient query

@@ -23,6 +23,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 	/// </summary>
 	public class InfoViewCtrl : TabContainer, IToolWindow
 	{
+		public const string GUID = FrameworkObj.constInfoViewGuid, ID = GUID;
 		private static string CLASS_NAME = "InfoViewCtrl";
 		private static com.selrorex.common.logging.Logger logger = com.selrorex.common.logging.Logger.getLogger(CLASS_NAME);
 
@@ -135,7 +136,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 			if (windowFrame != null)
 			{
 				object captionObj = null;
-				windowFrame.GetProperty(VSFPROPID_CAPTION, ref captionObj);
+				windowFrame.GetProperty(VSFPROPID_CAPTION, out captionObj);
 				if (captionObj != null)
 				{
 					caption = captionObj.ToString();
@@ -290,7 +291,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 
 				progressDialog.RunWithProgress();
 
-				Exception ex = progressDialog.GetException();
+				Exception ex = (Exception)progressDialog.GetException();
 				if (ex != null)
 				{
 					if (!progressDialog.HandleWebException())

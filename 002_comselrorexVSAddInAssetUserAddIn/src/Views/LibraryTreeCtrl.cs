@@ -29,6 +29,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
     public class LibraryTreeCtrl : UserControl, IToolWindow, LibraryDispatcherListener, DispatchingManagerListener
     {
         public static readonly string  COPYRIGHT = "Copyright (c) 2003 SelroRex, Inc. All Rights Reserved.";
+        public const string GUID = FrameworkObj.constLibraryTreeCtrlGuid;
         private static string CLASS_NAME = "LibraryTreeCtrl";
         private static Logger logger = Logger.getLogger(CLASS_NAME);
 
@@ -367,7 +368,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
             // against the selected node's tag.
             ContextMenuManager.GetInstance().registerControl(this.treeViewLibrary, new Filter(this), new AvailabilityRule(this), this);
 
-            bool wasKeyBindingRegistered = KeyConfigManager.GetInstance().registerControl(this);
+            KeyConfigManager.GetInstance().registerControl(this);
 
             ContextMenuManager.GetInstance().AfterMenuHidden += new AfterMenuHiddenHandler(AfterMenuHidden);
             ContextMenuManager.GetInstance().BeforeMenuShown += new BeforeMenuShownHandler(BeforeMenuShown);
@@ -669,7 +670,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
             if(window != null)
             {
                 Object captionObj = null;
-                window.GetProperty(VSFPROPID_CAPTION, ref captionObj);
+                window.GetProperty(VSFPROPID_CAPTION, out captionObj);
                 
                 if(captionObj != null)
                 {
@@ -804,7 +805,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
                     AssetQueryIdentifier identifier =
                         libraryDispatcher.createStandardQuery((StandardQuery) wrapper.getAssetQuery());
 
-                    if (libraryDispatcher.getProjectUser().isAnonymous)
+                    if (libraryDispatcher.getProjectUser().isAnonymous())
                     {
                         OpenQuery(new AssetQueryIdentifierWrapper(identifier, libraryDispatcher));
                     }
@@ -871,7 +872,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
                     AssetQueryIdentifier identifier =
                         libraryDispatcher.createModelBasedQuery((ModelBasedQuery) wrapper.getAssetQuery());
 
-                    if (libraryDispatcher.getProjectUser().isAnonymous)
+                    if (libraryDispatcher.getProjectUser().isAnonymous())
                     {
                         OpenQuery(new AssetQueryIdentifierWrapper(identifier, libraryDispatcher));
                     }
@@ -1151,7 +1152,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
                 // Expects the active node to be a library node, whose Tag is the dispatcher.
                 ILibraryDispatcher dispatcher = (ILibraryDispatcher) node.Tag;
 
-                Utility.launchLibraryForum(dispatcher);
+                Core.Utility.launchLibraryForum(dispatcher);
             }
             catch (Exception ex)
             {
@@ -1849,7 +1850,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
                             AssetQueryIdentifier identifier =
                                 libraryDispatcher.createModelBasedQuery((ModelBasedQuery) query);
 
-                            if (libraryDispatcher.getProjectUser().isAnonymous)
+                            if (libraryDispatcher.getProjectUser().isAnonymous())
                             {
                                 OpenQuery(new AssetQueryIdentifierWrapper(identifier, libraryDispatcher));
                             }
@@ -1865,7 +1866,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
                             AssetQueryIdentifier identifier =
                                 libraryDispatcher.createStandardQuery((StandardQuery) query);
 
-                            if (libraryDispatcher.getProjectUser().isAnonymous)
+                            if (libraryDispatcher.getProjectUser().isAnonymous())
                             {
                                 OpenQuery(new AssetQueryIdentifierWrapper(identifier, libraryDispatcher));
                             }

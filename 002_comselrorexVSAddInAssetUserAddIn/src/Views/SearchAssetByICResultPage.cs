@@ -10,12 +10,13 @@ using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.VSAddIn.AssetUserAddIn.Views;
 using com.selrorex.VSAddIn.AssetUserAddIn.Dialogs;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
-using com.selrorex.VSAddIn.AssetUserAddIn.Core.Configuration;
 using com.selrorex.logidex.plugins.core.search;
 using System.Text;
 using com.selrorex.common.logging;
 using com.selrorex.external.library;
 using com.selrorex.logidex.plugins.core;
+using SearchManager = com.selrorex.VSAddIn.AssetUserAddIn.Core.SearchManager;
+using SearchOperation = com.selrorex.VSAddIn.AssetUserAddIn.Core.SearchOperation;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 {

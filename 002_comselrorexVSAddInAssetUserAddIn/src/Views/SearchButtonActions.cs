@@ -6,16 +6,18 @@ using com.selrorex.logidex.plugins.core;
 using com.selrorex.logidex.plugins.core.search;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core;
-using com.selrorex.VSAddIn.AssetUserAddIn.Core.Configuration;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
 using com.selrorex.VSAddIn.AssetUserAddIn.Dialogs;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
+using SearchManager = com.selrorex.VSAddIn.AssetUserAddIn.Core.SearchManager;
+using SearchOperation = com.selrorex.VSAddIn.AssetUserAddIn.Core.SearchOperation;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 {
 	public class SearchButtonActions
 	{
         public const string COPYRIGHT = "Copyright (c) 2003 SelroRex, Inc. All Rights Reserved.";
+        public enum ActionIdentifier { ClearHistory = 0, DoSearch = 1, doRecentSearch = 2 }
         private static string CLASS_NAME = "SearchButtonActions";
         private static Logger logger = Logger.getLogger(CLASS_NAME);
 

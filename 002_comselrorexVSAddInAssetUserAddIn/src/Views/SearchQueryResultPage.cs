@@ -6,12 +6,10 @@ using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
-using com.selrorex.common.messaging;
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.external.library;
 using com.selrorex.common.logging;
 using java.util;
-using JMessagingUtilityConstants = com.selrorex.common.messaging.UtilityConstants;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 {

@@ -13,6 +13,8 @@ using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.logidex.plugins.core.search;
 using com.selrorex.VSAddIn.AssetUserAddIn.Wizards;
 using com.selrorex.external.library;
+using SearchManager = com.selrorex.VSAddIn.AssetUserAddIn.Core.SearchManager;
+using SearchOperation = com.selrorex.VSAddIn.AssetUserAddIn.Core.SearchOperation;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Views{
     

@@ -23,6 +23,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
   public class SearchResultCtrl : System.Windows.Forms.UserControl	, IView, IToolWindow
 	{
     public const string COPYRIGHT        = "Copyright (c) 2003 SelroRex, Inc. All Rights Reserved.";
+    public const string GUID = FrameworkObj.constSearchResultCtrlGuid, ID = GUID;
     private static string CLASS_NAME = "SearchResultCtrl";
     private static Logger logger = Logger.getLogger(CLASS_NAME);
     private System.Windows.Forms.Panel panelMain;

@@ -4,11 +4,9 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 
-using com.selrorex.common.errorhandling;
 using com.selrorex.common.logging;
 using com.selrorex.common.metadata;
 using com.selrorex.common.metadata.asset;
-using com.selrorex.common.util;
 using com.selrorex.logidex.plugins.extensibility;
 
 using com.selrorex.VSAddIn.ExtensibilitySupport;

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls.LLSectionsBox;
 using java.util;
+using Containment = com.selrorex.common.metadata.asset.Containment;
 
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
@@ -341,7 +342,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
               }
             }
             wrapper.SetSavedExtensibleArtifact( savedExtenArtifact);
-            LLSection section = new LLSection(contributorArtifact.getControl());
+            LLSection section = new LLSection((Control)contributorArtifact.getControl());
             section.setAddCheckbox(true);
             section.setCheckboxChecked(contributorArtifact.getChecked());
             section.setCheckboxEnabled(contributorArtifact.getCheckEnabled());

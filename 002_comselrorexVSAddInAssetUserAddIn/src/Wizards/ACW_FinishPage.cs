@@ -4,16 +4,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Web;
 
-using Logidex.Jlibrary.File;
 
 using Crownwood.Magic.Controls;
 
-using com.selrorex.common.general;
 using com.selrorex.common.logging;
 using com.selrorex.logidex.plugins.extensibility;
-using com.selrorex.logidex.plugins.wizards.common;
 using com.selrorex.logidex.plugins.wizards.cm;
-using com.selrorex.logidex.plugins.globalisation;
 using com.selrorex.VSAddIn.ExtensibilitySupport;
 
 

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using EnvDTE;
 
-using com.selrorex.util;
 using com.selrorex.logidex.plugins.extensibility;
-using com.selrorex.logidex.plugins.properties;
 
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards

@@ -8,21 +8,17 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 
 	using com.selrorex.common.logging;
 	using com.selrorex.common.metadata.asset;
-	using com.selrorex.VSAddIn.AssetUserAddIn.Control;
 	using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms;
 	using com.selrorex.VSAddIn.AssetUserAddIn.Dialogs;
 	using com.selrorex.VSAddIn.AssetUserAddIn.Operations;
 	using com.selrorex.VSAddIn.ExtensibilitySupport;
-	using com.selrorex.VSAddIn.AssetUserAddIn.OperationUI;
 	using com.selrorex.logidex.plugins.core;
 	using LOGIDEXOPTIONPAGELib;
 	using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 	using com.selrorex.VSAddIn.AssetUserAddIn.Views;
 	using com.selrorex.external.assetsource;
-	using com.selrorex.VSAddIn.AssetUserAddIn.Operations.ProgressBarHelper;
 	using com.selrorex.VSAddIn.AssetUserAddIn.Core;
 	using com.selrorex.logidex.plugins.wizards.cm;
-	using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms.Templates;
 
 	/// <summary>
 	/// A wizard that captures a resource as an asset in the active library. Init and LibraryManager
@@ -278,10 +274,10 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 		{
 			ProgressBarDialog2 progressBar = new ProgressBarDialog2();
 
-			ExtensibleWizardPage extPage;
+			IExtensibleWizardPage extPage;
 			foreach(Crownwood.Magic.Controls.WizardPage page in wizardControl.WizardPages)
 			{
-				extPage = (ExtensibleWizardPage)page.Control;
+				extPage = (IExtensibleWizardPage)page.Control;
 				if(extPage != null)
 					progressBar.Add(new ProgressBarHelper.OperationCallBack(extPage.OnFinish));
 			}
@@ -386,12 +382,12 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 				// visibility views.
 				if(lockedBy != null && !lockedBy.Equals(""))
 				{
-					m_library.getCatalog().addAsset(assetIdentifier,	Catalog.VIEW_LOCAL_EDIT);
+					m_library.getCatalog().addAsset(assetIdentifier,	Catalog.CATALOG_FOLDER_LOCKED);
 				}
 				else
 				{
-					m_library.getCatalog().addAsset(assetIdentifier, Catalog.VIEW_LOCAL_VISIBILITY);
-					m_library.getCatalog().addAsset(assetIdentifier, Catalog.VIEW_GLOBAL_VISIBILITY);
+					m_library.getCatalog().addAsset(assetIdentifier, Catalog.CATALOG_FOLDER_EDITED);
+					m_library.getCatalog().addAsset(assetIdentifier, Catalog.CATALOG_FOLDER_AVAILABLE);
 				}
 			}
 			else
@@ -432,7 +428,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 
 					// Any edit page already open for this asset id is closed first, so each asset
 					// has only one edit page in the tool window.
-					ITabPage tabInfo = infoPage.FindPage(aPage.getId(), Controls.Forms.PageType.ASSET_EDIT_PAGE);
+					ITabPage tabInfo = infoPage.FindPage(aPage.getId(), PageType.ASSET_EDIT_PAGE);
 					if(tabInfo != null)
 						infoPage.PageClose(tabInfo);
 
@@ -543,7 +539,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 			catch(Exception ex)
 			{
 				logger.severe(ex.ToString());
-				new LibOperExceptionDialog(ResourceManagers.LibraryMessages.GetString("ERROR_HEADER"), "Initializing Capture wizard failed", 
+				new LibOperExceptionDialog(Core.ResourceManagers.LibraryMessages.GetString("ERROR_HEADER"), "Initializing Capture wizard failed", 
 					ex.ToString());
 			}
 		}

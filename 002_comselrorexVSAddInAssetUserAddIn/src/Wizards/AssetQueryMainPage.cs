@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using jdom;
 
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls;
@@ -213,7 +212,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 				
 				// If the user is anonymous, then disable the copy from functionality and
 				// fix the name of the query
-				if(dispatcher.getProjectUser().isAnonymous)
+				if(dispatcher.getProjectUser().isAnonymous())
 				{										
 					this.comboCopyFrom.Enabled = false;
 					

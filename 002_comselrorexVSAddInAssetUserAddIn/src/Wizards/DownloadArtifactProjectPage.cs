@@ -317,7 +317,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
         {
             if (logger.isLoggable(Level.FINER))
             {
-                logger.entering(CLASS_NAME, "unzipToTempDir", unzipDirectory);
+                logger.entering(CLASS_NAME, "unzipToTempDir", new object[] { unzipDirectory });
             }
             try
             {

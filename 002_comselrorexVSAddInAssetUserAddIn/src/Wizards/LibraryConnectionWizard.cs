@@ -6,12 +6,9 @@ using System.Windows.Forms;
 using Crownwood.Magic.Controls;
 using Crownwood.Magic.Forms;
 using com.selrorex.logidex.plugins.core;
-using com.selrorex.logidex.plugins.shared;
 using com.selrorex.common;
 using com.selrorex.common.logging;
 using com.selrorex.external.library;
-using com.selrorex.external.library.extended.data;
-using com.selrorex.external.library.extended.management;
 using com.selrorex.VSAddIn.AssetUserAddIn.Operations;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
 

@@ -276,7 +276,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 
 				// Anonymous users get a fixed read-only name and cannot copy from existing
 				// queries.
-				if (lib.getProjectUser().isAnonymous)
+				if (lib.getProjectUser().isAnonymous())
 				{
 					comboCopyFrom.Enabled = false;
 					// The handler is detached while the fixed name is set, so this assignment does

@@ -1,6 +1,5 @@
 using System;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core;
-using com.selrorex.VSAddIn.AssetUserAddIn.DataLayer;
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.logidex.plugins.extensibility;
 using com.selrorex.VSAddIn.Utility;
@@ -382,7 +381,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
             if (node.Tag is OrderedCriteriaValueWrapper)
             {
                 OrderedCriteriaValueWrapper wrapper = (OrderedCriteriaValueWrapper) node.Tag;
-                Classifier theClassifier = wrapper.getParentWrapper().getClassifierCriteria().getValueType();
+                string theClassifier = wrapper.getParentWrapper().getClassifierCriteria().getValueType();
 
                 // An empty ordered value is accepted and clears the bound. Otherwise the text must
                 // parse as a double, for example "2.5", using the current culture.
@@ -549,7 +548,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
             {
                 ClassifierCriteriaValueWrapper wrapper = (ClassifierCriteriaValueWrapper) crap;
                 ClassifierCriteriaWrapper crit = wrapper.getParentWrapper();
-                crit.removeValue(wrapper);
+                crit.getValueWrappers().remove(wrapper);
 
                 node.Remove();
                 node = null;

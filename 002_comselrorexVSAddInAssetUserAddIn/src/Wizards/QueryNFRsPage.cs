@@ -4,7 +4,6 @@ using com.selrorex.logidex.plugins.core;
 using com.selrorex.common.logging;
 using com.selrorex.logidex.plugins.core.search;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core;
-using com.selrorex.VSAddIn.AssetUserAddIn.DataLayer;
 using com.selrorex.external.assetsource;
 using System.ComponentModel;
 using System.Drawing;

@@ -5,7 +5,6 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using com.selrorex.common.metadata.asset;
-using com.selrorex.common.coms;
 using com.selrorex.common.logging;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms;
 

@@ -7,6 +7,7 @@ using System.Windows.Forms.Design;
 using com.selrorex.common.logging;
 using com.selrorex.common.metadata;
 using com.selrorex.common.metadata.asset;
+using Attribute = System.Attribute;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Artifacts
 {

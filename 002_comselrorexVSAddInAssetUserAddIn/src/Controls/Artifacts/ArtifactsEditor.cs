@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using com.selrorex.common.logging;
 using System.Reflection;
 using System.Drawing.Design;
-using ExtensibilityUI = com.selrorex.VSAddIn.AssetUserAddIn.Wrappers.Extensibility;
 using com.selrorex.common.metadata.asset;
-using com.selrorex.common.resources;
 using com.selrorex.common;
 using System.ComponentModel.Design;
 
@@ -937,4 +935,5 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Artifacts
 		}
 
 	}
+	public delegate void ArtifactsChangedEventHandler();
 }

@@ -576,4 +576,5 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Cls
 		}
 
 	}
+	public delegate void ClassifiersChangedEventHandler();
 }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using com.selrorex.common.metadata;
 using com.selrorex.common.metadata.asset;
-using com.selrorex.common.support.exceptions;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Cls;
 
 

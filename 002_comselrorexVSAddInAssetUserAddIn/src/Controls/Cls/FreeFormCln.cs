@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using com.selrorex.common.logging;
 using com.selrorex.common.metadata;
 using com.selrorex.common.metadata.asset;
-using com.selrorex.common.support.exceptions;
 
 using java.util;
 
@@ -231,4 +230,5 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Cls
 			get { return m_OldName; }
 		}
 	}
+	public delegate void ClassifierNameChangedEventHandler(ClassifierNameChangedEventArgs args);
 }

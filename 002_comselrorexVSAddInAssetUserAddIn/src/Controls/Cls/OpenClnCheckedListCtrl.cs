@@ -8,7 +8,6 @@ using System.ComponentModel.Design;
 using System.ComponentModel;
 
 using com.selrorex.common.metadata;
-using com.selrorex.common.persistence.PO;
 using com.selrorex.common.metadata.asset;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Cls

@@ -20,8 +20,8 @@ using com.selrorex.VSAddIn.AssetUserAddIn.Dialogs;
 using com.selrorex.VSAddIn.AssetUserAddIn.Pages;
 using com.selrorex.automation.asset;
 using com.selrorex.common.metadata.asset;
-using com.selrorex.common.metadata.asset.util;
 using LOGIDEXOPTIONPAGELib;
+using Artifact = com.selrorex.common.metadata.asset.Artifact;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 {
@@ -295,13 +295,13 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 				m_isNeedToPublish = true;
 
 				SubmitForPublishAssetAction action = new SubmitForPublishAssetAction();
-				action.Init( this.TabContainer );
+				action.Init( (IToolWindow)this.TabContainer );
 				action.Run();
 			}
 			else if ( m_btUnlock.Equals( e.Button ) )
 			{
 				UnlockAssetAction action = new UnlockAssetAction();
-				action.Init( this.TabContainer );
+				action.Init( (IToolWindow)this.TabContainer );
 				action.Run();
 			}
             else if ( m_btDiscuss.Equals( e.Button ) )

@@ -125,7 +125,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
                 ReadOnly = true;
                 // Anonymous users get no Discuss, Subscribe or Acquire buttons; Add to Favorites
                 // is added for every user.
-                if(!m_Library.getProjectUser().isAnonymous)
+                if(!m_Library.getProjectUser().isAnonymous())
                 {
                     m_Bar.GetContainerToolBar().AppendToGroup(MAIN_GROUP, m_btDiscuss);
                     // This shows the subscribe state current when the tab appears, the same way
@@ -143,7 +143,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
                     m_Bar.GetContainerToolBar().AppendToGroup(MAIN_GROUP, m_btSubsribe);
                 }
                 m_Bar.GetContainerToolBar().AppendToGroup(MAIN_GROUP, m_btAdd2Favorites);
-                if(!m_Library.getProjectUser().isAnonymous)
+                if(!m_Library.getProjectUser().isAnonymous())
                 {
                     m_Bar.GetContainerToolBar().AppendToGroup(MAIN_GROUP, m_btAcquire);
                     // Acquire stays disabled while the asset is already attached;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Crownwood.Magic.Docking;
 
 using com.selrorex.common.logging;
 

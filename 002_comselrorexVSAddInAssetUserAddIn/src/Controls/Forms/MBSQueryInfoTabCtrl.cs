@@ -12,7 +12,6 @@ using com.selrorex.VSAddIn.AssetUserAddIn.Pages;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
-using com.selrorex.VSAddIn.AssetUserAddIn.Windows;
 using com.selrorex.VSAddIn.AssetUserAddIn.Actions;
 using com.selrorex.VSAddIn.AssetUserAddIn.Views;
 using java.util;
@@ -138,7 +137,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
             // reference-model buttons are always added.
             m_Bar.GetContainerToolBar ().AppendGroup ( MAIN_GROUP );
             
-            if ( !MBQuery.getLibrary ().getProjectUser ().isAnonymous )
+            if ( !MBQuery.getLibrary ().getProjectUser ().isAnonymous() )
             {
                 m_Bar.GetContainerToolBar ().AppendToGroup ( MAIN_GROUP, m_btSave );
                 m_btSave.Enabled = Dirty;
@@ -170,7 +169,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
         /// </summary>
         public override void BecameDisposed ()
         {
-            if ( MBQuery.getLibrary ().getProjectUser ().isAnonymous )
+            if ( MBQuery.getLibrary ().getProjectUser ().isAnonymous() )
             {
                 MBQuery.getLibrary ().deleteAssetQuery ( MBQuery.getURN () );
                 Object infview_obj = m_framework.FindToolWindow ( "{9928C3CF-3F27-4C8A-ADFD-4DC59604581A}" );
@@ -246,7 +245,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
                 runAction.Init ( infView );
                 
                 // Save the query anyway
-                if ( MBQuery.getLibrary ().getProjectUser ().isAnonymous )
+                if ( MBQuery.getLibrary ().getProjectUser ().isAnonymous() )
                 {
                     Save ();
                 }
@@ -432,7 +431,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
             bool runBtnEnabled = true;
         
             //Validate
-            if ( !MBQuery.getLibrary().getProjectUser().isAnonymous )
+            if ( !MBQuery.getLibrary().getProjectUser().isAnonymous() )
             {
                 // Only non-anonymous users are checked; a validation error turns off both save and
                 // run.
@@ -469,7 +468,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
                 {
                     // Anonymous queries are not written to the library here; the query object only
                     // holds them in memory.
-                    if ( !library.getProjectUser().isAnonymous )
+                    if ( !library.getProjectUser().isAnonymous() )
                     {
                         library.updateModelBasedQuery (MBQuery);
                     }

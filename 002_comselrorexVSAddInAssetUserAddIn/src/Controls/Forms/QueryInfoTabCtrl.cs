@@ -7,14 +7,11 @@ using com.selrorex.external.library;
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.VSAddIn.AssetUserAddIn;
 using com.selrorex.VSAddIn.AssetUserAddIn.Actions;
-using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms.Pages;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core;
 using com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
-using com.selrorex.VSAddIn.AssetUserAddIn.Helpers;
 using com.selrorex.VSAddIn.AssetUserAddIn.Pages;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.VSAddIn.AssetUserAddIn.Views;
-using Logidex.Plugins.GUI.DockWindow;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 {
@@ -116,7 +113,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 		{
 			// Queries of anonymous users are temporary, so they are removed from the library when
 			// the tab closes.
-			if (Query.getLibrary().getProjectUser().isAnonymous)
+			if (Query.getLibrary().getProjectUser().isAnonymous())
 			{
 				Query.getLibrary().deleteAssetQuery(Query.getURN());
 			}
@@ -128,7 +125,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 			base.m_Bar.GetContainerToolBar().AppendGroup(MAIN_GROUP);
 			// Anonymous users never get a save button and see the pages read-only. Run is always
 			// added.
-			if(!Query.getLibrary().getProjectUser().isAnonymous)
+			if(!Query.getLibrary().getProjectUser().isAnonymous())
 			{
 				// Only append the toolbar item, if we are NOT an anonymous user!
 				base.m_Bar.GetContainerToolBar().AppendToGroup(MAIN_GROUP, this.m_btSave);
@@ -170,7 +167,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 				// The GUID names the tool window that RunQueryAction is initialised with.
 				InfoViewCtrl fwControl = (InfoViewCtrl) this.m_framework.OpenOrCreateToolWindow("{AD2AB7AB-5DBD-4C2A-9AB0-79E4DDFCE190}");
 				Action.Init(fwControl);
-				if(this.Query.getLibrary().getProjectUser().isAnonymous)
+				if(this.Query.getLibrary().getProjectUser().isAnonymous())
 				{
 					// For anonymous users, Save copies the page contents into the query object
 					// without writing it to the library. This lets the run use the current edits.
@@ -338,7 +335,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 			bool save = Dirty;
 			bool run = true;
 			// Anonymous users skip validation. Run stays enabled, and save follows only Dirty.
-			if(!Query.getLibrary().getProjectUser().isAnonymous)
+			if(!Query.getLibrary().getProjectUser().isAnonymous())
 			{
 				vs = this.m_AQ_GeneralPage.GetValidationState();
 				if (vs != null && vs.getStatus() == ValidationState.ERROR)
@@ -391,7 +388,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 				ILibraryDispatcher library = this.Query.getLibrary();
 				try
 				{
-					if (!library.getProjectUser().isAnonymous)
+					if (!library.getProjectUser().isAnonymous())
 					{
 						// Only try to save the updated query, if we are NOT an anonymous user!
 						library.updateStandardQuery(Query);

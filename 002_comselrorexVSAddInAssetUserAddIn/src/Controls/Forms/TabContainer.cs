@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Collections;
 
 using Crownwood.Magic.Controls;
-using com.selrorex.common.persistence.PO;
 
 // For logging...
 using com.selrorex.common.logging;

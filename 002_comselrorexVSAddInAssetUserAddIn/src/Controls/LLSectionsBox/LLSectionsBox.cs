@@ -935,4 +935,6 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.LLSectionsBox
             }
         }
     }
+    public delegate void CollectionChange(int index, LLSection section);
+    public delegate void CollectionClear();
 }

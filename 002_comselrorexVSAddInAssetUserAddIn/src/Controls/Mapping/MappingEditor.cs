@@ -19,6 +19,7 @@ using LOGIDEXOPTIONPAGELib;
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Mapping
 {
     using Mapping = com.selrorex.common.metadata.asset.Mapping;
+    using ModelController = com.selrorex.VSAddIn.AssetUserAddIn.Core.ModelController;
 
     /// <summary>
     /// Summary description for MappingEditor.
@@ -518,4 +519,5 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Mapping
                 MappingChanged();   
         }
     }
+	public delegate void MappingChangedEventHandler();
 }

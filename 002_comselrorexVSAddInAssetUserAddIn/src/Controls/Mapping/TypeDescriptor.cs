@@ -4,6 +4,7 @@ using System.ComponentModel.Design;
 using System.Collections;
 using System.Globalization;
 using com.selrorex.common.metadata;
+using Attribute = System.Attribute;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Mapping {
 	//Inherited classes shall implement each of the methods of the 

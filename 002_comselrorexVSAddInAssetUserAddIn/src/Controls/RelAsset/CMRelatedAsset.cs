@@ -11,6 +11,8 @@ using com.selrorex.common.logging;
 using com.selrorex.external.library;
 using java.util;
 using com.selrorex.logidex.plugins.core;
+using Attribute = System.Attribute;
+using RelatedAsset = com.selrorex.common.metadata.asset.RelatedAsset;
 #endregion
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.RelAsset
@@ -393,4 +395,6 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.RelAsset
 
         private CMRelatedAsset m_asset;
     }
+    public delegate void RelatedAssetChangedEventHandler();
+    public delegate void RelationshipChangedEventHandler(RelationshipChangedEventArgs e);
 }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Design;
 
-using com.selrorex.VSAddIn.MetadataEditor.Controls;
 using com.selrorex.common.logging;
 using com.selrorex.common.metadata.asset;
 using com.selrorex.logidex.plugins.core;
@@ -12,6 +11,7 @@ using com.selrorex.common.metadata;
 using com.selrorex.external.library;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls;
 using com.selrorex.automation;
+using RelatedAsset = com.selrorex.common.metadata.asset.RelatedAsset;
 
 namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.RelAsset
 {
@@ -475,7 +475,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.RelAsset
 		// Used by other methods to pass it on to listener method delete...  
 		private void keyPress(object sender, KeyPressEventArgs e){
 			if (logger.isLoggable(Level.FINER)){
-				logger.entering(CLASS_NAME, "keyPress", sender, e);
+				logger.entering(CLASS_NAME, "keyPress", new object[] { sender, e });
 			}
 			// Compares a char to a Keys value; Delete keys are handled by the KeyUp handler on the
 			// grid view.

@@ -141,6 +141,8 @@ namespace com.selrorex.external.library
 		public const int ARTIFACT_BYVALUE = 1;
 		public const int ARTIFACT_BYDESCRIPTION = 2;
 		public const int ARTIFACT_BYREFERENCE = 3;
+		// The names the artifact pages use for the same three values.
+		public const int FILE = ARTIFACT_BYVALUE, URL = ARTIFACT_BYDESCRIPTION, VSS_PROJECT = ARTIFACT_BYREFERENCE;
 		#endregion Instance and Static (Shared) methods
 
 		#region Instance and Static (shared) Fields
