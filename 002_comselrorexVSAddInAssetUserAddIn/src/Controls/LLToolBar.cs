@@ -18,6 +18,20 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls
 		private LLToolBarButtonCollection _Buttons;
 		private int OFFSET;
 
+		public LLToolBar()
+		{
+			SetStyle(ControlStyles.DoubleBuffer | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
+			OFFSET = 1;
+			_ButtonSize = new Size(24, 23);
+			_Buttons = new LLToolBarButtonCollection();
+			_Buttons.Clearing += new CollectionClearEventHandler(OnClearingItems);
+			_Buttons.Cleared += new CollectionClearEventHandler(OnClearedItems);
+			_Buttons.Inserting += new CollectionChangeEventHandler(OnInsertingItem);
+			_Buttons.Inserted += new CollectionChangeEventHandler(OnInsertedItem);
+			_Buttons.Removing += new CollectionChangeEventHandler(OnRemovingItem);
+			_Buttons.Removed += new CollectionChangeEventHandler(OnRemovedItem);
+		}
+
 		/// <summary>
 		/// Takes every button control off the toolbar before the collection is cleared.
 		/// </summary>
@@ -56,7 +70,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls
 		public Image GetImageForButton(LLToolBarButton b) 
 		{
 			// ImageIndex -1 means the button has no image.
-			if (_ImageList != null && b.ImageIndex > -1) 
+			if (_ImageList != null && b.ImageIndex > -1 && b.ImageIndex < _ImageList.Images.Count) 
 			{
 				return _ImageList.Images[b.ImageIndex];
 			}

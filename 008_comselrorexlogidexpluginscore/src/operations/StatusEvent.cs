@@ -26,7 +26,7 @@ namespace com.selrorex.logidex.plugins.core.operations
 		/// One static list shared by all events, so every listener hears every StatusEvent in the
 		/// process.
 		/// </summary>
-		private static ListenerList listenerList;
+		private static ListenerList listenerList = new ListenerList();
 
 		private int iv_maxTasks;
 
