@@ -97,6 +97,7 @@ namespace Host
                 Control control = (Control)Activator.CreateInstance(type);
                 control.Dock = DockStyle.Fill;
                 frame.Form.Controls.Add(control);
+                _ = frame.Form.Handle; // VS creates the pane's window with the frame: controls may Invoke before Show
                 frame.WindowObject = control;
                 return frame;
             }

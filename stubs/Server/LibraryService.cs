@@ -115,7 +115,7 @@ namespace ServerStandIn
                 m_functions = m.Functions.Select(f => new AssetFunction { m_name = at(f, "qualifiedName"), m_description = at(f, "description") }).ToArray(),
                 m_artifacts = m.Artifacts.Select(a => new AssetArtifact
                 {
-                    iv_name = at(a, "name"), iv_id = at(a, "id"), iv_description = at(a, "description"), iv_category = at(a, "category"), iv_reference = at(a, "reference"), iv_action = at(a, "action"),
+                    iv_name = at(a, "name"), iv_id = at(a, "id"), iv_description = at(a, "description"), iv_category = at(a, "category"), iv_reference = at(a, "reference") ?? at(a, "name"), iv_action = at(a, "action"),
                     iv_artifactType = at(a, "type") == "by-description" ? 2 : at(a, "type") == "by-reference" ? 3 : 1,
                     iv_isByDescription = at(a, "type") == "by-description", iv_publiclyVisible = true, iv_primaryVisibility = !(at(a, "id") ?? "").StartsWith("LL-") && at(a, "id") != Store.FunctionsId
                 }).ToArray(),

@@ -84,7 +84,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
 			if (value == null) 
 			{
 				SHFILEINFO shFileInfo = new SHFILEINFO();
-
+				System.Drawing.Icon icon;
+				try
+				{
 				// A zero return means the shell gave no icon, so nothing is cached and a later
 				// call tries again.
 				if (Win32.SHGetFileInfo(extention,
@@ -95,7 +97,12 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
 				{
 					return -1;
 				}
-				System.Drawing.Icon icon = System.Drawing.Icon.FromHandle(shFileInfo.hIcon);
+				icon = System.Drawing.Icon.FromHandle(shFileInfo.hIcon);
+				}
+				catch (DllNotFoundException)
+				{
+					icon = com.selrorex.VSAddIn.Utility.Util.GetSystemIcon(extention);
+				}
 				fileTypesImageCache.Images.Add(icon);
 				// Indexes rest on ImageList only ever growing; removing an image would shift every
 				// later cached index.

@@ -5,13 +5,13 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 	using com.selrorex.common.logging;
 	using Core = com.selrorex.VSAddIn.AssetUserAddIn.Core;
 	using com.selrorex.external.library;
+	using com.selrorex.external.assetsource;
     using com.selrorex.logidex.plugins.core;
     using com.selrorex.logidex.plugins.core.operations;
 	using ResourceManagers = com.selrorex.VSAddIn.AssetUserAddIn.Core.ResourceManagers;
 	
 	/// <summary>
-	/// Run only sets the task name. Nothing assigns m_assetTypeDefinitions, so
-	/// GetAssetTypeDefinitions returns null.
+	/// Fetches the library's asset type definitions into the library model.
 	/// </summary>
 	public class RetreiveAssetTypeDefinitions
 	{
@@ -43,6 +43,10 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 					objectName);
 				
 				statusEvent.setTaskName(taskName);
+				IAssetTypeDefinitionRepository repository = (IAssetTypeDefinitionRepository)com.selrorex.external.AdapterFactory.getAdapter(m_library.getConnection().getAsProperties(),
+					AssetSourceConstants.ASSETTYPEDEFINITIONREPOSITORY_ADAPTER_CLASS_PROPERTY, null);
+				m_assetTypeDefinitions = repository.getAssetTypeDefinitions(m_library.getLibraryIdentifier().getLibraryId());
+				((LibraryModel)m_library.getLibraryModel()).setAssetTypeDefinitions(m_assetTypeDefinitions);
 			}
 			catch(Exception e)
 			{

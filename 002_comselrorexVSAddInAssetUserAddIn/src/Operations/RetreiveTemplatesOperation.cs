@@ -11,8 +11,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 	using StatusEvent = com.selrorex.logidex.plugins.core.operations.StatusEvent;
 	
 	/// <summary>
-	/// Asks the asset source for the complete capture templates and sets the task name for the
-	/// status display.
+	/// Asks the asset source for the complete capture templates and keeps them in the library model;
+	/// sets the task name for the status display.
 	/// </summary>
 	public class RetreiveTemplatesOperation
 	{
@@ -47,7 +47,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 				CommonAssetSource assetSource = m_library.getAssetSource();
 
 				// Get templates from Asset Source
-				ArrayListImpl templateIds = (ArrayListImpl)(object)assetSource.getCompleteCaptureTemplates();
+				java.util.Collection templateIds = assetSource.getCompleteCaptureTemplates();
+				((LibraryModel)m_library.getLibraryModel()).setAssetTemplates(templateIds);
 
 			}
 			catch(Exception e)

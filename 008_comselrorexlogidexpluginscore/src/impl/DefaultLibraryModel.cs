@@ -383,15 +383,12 @@ namespace com.selrorex.logidex.plugins.core.impl
 		
 		public virtual bool isAssetsTemplatesRetrieved()
 		{
-			// Always reports the templates as retrieved, whatever assetTemplates holds.
-			return true;
+			return !assetTemplates.isEmpty();
 		}
 		
 		public virtual bool isAssetTypeDefinitionsRetrieved()
 		{
-			// Always reports the type definitions as retrieved, whatever assetTypeDefinitions
-			// holds.
-			return true;
+			return !assetTypeDefinitions.isEmpty();
 		}
 		public DefaultLibraryModel()
 		{
