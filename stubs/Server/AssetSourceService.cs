@@ -50,6 +50,16 @@ namespace ServerStandIn
 
         static string IdOf(string asset) { return Store.Parse(asset).GetAttribute("id"); }
 
+        /// <summary>Artifacts of an asset not added yet (the capture wizard stores them first) wait here for addAsset.</summary>
+        readonly System.Collections.Generic.Dictionary<string, AssetRec> pending = new System.Collections.Generic.Dictionary<string, AssetRec>();
+        AssetRec ArtifactOwner(string assetSourceId, string assetId)
+        {
+            AssetRec a;
+            if (store.Find(assetSourceId, assetId) != null || assetId == null) return Writable(assetSourceId, assetId, store.SessionUser);
+            if (!pending.TryGetValue(assetId, out a)) pending[assetId] = a = new AssetRec { id = assetId, library = store.Library(assetSourceId).iv_libraryId };
+            return a;
+        }
+
         // ---- assets
 
         public override AssetSourceIdentifier getAssetSource(string assetSourceId)
@@ -91,6 +101,8 @@ namespace ServerStandIn
             if (string.IsNullOrEmpty(id)) throw new InvalidOperationException("The asset has no id");
             if (store.Assets.ContainsKey(id)) throw new DuplicateException("Asset " + id + " already exists");
             var a = new AssetRec { id = id, library = store.Library(assetSourceId).iv_libraryId, Xml = asset, lockedBy = lockAsset1 ? userId : null };
+            AssetRec p;
+            if (pending.TryGetValue(id, out p)) { a.Artifacts = p.Artifacts; a.Changes = p.Changes; pending.Remove(id); }
             store.Assets[id] = a;
             store.Log(a, userId, "add", note);
         }
@@ -198,7 +210,7 @@ namespace ServerStandIn
         /// <summary>Registers a new artifact (content comes with Add_Artifact).</summary>
         public override ArtifactOutputStream addArtifact(string assetSourceId, string assetId, string artifactId, ContentType contentType, string fileName)
         {
-            var a = Writable(assetSourceId, assetId, store.SessionUser);
+            var a = ArtifactOwner(assetSourceId, assetId);
             if (a.Artifact(artifactId) != null) throw new DuplicateException("Artifact " + artifactId + " already exists");
             return new ArtifactOutputStream { iv_theArtifactInfo = Info(Register(a, null, artifactId, contentType, fileName, "addArtifact")) };
         }
@@ -211,7 +223,7 @@ namespace ServerStandIn
         }
         public override void Add_Artifact(string assetSourceId, string assetId, string artifactId, ContentType contentType, string fileName, string content)
         {
-            var a = Writable(assetSourceId, assetId, store.SessionUser);
+            var a = ArtifactOwner(assetSourceId, assetId);
             Register(a, a.Artifact(artifactId), artifactId, contentType, fileName, "addArtifact").Content = Convert.FromBase64String(content ?? "");
         }
         public override void Update_Artifact(string assetSourceId, string assetId, string artifactId, ContentType contentType, string fileName, string content)

@@ -185,6 +185,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls
 		protected override void OnPaint(PaintEventArgs pe)
 		{
 			base.OnPaint (pe);
+			// A button just taken off its toolbar (the result pages rebuild theirs) can still get a paint.
+			if (null == ParentToolbar)
+				return;
 
 			Graphics g = pe.Graphics;
 

@@ -540,7 +540,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 			{
 				logger.severe(ex.ToString());
 				new LibOperExceptionDialog(Core.ResourceManagers.LibraryMessages.GetString("ERROR_HEADER"), "Initializing Capture wizard failed", 
-					ex.ToString());
+					ex.ToString()).ShowDialog(this);
 			}
 		}
 	}
