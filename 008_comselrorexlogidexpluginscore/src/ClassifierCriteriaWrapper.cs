@@ -12,13 +12,13 @@ namespace com.selrorex.logidex.plugins.core
 	public class ClassifierCriteriaWrapper
 	{
 		[JavaFlags(25)]
-		public static string OPEN_ENUM;
+		public static string OPEN_ENUM = com.selrorex.external.assetsource.ClassifierCriteria.OPEN_ENUM;
 
 		[JavaFlags(25)]
-		public static string CLOSED_ENUM;
+		public static string CLOSED_ENUM = com.selrorex.external.assetsource.ClassifierCriteria.CLOSED_ENUM;
 
 		[JavaFlags(25)]
-		public static string ORDERED;
+		public static string ORDERED = com.selrorex.external.assetsource.ClassifierCriteria.ORDERED;
 
 		private com.selrorex.external.assetsource.ClassifierCriteria classifierCriteria;
 

@@ -128,6 +128,7 @@ namespace ServerStandIn
             Service service;
             if (file == "retrievessltype.aspx") Reply(ctx, 200, "text/plain", Encoding.UTF8.GetBytes("none"));
             else if (file == "loginservlet.aspx") Login(ctx);
+            else if (file == "launchdrm.jsp" || file == "addicftotcs.jsp" || file == "b_asset_search_ic.jsp") Reply(ctx, 200, "text/html", Encoding.UTF8.GetBytes(DrmPage(ctx, file)));
             else if (path.Contains("/services/") && file.EndsWith(".asmx") && services.TryGetValue(file.Substring(0, file.Length - 5), out service))
             {
                 if (ctx.Request.HttpMethod == "POST") Soap(ctx, service);
@@ -161,6 +162,30 @@ namespace ServerStandIn
                 }
             }
             Reply(ctx, 200, "text/plain", Encoding.UTF8.GetBytes(text));
+        }
+
+        /// <summary>The reference-model web UI: launchDRM.jsp signs in and lists the model's functions with the links the add-in
+        /// intercepts (add to a model-based query, search assets by interface); those two links answer a short page.</summary>
+        string DrmPage(HttpListenerContext ctx, string file)
+        {
+            if (file != "launchdrm.jsp") return "<html><body>" + HttpUtility.HtmlEncode(ctx.Request.Url.Query) + "</body></html>";
+            string body;
+            using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) body = r.ReadToEnd();
+            var form = HttpUtility.ParseQueryString(body);
+            string reason = Store.CheckLogin(form["accountName"], form["accountPassword"], form["libraryName"]);
+            var model = reason == null ? Store.PublishedByUrn(form["drmURN"]) : null;
+            var defs = model == null ? null : model.Rec.Artifacts.FirstOrDefault(a => a.id == "LL-DRM_definitions");
+            if (defs == null) return "<html><body>" + HttpUtility.HtmlEncode(reason ?? "Reference model " + form["drmURN"] + " not found") + "</body></html>";
+            var html = new StringBuilder("<html><body><h3>" + HttpUtility.HtmlEncode(model.Name) + "</h3>");
+            foreach (XmlElement c in Store.Parse(Encoding.UTF8.GetString(defs.Content)).GetElementsByTagName("component"))
+                foreach (XmlElement i in Store.Elements(c, "interface"))
+                    foreach (XmlElement f in Store.Elements(i, "function"))
+                    {
+                        string q = "comp=" + HttpUtility.UrlEncode(c.GetAttribute("name")) + "&ifName=" + HttpUtility.UrlEncode(i.GetAttribute("name")) + "&fn=" + HttpUtility.UrlEncode(f.GetAttribute("name"));
+                        html.Append("<p>" + HttpUtility.HtmlEncode(c.GetAttribute("name") + "." + i.GetAttribute("name") + "." + f.GetAttribute("name")) + " <a href=\"AddICFToTCS.jsp?" + q + "\">add to query</a>")
+                            .Append(" <a href=\"b_asset_search_ic.jsp?icName=" + HttpUtility.UrlEncode(c.GetAttribute("name")) + "&i0=" + HttpUtility.UrlEncode(i.GetAttribute("name")) + "&f0=" + HttpUtility.UrlEncode(f.GetAttribute("name")) + "\">find assets</a></p>");
+                    }
+            return html.Append("</body></html>").ToString();
         }
 
         static string Token(string header)

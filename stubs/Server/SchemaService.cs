@@ -56,6 +56,7 @@ namespace ServerStandIn
 
         public override CompositeConstraintTemplate getCompositeConstraintTemplate(string libraryId, string name)
         {
+            if (name == Store.Parse(store.Definition).GetAttribute("name")) return getCompositeDefinitionTemplate(libraryId); // profile of an asset edited under the definition alone
             var chain = new List<TemplateRec>();
             for (var t = Find(name); t != null && !chain.Contains(t); t = t.Parent == null ? null : Find(t.Parent)) chain.Insert(0, t);
             return chain.Count == 0 ? null : Composite(libraryId, chain);

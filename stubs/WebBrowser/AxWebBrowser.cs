@@ -47,7 +47,7 @@ namespace AxSHDocVw
 	public delegate void DWebBrowserEvents2_CommandStateChangeEventHandler(object sender, DWebBrowserEvents2_CommandStateChangeEvent e);
 	public delegate void DWebBrowserEvents2_ProgressChangeEventHandler(object sender, DWebBrowserEvents2_ProgressChangeEvent e);
 
-	public class AxWebBrowser : Control, ISupportInitialize
+	public class AxWebBrowser : Panel, ISupportInitialize
 	{
 		private const int CSC_NAVIGATEFORWARD = 1, CSC_NAVIGATEBACK = 2;
 		private static readonly Regex LinkRx = new Regex("<a\\b[^>]*?\\bhref\\s*=\\s*(?:\"([^\"]*)\"|'([^']*)'|([^\\s>]+))[^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline);

@@ -157,10 +157,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Setup {
 			try {
 				// Get Plugin serialization
 				string assemblyLocation   = Assembly.GetExecutingAssembly().Location;
-				// The saved file sits next to the add-in assembly. The path is lower-cased first
-				// so the replace matches regardless of the file name's case; if the name does not
-				// match, the path is left unchanged.
-				string serializationPath  = assemblyLocation.ToLower().Replace("assetuseraddin.dll", "VS_DOT_NET_PlugIn.xml");
+				// The saved file sits next to the add-in assembly.
+				string serializationPath  = Path.Combine(Path.GetDirectoryName(assemblyLocation), "VS_DOT_NET_PlugIn.xml");
 
 				Trace.WriteLine("serializationPath='" + serializationPath + "'");
 
@@ -365,7 +363,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Setup {
 
 		private string GetSerializationPath() {
 			string assemblyLocation  = Assembly.GetExecutingAssembly().Location;
-			string serializationPath = assemblyLocation.ToLower().Replace("assetuseraddin.dll", "VS_DOT_NET_PlugIn.xml");
+			string serializationPath = Path.Combine(Path.GetDirectoryName(assemblyLocation), "VS_DOT_NET_PlugIn.xml");
 			return serializationPath;
 		}
 

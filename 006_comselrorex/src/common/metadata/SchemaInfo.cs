@@ -203,7 +203,7 @@ namespace com.selrorex.common.metadata
 			while (candidates.hasMoreElements())
 			{
 				Candidate c = (Candidate) candidates.nextElement();
-				if (!parseInfo.getAddHiddens() && c.isHidden(e))
+				if ((!parseInfo.getAddHiddens() && c.isHidden(e)) || (c.getMinOccurs() == 0 && isGeneric(c)))
 					continue;
 				int wanted = c.getMinOccurs() > 0 ? c.getMinOccurs() : (parseInfo.getAddOptionals() ? 1 : 0);
 				for (int present = e.numChildren(c.getName(), c.getSchemaTypeName()); present < wanted; present++)
@@ -218,6 +218,12 @@ namespace com.selrorex.common.metadata
 			}
 			if (added)
 				e.sortChildren();
+		}
+		
+		/// <summary>Whether the candidate is a generic fallback type, which is never added as an empty optional.</summary>
+		public virtual bool isGeneric(Candidate c)
+		{
+			return false;
 		}
 		
 		/// <summary>Hook for subclasses to adjust the root element of a document being annotated.</summary>

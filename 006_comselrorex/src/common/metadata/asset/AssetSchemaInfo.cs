@@ -106,6 +106,15 @@ namespace com.selrorex.common.metadata.asset
 			return elementInfo;
 		}
 		
+		/// <summary> The generic classifier, artifact and related-asset types stand for any name the
+		/// templates do not define; an empty one has no name to show or validate.
+		/// </summary>
+		public override bool isGeneric(Candidate c)
+		{
+			System.String t = c.getSchemaTypeName();
+			return Helper.equal(t, AssetMetadata.ASSET_GENERIC_CLASSIFIER_SCHEMA_TYPE_NAME) || Helper.equal(t, AssetMetadata.ASSET_GENERIC_ARTIFACT_SCHEMA_TYPE_NAME) || Helper.equal(t, AssetMetadata.ASSET_GENERIC_RELATED_ASSET_SCHEMA_TYPE_NAME);
+		}
+		
 		/// <summary> Removes the schema location attribute and the xsi namespace
 		/// declaration from the root element.
 		/// </summary>
