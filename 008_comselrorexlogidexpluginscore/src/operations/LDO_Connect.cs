@@ -97,6 +97,7 @@ namespace com.selrorex.logidex.plugins.core.operations
 				{
 					m_library.setCatalog(application.getCatalogFactory().createCatalog(m_library));
 				}
+				m_library.setConnected(true);
 			}
 			catch (java.lang.Exception e)
 			{
