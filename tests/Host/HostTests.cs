@@ -16,7 +16,7 @@ namespace Tests.Host
         static readonly string Explorer = "61212654-783a-44f9-99e2-bc2fa6a4e783";
 
         // Runs the host on its own STA thread; `shown` runs on the UI thread once the add-in is loaded.
-        static HostWindow RunHost(string dir, int[] script, Action<HostWindow> shown)
+        internal static HostWindow RunHost(string dir, int[] script, Action<HostWindow> shown)
         {
             HostWindow host = null;
             Exception error = null;
