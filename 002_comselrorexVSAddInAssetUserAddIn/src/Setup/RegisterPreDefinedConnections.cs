@@ -274,7 +274,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Setup {
 					java.io.FileOutputStream outputStream  = null;
 					try {
 						Trace.WriteLine("28");
-						Document doc  = new org.jdom.Document(output);
+						Document doc  = document;
 						Trace.WriteLine("29");
 						outputStream  = new java.io.FileOutputStream(pluginSerFile);
 						Trace.WriteLine("30");
