@@ -41,7 +41,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
         private const int BRANCH_FAVORITES = 4;
         private const int BRANCH_SUBSCRIBED_ASSETS = 6;
 
-        private const int ASSET_STATUS_LOCKED_BY_YOU = 2;
+        private const int ASSET_STATUS_LOCKED_BY_YOU = 0;
         private const int CATALOG_ASSET_TYPE_LOCKED_BY_YOU = 0;
 
         public delegate void nodeSelected(ILibraryItem source);
@@ -133,8 +133,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
                     DisplayAssetWrapper assetWrapper = (DisplayAssetWrapper)obj;
                     ILibraryDispatcher dispatcher = assetWrapper.getLibrary();
                     int iStatus = dispatcher.getCatalog().getAssetStatus(assetWrapper.getId());
-                    // ASSET_STATUS_LOCKED_BY_YOU (2) is the catalog status meaning the current
-                    // user holds the lock.
+                    // ASSET_STATUS_LOCKED_BY_YOU (0, Catalog.CatalogAssetStatus.LOCKED) is the catalog
+                    // status meaning the current user holds the lock.
                     return (iStatus != ASSET_STATUS_LOCKED_BY_YOU);
 
                 }
