@@ -67,12 +67,13 @@ namespace Tests.Explorer
         public void Ui(Action action)
         {
             Exception error = null;
-            Host.Invoke(new Action(() =>
+            IAsyncResult run = Host.BeginInvoke(new Action(() =>
             {
                 try { action(); }
                 catch (Exception e) { error = e; }
                 finally { answers.Clear(); }
             }));
+            if (!run.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(2))) throw new TimeoutException("the case did not finish; " + string.Join("; ", unexpected));
             if (error != null) throw new Exception("on the UI thread", error);
             if (unexpected.Count > 0) throw new Exception("unexpected dialog: " + string.Join("; ", unexpected));
         }
@@ -100,7 +101,12 @@ namespace Tests.Explorer
             }
             answered.Add(form);
             Action<Form> answer = answers.Dequeue().Value;
-            form.BeginInvoke(new Action(() => answer(form)));
+            form.BeginInvoke(new Action(() =>
+            {
+                try { answer(form); }
+                catch (Exception e) { unexpected.Add(form.GetType().Name + ": " + e.Message); }
+                if (form.DialogResult == DialogResult.None) { unexpected.Add(form.GetType().Name + " left open"); form.DialogResult = DialogResult.Cancel; }
+            }));
         }
 
         /// <summary>Clicks the button of a dialog whose text (without '&') is given.</summary>

@@ -180,9 +180,11 @@ namespace Tests.Explorer
                 ILibraryDispatcher lib = f.Connected("alice");
                 Node root = f.Root(lib);
                 string[] before = Flat(root);
+                TreeNode assets = At(root, "Assets");
                 f.Tree.SelectedNode = root;
                 f.Toolbar("butRefresh");
                 f.Catalogued(lib);
+                Assert.NotSame(assets, At(root, "Assets")); // the tree was reloaded
                 Assert.Equal(before, Flat(root));
                 Assert.True(lib.isConnected());
 
@@ -231,7 +233,7 @@ namespace Tests.Explorer
                     capture.SkipWelcome = false;
                     foreach (ILibraryDispatcher l in f.Manager.getLibraryDispatchers().Where(l => l.getLibraryProject().getName() == "Portal").ToArray())
                     {
-                        f.Manager.disconnect(l);
+                        if (l.isConnected()) f.Manager.disconnect(l);
                         f.Manager.removeLibraryDispatcher(l);
                     }
                 }
