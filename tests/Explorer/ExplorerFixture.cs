@@ -32,10 +32,12 @@ namespace Tests.Explorer
         readonly Dictionary<Form, DateTime> waiting = new Dictionary<Form, DateTime>();
         readonly List<string> unexpected = new List<string>();
 
+        static readonly string Connections = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VS_DOT_NET_PlugIn.xml");
+
         public ExplorerFixture()
         {
             ForgetNodeFactory();
-            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VS_DOT_NET_PlugIn.xml"));
+            File.Delete(Connections);
             Console.SetOut(Log);
             ManualResetEvent shown = new ManualResetEvent(false);
             ui = new Thread(() =>
@@ -202,7 +204,7 @@ namespace Tests.Explorer
         public void Dispose()
         {
             try { Host.Invoke(new Action(Host.Close)); ui.Join(TimeSpan.FromMinutes(1)); }
-            finally { Console.SetOut(console); Server.Dispose(); ForgetNodeFactory(); }
+            finally { Console.SetOut(console); Server.Dispose(); ForgetNodeFactory(); File.Delete(Connections); } // saved at shutdown, for a server now gone
         }
 
         // AssetTreeNodeBuilder keeps the node factory of the first application service it met (one per process in
