@@ -69,6 +69,7 @@ namespace Tests.Explorer
         public void Ui(Action action)
         {
             Exception error = null;
+            unexpected.Clear();
             IAsyncResult run = Host.BeginInvoke(new Action(() =>
             {
                 try { action(); }
