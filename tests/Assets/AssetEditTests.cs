@@ -1,0 +1,80 @@
+using System.Windows.Forms;
+using com.selrorex.logidex.plugins.core;
+using com.selrorex.VSAddIn.AssetUserAddIn.Controls;
+using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms;
+using com.selrorex.VSAddIn.AssetUserAddIn.Operations;
+using Xunit;
+
+namespace Tests.Assets
+{
+    // Jobs E2, E3, H2: an asset edited from the Explorer's catalog, saved, submitted or unlocked.
+    public class AssetEditTests : IClassFixture<AddInFixture>
+    {
+        readonly AddInFixture f;
+        public AssetEditTests(AddInFixture f) { this.f = f; }
+
+        AssetPropertiesEditor Edit(string id)
+        {
+            f.Select(n => n.Tag is CatalogAssetWrapper && ((CatalogAssetWrapper)n.Tag).getId() == id);
+            f.Explorer.LibraryTreeCtrl_EditAsset(null, null);
+            return (AssetPropertiesEditor)f.Info.FindPage(id, PageType.ASSET_EDIT_PAGE);
+        }
+
+        [Fact] // E2
+        public void EditTakesTheLockAndASecondUserIsRefused()
+        {
+            f.Ui(() => Assert.NotNull(Edit("A-1002")));
+            Assert.Equal("alice", f.Server.Server.Store.Assets["A-1002"].lockedBy);
+
+            DispatchingManager other = new DispatchingManager();
+            ILibraryDispatcher bob = other.addLibraryDispatcher(new com.selrorex.external.library.LibraryIdentifier("", "Demo Library"), new com.selrorex.external.library.LibraryProject("Payments"), f.Server.Host, "bob", "bob", true, "Bob");
+            bob.setViewer(new Tests.PluginsCore.Viewer(bob));
+            other.connect(bob);
+            RetreiveAssetOperation retrieve = new RetreiveAssetOperation("A-1002", bob, true);
+            retrieve.Run();
+            other.disconnect(bob);
+            Assert.IsType<com.selrorex.automation.AssetLockException>(retrieve.GetException());
+        }
+
+        [Fact] // E3
+        public void SaveStoresTheChangeSubmitPublishesAndUnlocks()
+        {
+            var asset = f.Server.Server.Store.Assets["A-1003"];
+            f.Ui(() =>
+            {
+                AssetPropertiesEditor editor = Edit("A-1003");
+                AddInFixture.Field<TextBox>(AddInFixture.Field<object>(editor, "m_AE_OverviewPage"), "labelDesc").Text = "Stored by the editor";
+                AddInFixture.Click(AddInFixture.Field<LLToolBarButton>(editor, "m_btSave"));
+                Assert.Contains("Stored by the editor", asset.Xml);
+                Assert.False(asset.published);
+                f.Answer<com.selrorex.VSAddIn.AssetUserAddIn.Dialogs.SubmissionDialog>(d =>
+                {
+                    AddInFixture.Field<TextBox>(d, "textDeploymentNote").Text = "first release";
+                    AddInFixture.Field<Button>(d, "butOK").PerformClick();
+                });
+                AddInFixture.Click(AddInFixture.Field<LLToolBarButton>(editor, "m_btSubmitForPublish"));
+            });
+            Assert.True(asset.published, "published");
+            Assert.Null(asset.lockedBy);
+        }
+
+        [Fact] // H2
+        public void UnlockFromTheExplorerDropsTheChangeAndTheLock()
+        {
+            var asset = f.Server.Server.Store.Assets["A-1001"];
+            string stored = asset.Xml;
+            f.Ui(() =>
+            {
+                AssetPropertiesEditor editor = Edit("A-1001");
+                AddInFixture.Field<TextBox>(AddInFixture.Field<object>(editor, "m_AE_OverviewPage"), "labelDesc").Text = "Never stored";
+                Assert.Equal("alice", asset.lockedBy);
+                f.Answer<Form>(box => { foreach (Control c in box.Controls) if (c is Button && c.Text.Contains("No")) ((Button)c).PerformClick(); }, "MessageBoxForm");
+                f.Select(n => n.Tag is CatalogAssetWrapper && ((CatalogAssetWrapper)n.Tag).getId() == "A-1001");
+                f.Explorer.LibraryTreeCtrl_UnlockAsset(null, null);
+                Assert.Null(f.Info.FindPage("A-1001", PageType.ASSET_EDIT_PAGE));
+            });
+            Assert.Null(asset.lockedBy);
+            Assert.Equal(stored, asset.Xml);
+        }
+    }
+}
