@@ -12,6 +12,9 @@ using Xunit;
 
 namespace Tests.Assets
 {
+    [CollectionDefinition("AddIn")]
+    public class AddInCollection : ICollectionFixture<AddInFixture> { }
+
     // One server and one host with the add-in loaded; alice is connected from the Explorer's library node.
     public sealed class AddInFixture : IDisposable
     {
@@ -72,6 +75,16 @@ namespace Tests.Assets
                 answer(form);
             };
             timer.Start();
+        }
+
+        // Pumps the UI thread until the condition holds (pages that load on worker threads).
+        public void WaitFor(Func<bool> condition)
+        {
+            for (DateTime until = DateTime.Now.AddSeconds(20); !condition(); Thread.Sleep(50))
+            {
+                Assert.True(DateTime.Now < until, "waited too long");
+                Application.DoEvents();
+            }
         }
 
         // Selects the first Explorer node that matches, waiting for the tree to fill it.

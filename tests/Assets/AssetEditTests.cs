@@ -8,7 +8,8 @@ using Xunit;
 namespace Tests.Assets
 {
     // Jobs E2, E3, H2: an asset edited from the Explorer's catalog, saved, submitted or unlocked.
-    public class AssetEditTests : IClassFixture<AddInFixture>
+    [Collection("AddIn")]
+    public class AssetEditTests
     {
         readonly AddInFixture f;
         public AssetEditTests(AddInFixture f) { this.f = f; }
@@ -23,7 +24,8 @@ namespace Tests.Assets
         [Fact] // E2
         public void EditTakesTheLockAndASecondUserIsRefused()
         {
-            f.Ui(() => Assert.NotNull(Edit("A-1002")));
+            AssetPropertiesEditor editor = null;
+            f.Ui(() => Assert.NotNull(editor = Edit("A-1002")));
             Assert.Equal("alice", f.Server.Server.Store.Assets["A-1002"].lockedBy);
 
             DispatchingManager other = new DispatchingManager();
@@ -34,6 +36,7 @@ namespace Tests.Assets
             retrieve.Run();
             other.disconnect(bob);
             Assert.IsType<com.selrorex.automation.AssetLockException>(retrieve.GetException());
+            f.Ui(() => AddInFixture.Click(AddInFixture.Field<LLToolBarButton>(editor, "m_btUnlock")));
         }
 
         [Fact] // E3
