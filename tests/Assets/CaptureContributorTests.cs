@@ -1,0 +1,52 @@
+using System.Linq;
+using com.selrorex.external.assetsource;
+using com.selrorex.logidex.plugins.extensibility;
+using com.selrorex.logidex.plugins.wizards.cm;
+using com.selrorex.VSAddIn.AssetUserAddIn.Operations;
+using com.selrorex.VSAddIn.AssetUserAddIn.Services;
+using com.selrorex.VSAddIn.AssetUserAddIn.Wizards;
+using Xunit;
+
+namespace Tests.Assets
+{
+    // Job F2: the capture wizard's first step on the host's Demo project, with the contributors of Addin.xml.
+    [Collection("AddIn")]
+    public class CaptureContributorTests
+    {
+        readonly AddInFixture f;
+        public CaptureContributorTests(AddInFixture f) { this.f = f; }
+
+        [Fact]
+        public void ProjectContributorFillsNameVersionVendorAndSources()
+        {
+            f.Ui(() =>
+            {
+                EnvDTE.Project project = (EnvDTE.Project)((System.Array)FrameworkObj.getInstance().getApplicationObject().ActiveSolutionProjects).GetValue(0);
+                ProgressBarDialog2 progress = new ProgressBarDialog2();
+                InitializeCaptureConfiguratorOperation init = new InitializeCaptureConfiguratorOperation(f.Lib, project, null, null);
+                progress.Add(new ProgressBarHelper.OperationCallBack(new RetreiveAssetTypeDefinitions(f.Lib).Run));
+                progress.Add(new ProgressBarHelper.OperationCallBack(new RetreiveTemplatesOperation(f.Lib).Run));
+                progress.Add(new ProgressBarHelper.OperationCallBack(init.Run));
+                progress.RunWithProgress();
+
+                ICaptureContributor contributor = (ICaptureContributor)init.GetContributors().toArray().Single();
+                Assert.IsType<ProjectCaptureContributor>(contributor);
+                CaptureConfigurator captured = init.GetCaptureConfigurator();
+                Assert.Equal(new[] { "Demo", "1.0.0.0", "A small library for the host stand-in" }, new[] { captured.getAssetName(), captured.getAssetVersion(), captured.getAssetDescription() });
+                Assert.Equal(new[] { "Demo Company" }, captured.getClassifiers("vendor").toArray().Cast<ICapturedClassifier>().Select(c => c.getValue()));
+
+                CreateAssetOperation create = new CreateAssetOperation(captured.getAssetName(), captured.getAssetVersion(), "Component", captured.getAssetTemplateName(), f.Lib);
+                create.Run(); // as the identification page does on Next
+                captured.setCapturedAsset(create.getCreatedAsset());
+                IExtensibleArtifactControl sources = contributor.getArtifactControls().toArray().OfType<ACW_SourcesByValueExtension>().Single();
+                sources.init(captured, project);
+                sources.completeWork();
+                java.util.zip.ZipFile zip = new java.util.zip.ZipFile(sources.getResultArtifact().getSourceFile());
+                var names = new System.Collections.Generic.List<string>();
+                for (java.util.Enumeration e = zip.entries(); e.hasMoreElements();) names.Add(e.nextElement().ToString());
+                zip.close();
+                Assert.Equal(new[] { "Demo.csproj", "AssemblyInfo.cs", "Class1.cs", "Util/Strings.cs" }, names);
+            });
+        }
+    }
+}
