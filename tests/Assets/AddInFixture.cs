@@ -25,6 +25,7 @@ namespace Tests.Assets
 
         public AddInFixture()
         {
+            ResetNodeFactory();
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VS_DOT_NET_PlugIn.xml"));
             ManualResetEvent shown = new ManualResetEvent(false);
             ui = new Thread(() =>
@@ -117,7 +118,7 @@ namespace Tests.Assets
             typeof(com.selrorex.VSAddIn.AssetUserAddIn.Controls.LLToolBar).GetMethod("OnCliked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(button.Parent, new object[] { button });
         }
 
-        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c) { return new[] { c }.Concat(c.Controls.OfType<Control>().SelectMany(Descendants)); }
+        public static System.Collections.Generic.IEnumerable<Control> Descendants(Control c) { return new[] { c }.Concat(c.Controls.OfType<Control>().SelectMany(Descendants)); }
         static System.Collections.Generic.IEnumerable<TreeNode> All(TreeNodeCollection nodes) { return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes))); }
 
         public void Dispose()
@@ -125,6 +126,13 @@ namespace Tests.Assets
             if (Host != null) Host.BeginInvoke(new Action(Host.Close));
             ui.Join(TimeSpan.FromMinutes(1));
             Server.Dispose();
+            ResetNodeFactory();
+        }
+
+        // The tree-node factory is cached in a static on first use: the add-in's must not outlive this host, nor another fixture's reach it.
+        static void ResetNodeFactory()
+        {
+            typeof(AssetTreeNodeBuilder).GetField("factory", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
         }
     }
 }

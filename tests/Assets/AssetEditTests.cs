@@ -34,7 +34,7 @@ namespace Tests.Assets
             other.connect(bob);
             RetreiveAssetOperation retrieve = new RetreiveAssetOperation("A-1002", bob, true);
             retrieve.Run();
-            other.disconnect(bob);
+            bob.disconnect();
             Assert.IsType<com.selrorex.automation.AssetLockException>(retrieve.GetException());
             f.Ui(() => AddInFixture.Click(AddInFixture.Field<LLToolBarButton>(editor, "m_btUnlock")));
         }
