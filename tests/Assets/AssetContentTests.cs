@@ -66,8 +66,9 @@ namespace Tests.Assets
             });
             Assert.Contains("<classifier name=\"classifier1\"", asset.Xml);
             Assert.Matches("<related-asset name=\"association\" id=\"A-1004\"", asset.Xml);
-            string id = System.Text.RegularExpressions.Regex.Match(asset.Xml, "<artifact name=\"source \\(New\\)\" id=\"([^\"]+)\" category=\"source\" type=\"by-value\" reference=\"Usage.txt\"").Groups[1].Value;
-            Assert.Equal("How to call the gateway", System.Text.Encoding.UTF8.GetString(asset.Artifact(id).Content));
+            System.Text.RegularExpressions.Match stored = System.Text.RegularExpressions.Regex.Match(asset.Xml, "<artifact name=\"source \\(New\\)\" id=\"([^\"]+)\" category=\"source\" type=\"by-value\" reference=\"Usage.txt\"");
+            Assert.True(stored.Success, "the artifact is in the stored metadata");
+            Assert.Equal("How to call the gateway", System.Text.Encoding.UTF8.GetString(asset.Artifact(stored.Groups[1].Value).Content));
         }
     }
 }
