@@ -25,7 +25,7 @@ namespace Tests.Assets
 
         public AddInFixture()
         {
-            ResetNodeFactory();
+            Tests.Common.TestDirs.ForgetNodeFactory();
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VS_DOT_NET_PlugIn.xml"));
             ManualResetEvent shown = new ManualResetEvent(false);
             ui = new Thread(() =>
@@ -126,13 +126,7 @@ namespace Tests.Assets
             if (Host != null) Host.BeginInvoke(new Action(Host.Close));
             ui.Join(TimeSpan.FromMinutes(1));
             Server.Dispose();
-            ResetNodeFactory();
-        }
-
-        // The tree-node factory is cached in a static on first use: the add-in's must not outlive this host, nor another fixture's reach it.
-        static void ResetNodeFactory()
-        {
-            typeof(AssetTreeNodeBuilder).GetField("factory", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            Tests.Common.TestDirs.ForgetNodeFactory();
         }
     }
 }

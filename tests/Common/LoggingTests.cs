@@ -42,5 +42,12 @@ namespace Tests.Common
             Directory.CreateDirectory(dir);
             return dir;
         }
+
+        // AssetTreeNodeBuilder keeps the node factory of the first application service it met (one per process in
+        // Visual Studio); each fixture registers its own, so each forgets the one before.
+        public static void ForgetNodeFactory()
+        {
+            typeof(com.selrorex.logidex.plugins.core.AssetTreeNodeBuilder).GetField("factory", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        }
     }
 }

@@ -36,7 +36,7 @@ namespace Tests.Explorer
 
         public ExplorerFixture()
         {
-            ForgetNodeFactory();
+            Tests.Common.TestDirs.ForgetNodeFactory();
             File.Delete(Connections);
             Console.SetOut(Log);
             ManualResetEvent shown = new ManualResetEvent(false);
@@ -205,14 +205,7 @@ namespace Tests.Explorer
         public void Dispose()
         {
             try { Host.Invoke(new Action(Host.Close)); ui.Join(TimeSpan.FromMinutes(1)); }
-            finally { Console.SetOut(console); Server.Dispose(); ForgetNodeFactory(); File.Delete(Connections); } // saved at shutdown, for a server now gone
-        }
-
-        // AssetTreeNodeBuilder keeps the node factory of the first application service it met (one per process in
-        // Visual Studio); the test classes each register their own.
-        static void ForgetNodeFactory()
-        {
-            typeof(AssetTreeNodeBuilder).GetField("factory", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            finally { Console.SetOut(console); Server.Dispose(); Tests.Common.TestDirs.ForgetNodeFactory(); File.Delete(Connections); } // saved at shutdown, for a server now gone
         }
     }
 }

@@ -20,6 +20,7 @@ namespace Tests.Host
         {
             HostWindow host = null;
             Exception error = null;
+            Tests.Common.TestDirs.ForgetNodeFactory();
             Thread ui = new Thread(() =>
             {
                 try

@@ -133,6 +133,7 @@ namespace Tests.PluginsCore
 
         public PluginsCoreFixture()
         {
+            Tests.Common.TestDirs.ForgetNodeFactory();
             PluginServices.registerService(App);
             foreach (var id in new[] { ServicesConstants.IInformationViewService_ID, ServicesConstants.IReferenceModelViewService_ID, ServicesConstants.ISearchResultViewService_ID })
                 PluginServices.registerService(new Views(id));

@@ -100,7 +100,7 @@ namespace Tests.Setup
                 FrameworkObj.getInstance().UnRegisterPluginServices();
                 FrameworkObj.Dispose();
                 // The tree-node factory is taken once per process from the services then registered: forget the add-in's.
-                typeof(AssetTreeNodeBuilder).GetField("factory", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                Tests.Common.TestDirs.ForgetNodeFactory();
             }
 
             XmlDocument merged = new XmlDocument();
