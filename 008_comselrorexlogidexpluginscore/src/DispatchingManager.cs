@@ -174,8 +174,6 @@ namespace com.selrorex.logidex.plugins.core
 		{
 			if (dispatcher != null)
 			{
-				// no active library connection name
-				setActiveLibraryConnection(null);
 				// close all editors which are connected to information subviews
 				IInformationViewService infoService = (IInformationViewService)PluginServices.getService("IInformationViewService");
 				if (infoService != null)
@@ -187,6 +185,8 @@ namespace com.selrorex.logidex.plugins.core
 					// asks to save
 					infoService.saveDirties();
 				}
+				// no active library connection name
+				setActiveLibraryConnection(null);
 				// mark that the library dispatcher has been disconnected
 				this.fireLibraryDispatcherDisconnected(new DispatchingManagerEvent(dispatcher));
 				// finally reconnect, and therefore load the model of the (possibly) modified library

@@ -18,6 +18,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Dialogs
 		private Favorites m_favorites;
 		private DisplayAsset m_asset;
 		private FavTree m_tree;
+		private Node m_chosen;
 		private Label m_lblAsset = new Label();
 		private Button m_btOK = new Button();
 		private Button m_btCancel = new Button();
@@ -40,6 +41,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Dialogs
 			m_tree.AfterSelect += new TreeViewEventHandler(tree_AfterSelect);
 			m_btOK.Text = "OK";
 			m_btOK.DialogResult = DialogResult.OK;
+			m_btOK.Click += new EventHandler(btOK_Click);
 			m_btOK.SetBounds(184, 298, 80, 24);
 			m_btCancel.Text = "Cancel";
 			m_btCancel.DialogResult = DialogResult.Cancel;
@@ -57,11 +59,19 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Dialogs
 		}
 
 		/// <summary>
-		/// The favourites folder node selected in the tree, or null when none is.
+		/// The favourites folder node chosen when OK was pressed (kept, as the tree's selection may
+		/// fall back to the root once the dialog closes); before that the one selected in the
+		/// tree, or null when none is.
 		/// </summary>
 		public Node GetSelectedFolder()
 		{
+			if (m_chosen != null) return m_chosen;
 			return m_tree.SelectedNode == null ? null : (Node)m_tree.SelectedNode.Tag;
+		}
+
+		private void btOK_Click(object sender, EventArgs e)
+		{
+			m_chosen = GetSelectedFolder();
 		}
 
 		private void tree_AfterSelect(object sender, TreeViewEventArgs e)

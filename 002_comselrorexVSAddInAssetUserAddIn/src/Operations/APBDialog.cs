@@ -24,12 +24,12 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 		}
 
 		/// <summary>
-		/// Called from the worker thread. It waits until the form is visible so Invoke has a
-		/// handle, then sets the text and starts the bar on the UI thread.
+		/// Called from the worker thread. It waits until the form is visible and its handle is
+		/// created, so Invoke has a handle, then sets the text and starts the bar on the UI thread.
 		/// </summary>
 		public void Start(String msg)
 		{
-			while(!this.Visible)
+			while(!this.Visible || !this.IsHandleCreated)
 			{
 				// do nothing
 			}

@@ -50,6 +50,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 				m_capturedAsset = new CapturedAsset(m_assetName, m_assetVersion, m_assetTemplate, m_library.getConnection());
 				m_capturedAsset.getAssetMetadata().setAssetType(m_assetType);
                 m_capturedAsset.getAssetMetadata().addOptionals();
+				m_capturedAsset.setProperty(CapturedAsset.PROP_OVERVIEW_FILE, CapturedAsset.createTemporaryArtifactFile(com.selrorex.common.metadata.asset.Overview.OVERVIEW_FILENAME));
 			}
 			catch(LibraryException e)
 			{

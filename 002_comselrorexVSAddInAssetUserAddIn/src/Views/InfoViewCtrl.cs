@@ -1429,16 +1429,15 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 
                     if (tabPage != null)
                     {
-                            CommonAssetSource source = m_library.getAssetSource();
                             // Only pages that are not read-only ask for the asset for editing; a
-                            // read-only page reloads without it.
-                            com.selrorex.automation.asset.Asset asset = source.getAsset(assetID, !tabPage.ReadOnly);
-                            com.selrorex.automation.asset.AssetInformation assetInfo = source.getAssetInfo(assetID);
-
-                            CapturedAsset tmpA = new CapturedAsset(asset.getAssetMetadata(), m_library.getConnection());
-                            tmpA.setStatus(assetInfo.getState());
-                            tmpA.setLockedBy(assetInfo.getLockedBy());
-                            CapturedAssetWrapper tmpB = new CapturedAssetWrapper(tmpA, m_library);
+                            // read-only page reloads without it. The asset is retrieved as
+                            // GetCapturedAsset does, with its overview file and mappings.
+                            RetreiveAssetOperation retreiveAsset = new RetreiveAssetOperation(assetID, m_library, !tabPage.ReadOnly);
+                            retreiveAsset.Run();
+                            if (retreiveAsset.GetException() != null) throw retreiveAsset.GetException();
+                            CapturedAssetWrapper tmpB = new CapturedAssetWrapper(retreiveAsset.GetResultAsset(), m_library);
+                            tmpB.setOverviewFile(retreiveAsset.GetOverviewFile());
+                            tmpB.setMappingData(retreiveAsset.getMappingData());
                             tabPage.LoadInfo(tmpB);
                             // The editor is rebuilt from fresh metadata plus the current state and
                             // lock holder, then marked clean. Unsaved edits are discarded.

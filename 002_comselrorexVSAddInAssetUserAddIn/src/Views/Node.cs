@@ -146,8 +146,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
             		sorted.Remove ( childNode );
             	}
                 sorted.Add  ( childNode, childNode );
-                // This index is correct only while every child was added through addChild.
-                Nodes.Insert ( sorted.IndexOfKey ( childNode ), childNode );
+                // This index is correct only while every child was added through addChild. A node
+                // the comparator does not find (a read-only folder) gives -1 and goes first.
+                Nodes.Insert ( Math.Max ( 0, sorted.IndexOfKey ( childNode ) ), childNode );
             }
         }
     

@@ -203,8 +203,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Core.ExtensionsSupport
 							// The constructor takes the class name first, then the protocol, so
 							// the order of the attributes here matters.
 							ProtocolHandler ph = new ProtocolHandler
-								(attrs.GetNamedItem("protocol").Value,
-								attrs.GetNamedItem("class").Value,
+								(attrs.GetNamedItem("class").Value,
+								attrs.GetNamedItem("protocol").Value,
 								attrs.GetNamedItem("description").Value,
 								c);
 

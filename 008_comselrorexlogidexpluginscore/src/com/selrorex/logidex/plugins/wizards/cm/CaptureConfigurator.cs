@@ -286,7 +286,7 @@ namespace com.selrorex.logidex.plugins.wizards.cm {
         
         public virtual string getAssetDescription() {
             if (this.isAssetCreated()) {
-                return this.m_capturedAsset.getDescription();
+                return this.m_capturedAsset.getAssetMetadata().getAssetDescription();
             }
             return this.m_initAssetDescription;
         }
