@@ -23,9 +23,14 @@ namespace Tests.AddIn
         [Fact] // B3, G1, G2, F1, E5, G3
         public void FavoritesAcquireDownloadCaptureRefreshInTheHost()
         {
+            string connections = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VS_DOT_NET_PlugIn.xml");
+            File.Delete(connections); // saved connections would be loaded beside this one
+            ResetNodeFactory();
+            Exception failure = null; // RunHost's UI thread swallows what `shown` throws
             using (ServerFixture server = new ServerFixture())
-                Tests.Host.HostTests.RunHost(Tests.Common.TestDirs.New("mends"), null, host =>
+                Tests.Host.HostTests.RunHost(Tests.Common.TestDirs.New("mends"), null, host => { try
                 {
+                    host.Run(257); // the Explorer, whose tree the library fills
                     FrameworkObj fw = FrameworkObj.getInstance();
                     DispatchingManager dm = fw.getLibraryManager();
                     ILibraryDispatcher lib = dm.addLibraryDispatcher(new LibraryIdentifier("", "Demo Library"), new LibraryProject("Payments"), server.Host, "alice", "alice", true, "Mends");
@@ -67,7 +72,7 @@ namespace Tests.AddIn
                     Assert.Equal("From AssemblyInfo", cc.getAssetDescription());
                     cc.setAssetDescription("Typed");
                     cc.setAssetOverview("Typed overview");
-                    cc.setAssetDescription(cc.getAssetDescription());
+                    cc.setAssetDescription(cc.getAssetDescription()); // Finish replays the description page
                     StoreAssetOperation store = new StoreAssetOperation(create.getCreatedAsset(), CaptureConfigurator.SAVE, "", lib);
                     store.Run();
                     Assert.Null(store.GetException());
@@ -87,10 +92,8 @@ namespace Tests.AddIn
                         foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is SaveChangesToItem && f.Visible).ToList())
                         { asked = f.Text; f.DialogResult = DialogResult.Cancel; f.Close(); }
                     };
-                    watch.Start();
-                    dm.reconnect(lib);
-                    info.RefreshInformation();
-                    watch.Stop();
+                    watch.Start(); // left running: a failed step leaves the editor dirty for the prompt at close
+                    dm.reconnect(lib); // the Explorer's Refresh; it refreshes the open pages too
                     Assert.NotNull(asked);
                     Assert.False(editor.Dirty);
                     Flatten(editor).OfType<TextBox>().Single(t => t.Text.StartsWith("Server stand-in seed overview")).Text = "Refreshed overview";
@@ -104,7 +107,16 @@ namespace Tests.AddIn
                         "\"><handler protocol=\"vss\" class=\"Test.VssHandler\" description=\"SourceSafe\"/></extension></addin>");
                     fw.LoadExtensibilityFramework(dir);
                     Assert.Equal("Test.VssHandler", new ExtensionsRegistry(fw).GetProtocolHandlerRegistry().GetProtocolHandler("vss")?.GetClass());
-                });
+                } catch (Exception e) { failure = e; } });
+            File.Delete(connections);
+            ResetNodeFactory();
+            if (failure != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        // AssetTreeNodeBuilder keeps the node factory of the first application service it met (the plugins-core tests' own).
+        static void ResetNodeFactory()
+        {
+            typeof(AssetTreeNodeBuilder).GetField("factory", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         }
 
         static System.Collections.Generic.IEnumerable<Control> Flatten(Control c)

@@ -71,7 +71,8 @@ namespace com.selrorex.automation.asset
         [JavaFlags(8)]
         public static ArtifactID ArtifactIdConst;
         
-        public static string OVERVIEW_ID = "selrorex.iammi.overview" ;
+        // The id the metadata gives the overview artifact (LL-overview), so getArtifact finds it.
+        public static string OVERVIEW_ID = com.selrorex.common.metadata.asset.ArtifactID.LL_OVERVIEW_ID ;
         public static string MODEL_ID = "selrorex.iammi.model" ;
         public static string FUNCTIONS_ID = "selrorex.iammi.toplevelfunctions" ;
         public static string MAPPINGS_ID = "selrorex.iammi.mappings" ;
