@@ -25,8 +25,6 @@ namespace Tests.AddIn
         {
             string connections = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VS_DOT_NET_PlugIn.xml");
             File.Delete(connections); // saved connections would be loaded beside this one
-            ResetNodeFactory();
-            Exception failure = null; // RunHost's UI thread swallows what `shown` throws
             using (ServerFixture server = new ServerFixture())
                 Tests.Host.HostTests.RunHost(Tests.Common.TestDirs.New("mends"), null, host =>
                 {
@@ -34,12 +32,10 @@ namespace Tests.AddIn
                     host.Run(257); // the Explorer, whose tree the library fills
                     ILibraryDispatcher lib = dm.addLibraryDispatcher(new LibraryIdentifier("", "Demo Library"), new LibraryProject("Payments"), server.Host, "alice", "alice", true, "Mends");
                     try { Jobs(host, server, dm, lib); }
-                    catch (Exception e) { failure = e; }
                     finally { dm.removeLibraryDispatcher(lib); }
                 });
             File.Delete(connections);
-            ResetNodeFactory();
-            if (failure != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+            Tests.Common.TestDirs.ForgetNodeFactory();
         }
 
         static void Jobs(global::Host.HostWindow host, ServerFixture server, DispatchingManager dm, ILibraryDispatcher lib)
@@ -122,12 +118,6 @@ namespace Tests.AddIn
                 "\"><handler protocol=\"vss\" class=\"Test.VssHandler\" description=\"SourceSafe\"/></extension></addin>");
             fw.LoadExtensibilityFramework(dir);
             Assert.Equal("Test.VssHandler", new ExtensionsRegistry(fw).GetProtocolHandlerRegistry().GetProtocolHandler("vss")?.GetClass());
-        }
-
-        // AssetTreeNodeBuilder keeps the node factory of the first application service it met (the plugins-core tests' own).
-        static void ResetNodeFactory()
-        {
-            typeof(AssetTreeNodeBuilder).GetField("factory", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         }
 
         static System.Collections.Generic.IEnumerable<Control> Flatten(Control c)

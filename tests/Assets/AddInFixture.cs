@@ -123,6 +123,8 @@ namespace Tests.Assets
 
         public void Dispose()
         {
+            // The dispatching manager outlives the host (a static of FrameworkObj): alice's connection goes with it.
+            if (Lib != null) Ui(() => { DispatchingManager dm = FrameworkObj.getInstance().getLibraryManager(); dm.disconnect(Lib); dm.removeLibraryDispatcher(Lib); });
             if (Host != null) Host.BeginInvoke(new Action(Host.Close));
             ui.Join(TimeSpan.FromMinutes(1));
             Server.Dispose();

@@ -26,7 +26,7 @@ namespace Tests.Host
                 try
                 {
                     host = new HostWindow(dir, null, script);
-                    if (shown != null) host.Shown += (s, e) => host.BeginInvoke(new Action(() => { try { shown(host); } finally { host.Close(); } }));
+                    if (shown != null) host.Shown += (s, e) => host.BeginInvoke(new Action(() => { try { shown(host); } catch (Exception e) { error = e; } finally { host.Close(); } }));
                     Application.Run(host);
                 }
                 catch (Exception e) { error = e; }
