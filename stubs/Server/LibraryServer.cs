@@ -13,6 +13,7 @@ using System.Web.Services.Protocols;
 using System.Xml;
 using System.Xml.Serialization;
 using com.selrorex.authentication;
+using Note = com.selrorex.library.stubs.LibraryAPI.Note;
 
 namespace ServerStandIn
 {
@@ -128,6 +129,7 @@ namespace ServerStandIn
             Service service;
             if (file == "retrievessltype.aspx") Reply(ctx, 200, "text/plain", Encoding.UTF8.GetBytes("none"));
             else if (file == "loginservlet.aspx") Login(ctx);
+            else if (file == "launchforum.aspx") Reply(ctx, 200, "text/html", Encoding.UTF8.GetBytes(ForumPage(ctx)));
             else if (file == "launchdrm.jsp" || file == "addicftotcs.jsp" || file == "b_asset_search_ic.jsp") Reply(ctx, 200, "text/html", Encoding.UTF8.GetBytes(DrmPage(ctx, file)));
             else if (path.Contains("/services/") && file.EndsWith(".asmx") && services.TryGetValue(file.Substring(0, file.Length - 5), out service))
             {
@@ -164,8 +166,27 @@ namespace ServerStandIn
             Reply(ctx, 200, "text/plain", Encoding.UTF8.GetBytes(text));
         }
 
+        /// <summary>The library forum: signs in as the login page does and shows the discussion of the asset (or of the library
+        /// when no asset is named) with its posts.</summary>
+        string ForumPage(HttpListenerContext ctx)
+        {
+            string body;
+            using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) body = r.ReadToEnd();
+            var form = HttpUtility.ParseQueryString(body);
+            string reason = Store.CheckLogin(form["accountName"], form["accountPassword"], form["libraryName"]);
+            if (reason != null) return "<html><body>Login Failed: " + HttpUtility.HtmlEncode(reason) + "</body></html>";
+            var asset = string.IsNullOrEmpty(form["assetURN"]) ? null : Store.PublishedByUrn(form["assetURN"]);
+            if (asset == null && !string.IsNullOrEmpty(form["assetURN"])) return "<html><body>Asset " + HttpUtility.HtmlEncode(form["assetURN"]) + " not found</body></html>";
+            List<Note> posts;
+            if (asset == null || !Store.Posts.TryGetValue(asset.Rec.Urn, out posts)) posts = new List<Note>();
+            var html = new StringBuilder("<html><body><h3>Discussion: " + HttpUtility.HtmlEncode(asset == null ? form["libraryName"] : asset.Name + " " + asset.Version) + "</h3>");
+            foreach (var p in posts) html.Append("<p><b>" + HttpUtility.HtmlEncode(p.iv_userFullName) + "</b>: " + HttpUtility.HtmlEncode(p.iv_text) + "</p>");
+            return html.Append(posts.Count == 0 ? "<p>No posts yet.</p>" : "").Append("</body></html>").ToString();
+        }
+
         /// <summary>The reference-model web UI: launchDRM.jsp signs in and lists the model's functions with the links the add-in
-        /// intercepts (add to a model-based query, search assets by interface); those two links answer a short page.</summary>
+        /// intercepts (add to a model-based query, search assets by interface), each naming the model (drm=); those two links
+        /// answer a short page.</summary>
         string DrmPage(HttpListenerContext ctx, string file)
         {
             if (file != "launchdrm.jsp") return "<html><body>" + HttpUtility.HtmlEncode(ctx.Request.Url.Query) + "</body></html>";
@@ -181,9 +202,9 @@ namespace ServerStandIn
                 foreach (XmlElement i in Store.Elements(c, "interface"))
                     foreach (XmlElement f in Store.Elements(i, "function"))
                     {
-                        string q = "comp=" + HttpUtility.UrlEncode(c.GetAttribute("name")) + "&ifName=" + HttpUtility.UrlEncode(i.GetAttribute("name")) + "&fn=" + HttpUtility.UrlEncode(f.GetAttribute("name"));
+                        string q = "drm=" + HttpUtility.UrlEncode(model.Name) + "&comp=" + HttpUtility.UrlEncode(c.GetAttribute("name")) + "&ifName=" + HttpUtility.UrlEncode(i.GetAttribute("name")) + "&fn=" + HttpUtility.UrlEncode(f.GetAttribute("name"));
                         html.Append("<p>" + HttpUtility.HtmlEncode(c.GetAttribute("name") + "." + i.GetAttribute("name") + "." + f.GetAttribute("name")) + " <a href=\"AddICFToTCS.jsp?" + q + "\">add to query</a>")
-                            .Append(" <a href=\"b_asset_search_ic.jsp?icName=" + HttpUtility.UrlEncode(c.GetAttribute("name")) + "&i0=" + HttpUtility.UrlEncode(i.GetAttribute("name")) + "&f0=" + HttpUtility.UrlEncode(f.GetAttribute("name")) + "\">find assets</a></p>");
+                            .Append(" <a href=\"b_asset_search_ic.jsp?drm=" + HttpUtility.UrlEncode(model.Name) + "&icName=" + HttpUtility.UrlEncode(c.GetAttribute("name")) + "&i0=" + HttpUtility.UrlEncode(i.GetAttribute("name")) + "&f0=" + HttpUtility.UrlEncode(f.GetAttribute("name")) + "\">find assets</a></p>");
                     }
             return html.Append("</body></html>").ToString();
         }

@@ -117,7 +117,7 @@ namespace ServerStandIn
                 {
                     iv_name = at(a, "name"), iv_id = at(a, "id"), iv_description = at(a, "description"), iv_category = at(a, "category"), iv_reference = at(a, "reference") ?? at(a, "name"), iv_action = at(a, "action"),
                     iv_artifactType = at(a, "type") == "by-description" ? 2 : at(a, "type") == "by-reference" ? 3 : 1,
-                    iv_isByDescription = at(a, "type") == "by-description", iv_publiclyVisible = true, iv_primaryVisibility = !(at(a, "id") ?? "").StartsWith("LL-") && at(a, "id") != Store.FunctionsId
+                    iv_isByDescription = at(a, "type") == "by-description", iv_publiclyVisible = true, iv_primaryVisibility = !Store.InternalIds.Contains(at(a, "id"))
                 }).ToArray(),
                 m_relatedAssets = m.Related.Select(r =>
                 {
@@ -205,15 +205,15 @@ namespace ServerStandIn
             return new AssetQueryResultAsset { iv_name = m.Name, iv_version = m.Version, iv_urn = m.Rec.Urn, iv_description = m.Description, iv_membership = membership, iv_assetId = m.Rec.id };
         }
 
-        /// <summary>Assets where at least one token matches one of the given texts; membership = tokens matched.</summary>
+        /// <summary>Assets where at least one token matches one of the given texts, most tokens matched first; membership 1 (a hit).</summary>
         AssetQueryResultAsset[] Search(string projectURN, string query, Func<Meta, IEnumerable<string>> texts)
         {
             var tokens = Store.Tokens(query);
             return store.Published(LibraryOf(projectURN)).Select(m =>
             {
                 var t = texts(m).ToList();
-                return Result(m, tokens.Count(k => t.Any(x => Store.Like(x, k))));
-            }).Where(r => r.iv_membership > 0).OrderByDescending(r => r.iv_membership).ThenBy(r => r.iv_name).ToArray();
+                return new { m, hits = tokens.Count(k => t.Any(x => Store.Like(x, k))) };
+            }).Where(x => x.hits > 0).OrderByDescending(x => x.hits).ThenBy(x => x.m.Name).Select(x => Result(x.m, 1)).ToArray();
         }
 
         static IEnumerable<string> Keywords(Meta m) { return new[] { m.Name, m.Description, m.Overview }.Concat(m.Classifiers.Select(c => c[1])); }
@@ -250,12 +250,22 @@ namespace ServerStandIn
             {
                 var cited = m.Mappings.Where(x => Cites(x, drmURN, icName, iName, fName)).ToList();
                 int a;
-                if (cited.Count > 0) results.Add(ScoredResult(m, cited.Count, cited.Max(x => int.TryParse(Store.Attr(x, "affinity"), out a) ? a : 100)));
+                if (cited.Count > 0) results.Add(ScoredResult(m, 1, cited.Max(x => int.TryParse(Store.Attr(x, "affinity"), out a) ? a : 100)));
             }
             return results.OrderByDescending(r => r.iv_score).ToArray();
         }
 
         // ---- queries
+
+        /// <summary>Membership as the client reads it: 2 = hit and attached to the query, 1 = hit; the attached assets that are
+        /// no longer hits follow with 0.</summary>
+        static T[] Membership<T>(AssetQuery q, List<T> hits) where T : AssetQueryResultAsset, new()
+        {
+            var attached = q.iv_attachedAssets ?? new SelectedAsset[0];
+            foreach (var r in hits) r.iv_membership = attached.Any(a => a.iv_urn == r.iv_urn) ? 2 : 1;
+            return hits.Concat(attached.Where(a => !hits.Any(r => r.iv_urn == a.iv_urn))
+                .Select(a => new T { iv_name = a.iv_name, iv_version = a.iv_version, iv_urn = a.iv_urn, iv_description = a.iv_description, iv_assetId = a.iv_assetId, iv_membership = 0 })).ToArray();
+        }
 
         /// <summary>Standard query: the tokens of the name specification over the fields it enables (AND or OR), then the classifier criteria.</summary>
         AssetQueryResultAsset[] Run(StandardQuery q)
@@ -276,7 +286,7 @@ namespace ServerStandIn
                 int hits = tokens.Count(k => texts.Any(t => Store.Like(t, k)));
                 if (tokens.Length == 0 || (q.iv_matchAllTokens ? hits == tokens.Length : hits > 0)) results.Add(Result(m, hits));
             }
-            return results.OrderByDescending(r => r.iv_membership).ThenBy(r => r.iv_name).ToArray();
+            return Membership(q, results.OrderByDescending(r => r.iv_membership).ThenBy(r => r.iv_name).ToList());
         }
 
         static bool Meets(Meta m, ClassifierCriteria[] criteria)
@@ -287,6 +297,12 @@ namespace ServerStandIn
                 var e = c as EnumClassifierCriteria;
                 var o = c as OrderedClassifierCriteria;
                 double v, min, max;
+                // An ad-hoc keyword search arrives as a criterion named "keyword": matched as the keyword search matches.
+                if (c.iv_name == "keyword" && e != null)
+                {
+                    if (!Store.Tokens(string.Join(" ", e.iv_selectedValues ?? new string[0])).Any(k => Keywords(m).Any(t => Store.Like(t, k)))) return false;
+                    continue;
+                }
                 if (e != null && e.iv_selectedValues != null && e.iv_selectedValues.Length > 0 && !e.iv_selectedValues.Any(s => Same(s, value))) return false;
                 if (o != null && (!string.IsNullOrEmpty(o.iv_minValue) || !string.IsNullOrEmpty(o.iv_maxValue))
                     && (!double.TryParse(value, out v) || (double.TryParse(o.iv_minValue, out min) && v < min) || (double.TryParse(o.iv_maxValue, out max) && v > max))) return false;
@@ -305,7 +321,7 @@ namespace ServerStandIn
                 var covered = functions.Where(f => m.Mappings.Any(x => Cites(x, f.iv_DRMURN ?? (q.iv_drm == null ? null : q.iv_drm.iv_urn), f.iv_icname, f.iv_interfaceName, f.iv_name))).ToList();
                 if (covered.Count > 0) results.Add(ScoredResult(m, covered.Count, covered.Sum(f => Math.Max(f.iv_weight, 1)) * 100 / total));
             }
-            return results.OrderByDescending(r => r.iv_score).ThenBy(r => r.iv_name).ToArray();
+            return Membership(q, results.OrderByDescending(r => r.iv_score).ThenBy(r => r.iv_name).ToList());
         }
 
         public override AssetQueryResultAsset[] runTransientStandardQuery(StandardQuery externalTAQ) { return Run(externalTAQ); }
@@ -328,11 +344,26 @@ namespace ServerStandIn
         {
             CheckName(q, q.iv_name);
             q.iv_urn = store.NewUrn(kind);
+            if (q.iv_statusName == null) q.iv_statusName = store.Seed.QueryStatuses.FirstOrDefault();
             q.iv_createdDate = q.iv_lastModifiedDate = Store.Now();
             store.Queries[q.iv_urn] = q;
             return q.iv_urn;
         }
 
+        /// <summary>What a query's hits rest on: criteria (name and chosen values), words and fields, functions.</summary>
+        static string Spec(AssetQuery q)
+        {
+            var s = q as StandardQuery;
+            var f = q as ModelBasedQuery;
+            var parts = (q.iv_NFRs ?? new ClassifierCriteria[0]).Select(c => c.iv_name + "=" + (c is EnumClassifierCriteria ? string.Join(",", ((EnumClassifierCriteria)c).iv_selectedValues ?? new string[0])
+                : c is OrderedClassifierCriteria ? ((OrderedClassifierCriteria)c).iv_minValue + ".." + ((OrderedClassifierCriteria)c).iv_maxValue : ""));
+            if (s != null) parts = parts.Concat(new object[] { s.iv_assetNameSpecification, s.iv_queryAssetNames, s.iv_queryAssetDescriptions, s.iv_queryFunctionNames, s.iv_queryFunctionDescriptions,
+                s.iv_queryOverviews, s.iv_queryAllClassifiers, s.iv_queryArtifacts, s.iv_matchAllTokens }.Select(x => Convert.ToString(x)));
+            if (f != null) parts = parts.Concat((f.iv_functions ?? new SelectedFunction[0]).Select(x => x.iv_DRMURN + "|" + x.iv_icname + "|" + x.iv_interfaceName + "|" + x.iv_name + "|" + x.iv_weight));
+            return string.Join("\n", parts);
+        }
+
+        /// <summary>Stores the query; answers whether its search specification changed.</summary>
         bool Update(AssetQuery q)
         {
             var old = Query<AssetQuery>(new AssetQueryIdentifier { iv_urn = q.iv_urn });
@@ -341,7 +372,7 @@ namespace ServerStandIn
             q.iv_createdDate = old.iv_createdDate;
             q.iv_lastModifiedDate = Store.Now();
             store.Queries[q.iv_urn] = q;
-            return true;
+            return Spec(old) != Spec(q);
         }
 
         public override string createStandardQuery(StandardQuery externalTAQ) { return Create(externalTAQ, "TAQ"); }
@@ -400,9 +431,16 @@ namespace ServerStandIn
         public override ResultAssetQuery[] getStandardQueriesByName(string searchString, string projectURN, string userID) { return Queries<StandardQuery>(projectURN, userID).Where(q => Store.Like(q.iv_name, searchString)).Select(Found).ToArray(); }
         public override ResultAssetQuery[] getModelBasedQueriesByName(string searchString, string projectURN, string userID) { return Queries<ModelBasedQuery>(projectURN, userID).Where(q => Store.Like(q.iv_name, searchString)).Select(Found).ToArray(); }
 
+        /// <summary>Records the event (an artifact launched, …): who, which asset and artifact (its properties), when.</summary>
+        public override void notifyListeners(Event @event)
+        {
+            if (@event.iv_userId == null) @event.iv_userId = store.SessionUser;
+            if (@event.iv_timestamp == null) @event.iv_timestamp = new LLDate { iv_timeInMillis = Store.Now() };
+            store.Events.Add(@event);
+        }
+
         // ---- operations no job calls
 
-        public override void notifyListeners(Event @event) { throw NotSupported("notifyListeners"); }
         public override bool updateGroup(OrgGroup og, string requestorURN) { throw NotSupported("updateGroup"); }
         public override string createGroup(OrgGroup og, string requestorURN) { throw NotSupported("createGroup"); }
         public override bool updateProject(Project project, string requestorURN) { throw NotSupported("updateProject"); }

@@ -66,13 +66,20 @@ namespace ServerStandIn
     public class Store
     {
         public const string Ns = "http://www.selrorex.com/types";
-        public const string OverviewId = "LL-overview", FunctionsId = "selrorex.iammi.toplevelfunctions", MappingsId = "LL-mappings_synonyms";
+        public const string OverviewId = "LL-overview", FunctionsId = "selrorex.iammi.toplevelfunctions", MappingsId = "selrorex.iammi.mappings";
+        /// <summary>The artifacts the add-in keeps for itself (the overview, functions, mappings, synonyms and capture properties ids of its
+        /// Artifact and ArtifactID): not listed among an asset's files.</summary>
+        public static readonly string[] InternalIds = { OverviewId, "selrorex.iammi.overview", "LL-functions", FunctionsId, "LL-mappings_synonyms", MappingsId,
+            "LL-synonyms", "selrorex.iammi.synonyms", "LL-properties_data", "selrorex.iammi.captureProperties" };
         public readonly Seed Seed;
         public readonly Dictionary<string, AssetRec> Assets = new Dictionary<string, AssetRec>();
         public readonly Dictionary<string, AssetQuery> Queries = new Dictionary<string, AssetQuery>();
         public readonly Dictionary<string, List<Note>> Notes = new Dictionary<string, List<Note>>();
         public readonly Dictionary<string, AssetLicense> Licences = new Dictionary<string, AssetLicense>();
         public readonly Dictionary<string, HashSet<string>> Subscriptions = new Dictionary<string, HashSet<string>>();
+        /// <summary>Posts of each asset's discussion, by asset URN.</summary>
+        public readonly Dictionary<string, List<Note>> Posts = new Dictionary<string, List<Note>>();
+        public readonly List<Event> Events = new List<Event>();
         public readonly List<AssetTypeDefinition> TypeDefinitions;
         public readonly List<TemplateRec> Templates;
         readonly Dictionary<string, string> passwords = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);

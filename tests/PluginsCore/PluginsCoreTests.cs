@@ -1,6 +1,8 @@
 using System.IO;
+using System.Linq;
 using com.selrorex.external.library;
 using com.selrorex.logidex.plugins.core;
+using com.selrorex.logidex.plugins.core.search;
 using Xunit;
 
 namespace Tests.PluginsCore
@@ -24,11 +26,19 @@ namespace Tests.PluginsCore
             Assert.Contains("added;connected;", f.Listener.Log);
         }
 
-        [Fact] // C1
+        static string[] Urns(java.util.Collection results) => results.toArray().Cast<AssetQueryResultAsset>().Select(r => r.getURN()).OrderBy(u => u).ToArray();
+
+        [Fact] // C1, C3: a keyword search saved as a query finds the same assets
         public void KeywordAndNameSearchFindStoredAssets()
         {
-            Assert.Equal(2, lib.getAssetsByKeyword("currency").size());
+            var found = lib.getAssetsByKeyword("currency");
+            Assert.Equal(2, found.size());
             Assert.Equal(1, lib.getAssetsByName("Currency*").size());
+            var query = (StandardQuery)AdHocStrategyBuilder.getInstance().getStrategy(new SearchOperation("currency", SearchOperationConstants.ASSET_SEARCH_KEYWORD, lib)).getAdHocQuery();
+            query.setName("Currency keyword");
+            var id = lib.createStandardQuery(query);
+            Assert.Equal(Urns(found), Urns(lib.runStandardQuery(id.getURN())));
+            lib.deleteAssetQuery(id.getURN());
         }
 
         [Fact] // D1, D5, D6
@@ -39,7 +49,16 @@ namespace Tests.PluginsCore
             Assert.Contains("TAQ", id.getURN());
             Assert.True(lib.getLibraryModel().getStandardQueries().containsKey(id.getURN()));
             Assert.Equal(1, f.Viewer.findNodesByURN(id.getURN(), 2).size());
-            Assert.Equal(1, lib.runStandardQuery(id.getURN()).size());
+            var hit = (AssetQueryResultAsset)Assert.Single(lib.runStandardQuery(id.getURN()).toArray());
+            Assert.Equal(1, hit.getResultAndSelectedMembership());
+            // Attach the hit and a non-hit: a re-run marks them 2 (hit, attached) and 0 (attached, no longer a hit).
+            var w = lib.getStandardQuery(id); var attached = new java.util.ArrayList();
+            attached.add(new StandardQuerySelectedAsset(hit.getName(), hit.getVersion(), hit.getURN(), hit.getId()));
+            attached.add(new StandardQuerySelectedAsset("Payment Gateway Client", "2.1", f.Urn("A-1002"), "A-1002"));
+            w.getAssetQuery().setAttachedAssets(attached);
+            Assert.False(lib.updateStandardQuery(w), "the specification did not change");
+            var run = lib.runStandardQuery(id.getURN()).toArray().Cast<AssetQueryResultAsset>().ToDictionary(r => r.getURN(), r => r.getResultAndSelectedMembership());
+            Assert.Equal(new[] { 2, 0 }, new[] { run[hit.getURN()], run[f.Urn("A-1002")] });
             id.setName("Renamed"); lib.renameAssetQuery(id);
             Assert.Equal("Renamed", lib.getStandardQuery(id).getAssetQuery().getName());
             lib.deleteAssetQuery(id.getURN());
