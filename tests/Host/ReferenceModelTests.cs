@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using com.selrorex.external.library;
 using com.selrorex.logidex.plugins.core;
@@ -37,10 +38,15 @@ namespace Tests.Host
             browser.Navigate2(ref url, ref none, ref none, ref none, ref none);
         }
 
+        // Tree nodes come from the node factory of the first application service seen (kept in a static of
+        // AssetTreeNodeBuilder): forget the one of the plugins-core tests before this run, and this run's after it.
+        static void ForgetNodeFactory() => typeof(AssetTreeNodeBuilder).GetField("factory", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+
         public ReferenceModelRun()
         {
             string connections = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VS_DOT_NET_PlugIn.xml");
             File.Delete(connections);
+            ForgetNodeFactory();
             var wizards = new Timer { Interval = 300 };
             wizards.Tick += (s, e) =>
             {
@@ -49,15 +55,22 @@ namespace Tests.Host
                     Find<TextBox>(wizard, "editQueryName").Text = "Gateway functions";
                     Find<Button>(wizard, "butFinish").PerformClick();
                 }
+                // Any other dialog but a progress bar (a message box) is an error of the run: recorded and closed.
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !(f is AssetQueryWizard) && f.GetType().Name != "ProgressBarDialog2").ToList())
+                {
+                    Failure = Failure ?? new Exception("dialog " + dialog.GetType().Name + " \"" + dialog.Text + "\"");
+                    dialog.Close();
+                }
             };
             HostTests.RunHost(Tests.Common.TestDirs.New("model"), null, host =>
             {
+                var dm = FrameworkObj.getInstance().getLibraryManager();
+                var lib = dm.addLibraryDispatcher(new LibraryIdentifier("", "Demo Library"), new LibraryProject("Payments"), server.Host, "alice", "alice", true, "Model");
                 try
                 {
                     wizards.Start();
                     host.Run(257);
-                    var dm = FrameworkObj.getInstance().getLibraryManager();
-                    dm.connect(dm.addLibraryDispatcher(new LibraryIdentifier("", "Demo Library"), new LibraryProject("Payments"), server.Host, "alice", "alice", true, "Model"));
+                    dm.connect(lib);
                     var explorer = (LibraryTreeCtrl)Window(host, "61212654-783a-44f9-99e2-bc2fa6a4e783");
                     var tree = Find<TreeView>(explorer, "treeViewLibrary");
                     tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Tag is ReferenceModelItem);
@@ -72,9 +85,11 @@ namespace Tests.Host
                     Saved = Functions(urn);
                 }
                 catch (Exception e) { Failure = e; }
-                finally { wizards.Stop(); }
+                finally { dm.disconnect(lib); dm.removeLibraryDispatcher(lib); }
             });
+            wizards.Stop();
             File.Delete(connections);
+            ForgetNodeFactory();
         }
 
         public void Dispose() { server.Dispose(); }
