@@ -38,15 +38,10 @@ namespace Tests.Host
             browser.Navigate2(ref url, ref none, ref none, ref none, ref none);
         }
 
-        // Tree nodes come from the node factory of the first application service seen (kept in a static of
-        // AssetTreeNodeBuilder): forget the one of the plugins-core tests before this run, and this run's after it.
-        static void ForgetNodeFactory() => typeof(AssetTreeNodeBuilder).GetField("factory", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-
         public ReferenceModelRun()
         {
             string connections = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VS_DOT_NET_PlugIn.xml");
             File.Delete(connections);
-            ForgetNodeFactory();
             var wizards = new Timer { Interval = 300 };
             wizards.Tick += (s, e) =>
             {
@@ -89,7 +84,7 @@ namespace Tests.Host
             });
             wizards.Stop();
             File.Delete(connections);
-            ForgetNodeFactory();
+            Tests.Common.TestDirs.ForgetNodeFactory();
         }
 
         public void Dispose() { server.Dispose(); }
