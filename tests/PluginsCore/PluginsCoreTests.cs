@@ -113,6 +113,10 @@ namespace Tests.PluginsCore
             string target = Path.Combine(f.App.Dir, "CurrencyConverter.cs");
             lib.downloadArtifact("A-1001", "ART-1", target);
             Assert.Equal(f.Server.Server.Store.Assets["A-1001"].Artifact("ART-1").Content, File.ReadAllBytes(target));
+            // The access event the Artifacts page sends when it launches an artifact reaches the server.
+            var props = new java.util.Properties(); props.put(com.selrorex.external.notification.EventDefinition.ARTIFACTID_PROPERTY, "ART-1");
+            com.selrorex.external.notification.ClientNotificationHelper.createEvent(lib.getILibraryAPI(), "LIB-1", com.selrorex.external.notification.EventDefinition.ARTIFACT_ACCESSED_EVENT, "A-1001", "Payments", "alice", props);
+            Assert.Contains(f.Server.Server.Store.Events, e => e.iv_eventType == "ARTIFACT_ACCESSED" && e.iv_assetId == "A-1001");
         }
 
         [Fact] // H3

@@ -1430,11 +1430,27 @@ namespace com.selrorex.library.client
                 }
             }
         }
-        /// <summary>
-        /// This adapter does nothing when asked to notify listeners.
-        /// </summary>
         public void notifyListeners(Event anEvent)
         {
+            try
+            {
+                m_api.notifyListeners(LibraryAPIWrapper.EncodeEvent(anEvent, null));
+                retiredCall = false;
+            }
+            catch (System.Web.Services.Protocols.SoapException ex)
+            {
+                try
+                {
+                    HandleException(ex);
+                }
+                catch (InvalidCredentialsException se)
+                {
+                    if (retiredCall) throw se;
+                    resetCookie();
+                    retiredCall = true;
+                    notifyListeners(anEvent);
+                }
+            }
         }
         public void renameAssetQuery(AssetQueryIdentifier iden)
         {
