@@ -16,6 +16,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddInInterop
 			addInInstance = (EnvDTE.AddIn)addInInst;
 			m_framework.setApplicationObject(applicationObject);
 			m_framework.setAddIn(addInInstance);
+			java.lang.System.getProperties().put("java.protocol.handler.pkgs", "com.selrorex.common.urlhandlers");
 			try
 			{
 				m_framework.LoadManagers();

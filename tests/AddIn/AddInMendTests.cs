@@ -20,7 +20,7 @@ namespace Tests.AddIn
     // Issue 16: favorites, acquire, download, capture, refresh and protocol handlers in the add-in as the host loads it.
     public class AddInMendTests
     {
-        [Fact] // B3, G1, G2, F1, E5, G3
+        [Fact] // B3, G1, G2, F1, E5, G3, M1
         public void FavoritesAcquireDownloadCaptureRefreshInTheHost()
         {
             string connections = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VS_DOT_NET_PlugIn.xml");
@@ -118,6 +118,8 @@ namespace Tests.AddIn
                 "\"><handler protocol=\"vss\" class=\"Test.VssHandler\" description=\"SourceSafe\"/></extension></addin>");
             fw.LoadExtensibilityFramework(dir);
             Assert.Equal("Test.VssHandler", new ExtensionsRegistry(fw).GetProtocolHandlerRegistry().GetProtocolHandler("vss")?.GetClass());
+            // M1: the add-in's start makes the URL handlers of part 006 known, so a vss: reference is accepted.
+            Assert.Equal("vss://$/Proj/a.cs", create.getCreatedAsset().addByRefArtifact("Sources", "source", null, null, "vss://$/Proj/a.cs").getVal());
         }
 
         static System.Collections.Generic.IEnumerable<Control> Flatten(Control c)

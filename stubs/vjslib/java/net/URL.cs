@@ -11,6 +11,7 @@ namespace java.net
     public sealed class URL : java.io.Serializable
     {
         private static readonly string[] builtIn = { "http", "https", "ftp", "file", "jar", "mailto" };
+        private static readonly System.Collections.Generic.Dictionary<string, URLStreamHandler> handlers = new System.Collections.Generic.Dictionary<string, URLStreamHandler>();
         internal string protocol, host, file, @ref, authority;
         internal int port = -1;
         [System.NonSerialized] private URLStreamHandler handler;
@@ -52,10 +53,22 @@ namespace java.net
             int i = (basePath ?? "").LastIndexOf('/');
             return (i < 0 ? "/" : basePath.Substring(0, i + 1)) + rel;
         }
+        // As Java: <prefix>.<protocol>.Handler for each '|'-separated prefix of java.protocol.handler.pkgs, then the
+        // built-in protocols; a handler found is kept for its protocol.
         private static URLStreamHandler HandlerFor(string protocol)
         {
-            if (System.Array.IndexOf(builtIn, protocol) < 0) throw new MalformedURLException("unknown protocol: " + protocol);
-            return new URLStreamHandler.Default();
+            lock (handlers)
+            {
+                URLStreamHandler h;
+                if (handlers.TryGetValue(protocol, out h)) return h;
+                foreach (string prefix in (java.lang.System.getProperty("java.protocol.handler.pkgs") ?? "").Split(new[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries))
+                {
+                    try { h = (URLStreamHandler)java.lang.Class.forName(prefix.Trim() + "." + protocol + ".Handler").newInstance(); break; }
+                    catch (java.lang.ClassNotFoundException) { }
+                }
+                if (h == null && System.Array.IndexOf(builtIn, protocol) < 0) throw new MalformedURLException("unknown protocol: " + protocol);
+                return handlers[protocol] = h ?? new URLStreamHandler.Default();
+            }
         }
         internal void Set(string protocol, string host, int port, string authority, string file, string @ref)
         {
