@@ -61,6 +61,13 @@ namespace Tests.Assets
             Assert.Equal("http://" + f.Server.Host + "/selrorex/application/access/launchForum.aspx", Regex.Match(html, "<form action=\"([^\"]*)\" method='POST'>").Groups[1].Value);
             var posted = Regex.Matches(html, "<input type=hidden name='([^']*)' value=\"([^\"]*)\">").Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
             Assert.Equal(new[] { "libraryName=Demo Library", "accountName=alice", "accountPassword=alice", "assetURN=" + urn, "process=login" }, posted.Select(p => p.Key + "=" + p.Value));
+            // The form as the browser posts it: the server's forum page shows the asset's discussion.
+            using (var web = new System.Net.WebClient())
+            {
+                var fields = new System.Collections.Specialized.NameValueCollection();
+                foreach (var p in posted) fields.Add(p.Key, System.Net.WebUtility.HtmlDecode(p.Value));
+                Assert.Contains("Discussion: Currency Converter 1.0", System.Text.Encoding.UTF8.GetString(web.UploadValues(Regex.Match(html, "<form action=\"([^\"]*)\"").Groups[1].Value, fields)));
+            }
         }
     }
 }

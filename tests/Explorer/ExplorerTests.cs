@@ -141,6 +141,25 @@ namespace Tests.Explorer
                 Node alice = f.Root(f.Connected("alice"));
                 Assert.Equal("Cataloger;Asset User", Roles);
                 Assert.Equal(new[] { "Open", "Edit Asset", "Delete Asset", "Subscribe", "Add to Favorites...", "Discuss" }, Texts(f.Menu(At(alice, asset))));
+
+                // "Use Anonymous login" (one project: Finish on the name page), connected: the anonymous rules apply.
+                f.Answer(To("LibraryConnectionWizard", w =>
+                {
+                    Named<TextBox>(w, "textHost").Text = f.Server.Host;
+                    Named<TextBox>(w, "textLib").Text = "Demo Library";
+                    Named<RadioButton>(w, "rbAnonym").Checked = true;
+                    Press(w, "Next >");
+                    Press(w, "Finish");
+                }));
+                f.Toolbar("butNewCon");
+                ILibraryDispatcher anonymous = f.Manager.getLibraryDispatchers().Single(l => l.getUser() == "anonymous");
+                try
+                {
+                    Node root = f.Root(f.Connected("anonymous"));
+                    Assert.Equal(new[] { "Disconnect", "New Query...", "New Model Based Query...", "Discuss", "Delete Connection", "New Connection..." }, Texts(f.Menu(root)));
+                    Assert.Equal(new[] { "Open", "Discuss" }, Texts(f.Menu(At(root, asset))));
+                }
+                finally { if (anonymous.isConnected()) f.Manager.disconnect(anonymous); f.Manager.removeLibraryDispatcher(anonymous); }
             });
         }
 
