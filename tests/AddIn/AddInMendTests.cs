@@ -53,7 +53,7 @@ namespace Tests.AddIn
             dlg.Shown += (s, e) => dlg.BeginInvoke(new Action(() =>
             {
                 TreeView tree = dlg.Controls.OfType<TreeView>().Single();
-                tree.SelectedNode = Flatten(tree.Nodes).Single(n => n.Tag == mine);
+                tree.SelectedNode = Tests.Assets.AddInFixture.Nodes(tree.Nodes).Single(n => n.Tag == mine);
                 ((Button)dlg.AcceptButton).PerformClick();
             }));
             Assert.Equal(DialogResult.OK, dlg.ShowDialog(host));
@@ -107,7 +107,7 @@ namespace Tests.AddIn
             dm.reconnect(lib); // the Explorer's Refresh; it refreshes the open pages too
             Assert.NotNull(asked);
             Assert.False(editor.Dirty);
-            Flatten(editor).OfType<TextBox>().Single(t => t.Text.StartsWith("Server stand-in seed overview")).Text = "Refreshed overview";
+            Tests.Assets.AddInFixture.Descendants(editor).OfType<TextBox>().Single(t => t.Text.StartsWith("Server stand-in seed overview")).Text = "Refreshed overview";
             editor.Dirty = true;
             editor.Save();
             Assert.Equal("Refreshed overview", Encoding.UTF8.GetString(server.Server.Store.Assets["A-1002"].Artifact(ServerStandIn.Store.OverviewId).Content));
@@ -120,17 +120,6 @@ namespace Tests.AddIn
             Assert.Equal("Test.VssHandler", new ExtensionsRegistry(fw).GetProtocolHandlerRegistry().GetProtocolHandler("vss")?.GetClass());
             // M1: the add-in's start makes the URL handlers of part 006 known, so a vss: reference is accepted.
             Assert.Equal("vss://$/Proj/a.cs", create.getCreatedAsset().addByRefArtifact("Sources", "source", null, null, "vss://$/Proj/a.cs").getVal());
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> Flatten(Control c)
-        {
-            yield return c;
-            foreach (Control k in c.Controls) foreach (Control d in Flatten(k)) yield return d;
-        }
-
-        static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode n in nodes) { yield return n; foreach (TreeNode c in Flatten(n.Nodes)) yield return c; }
         }
     }
 }

@@ -94,7 +94,7 @@ namespace Tests.Assets
             TreeView tree = Explorer.Controls.OfType<Control>().SelectMany(Descendants).OfType<TreeView>().First();
             for (DateTime until = DateTime.Now.AddSeconds(20); ; Application.DoEvents())
             {
-                TreeNode node = All(tree.Nodes).FirstOrDefault(match);
+                TreeNode node = Nodes(tree.Nodes).FirstOrDefault(match);
                 if (node != null) { tree.SelectedNode = node; return node; }
                 Assert.True(DateTime.Now < until, "the node is in the Explorer");
                 Thread.Sleep(50);
@@ -119,7 +119,7 @@ namespace Tests.Assets
         }
 
         public static System.Collections.Generic.IEnumerable<Control> Descendants(Control c) { return new[] { c }.Concat(c.Controls.OfType<Control>().SelectMany(Descendants)); }
-        static System.Collections.Generic.IEnumerable<TreeNode> All(TreeNodeCollection nodes) { return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes))); }
+        public static System.Collections.Generic.IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) { return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes))); }
 
         public void Dispose()
         {

@@ -25,8 +25,6 @@ namespace Tests.Host
         public string[] Created, Saved;
         public Exception Failure;
 
-        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
         static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true)[0];
         object Window(HostWindow host, string guid) => host.Package.Controller.Frames[new Guid(guid)].WindowObject;
         string[] Functions(string urn) => ((ServerQuery)server.Server.Store.Queries[urn]).iv_functions.Select(f => f.iv_name).ToArray();
@@ -68,9 +66,9 @@ namespace Tests.Host
                     dm.connect(lib);
                     var explorer = (LibraryTreeCtrl)Window(host, "61212654-783a-44f9-99e2-bc2fa6a4e783");
                     var tree = Find<TreeView>(explorer, "treeViewLibrary");
-                    tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Tag is ReferenceModelItem);
+                    tree.SelectedNode = Tests.Assets.AddInFixture.Nodes(tree.Nodes).First(n => n.Tag is ReferenceModelItem);
                     explorer.LibraryTreeCtrl_launchDRM(tree, EventArgs.Empty);
-                    var browser = All((GRMViewCtrl)Window(host, "9928C3CF-3F27-4C8A-ADFD-4DC59604581A")).OfType<AxSHDocVw.AxWebBrowser>().First();
+                    var browser = Tests.Assets.AddInFixture.Descendants((GRMViewCtrl)Window(host, "9928C3CF-3F27-4C8A-ADFD-4DC59604581A")).OfType<AxSHDocVw.AxWebBrowser>().First();
                     var links = browser.Controls.OfType<ListBox>().First().Items.Cast<object>().Select(i => i.ToString().Split('<', '>')[1]).ToArray();
                     AddToQuery(browser, links, "authorize");
                     string urn = server.Server.Store.Queries.Values.OfType<ServerQuery>().Single().iv_urn;
