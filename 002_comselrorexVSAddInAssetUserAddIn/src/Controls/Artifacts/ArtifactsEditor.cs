@@ -831,7 +831,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Artifacts
 				CMArtifact cmArtifact = (CMArtifact)obj;
 				// Two wrappers are equal only when both the name and the id value match.
 				// DeleteArtifact relies on this to find the shown wrapper.
-				return (cmArtifact.Name.Equals(this.Name) && (cmArtifact.m_artifact.getId().getValue().Equals(m_artifact.getId().getValue())));
+				return (String.Equals(cmArtifact.Name, this.Name) && (cmArtifact.m_artifact.getId().getValue().Equals(m_artifact.getId().getValue())));
 			} //end if
 			
 			return false;
