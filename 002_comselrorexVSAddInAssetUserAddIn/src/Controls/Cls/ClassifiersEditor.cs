@@ -380,7 +380,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Cls
 		{
 			// Incremented before the check, so the first generated suffix is 1.
 			NAME_COUNTER++;
-			while ( HasClassifier( BaseCln.INITIAL_CLASSIFIER_NAME + NAME_COUNTER ) )
+			while ( m_classifiers.Contains( BaseCln.INITIAL_CLASSIFIER_NAME + NAME_COUNTER ) )
 			{
 				NAME_COUNTER++;
 			}
@@ -557,10 +557,13 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Cls
 		{
 			FreeFormCln cln = args.FreeFormCln;
 			String oldName = args.OldName;
-			// Re-keys the wrapper under its new name. Add throws if another classifier already
-			// uses that name, and by then the old key has already been removed.
-			m_classifiers.Remove( oldName );
-			m_classifiers.Add( cln.Name, cln );
+			// Re-keys the wrapper under its new name. If another classifier already uses that
+			// name, the wrapper stays under its old key.
+			if ( ! m_classifiers.Contains( cln.Name ) )
+			{
+				m_classifiers.Remove( oldName );
+				m_classifiers.Add( cln.Name, cln );
+			}
 			m_propertyGrid.Refresh();
 		}
 
