@@ -14,11 +14,12 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Cls
     {
 		private FreeFormCln m_cln;
 		/// <summary>
-		/// The descriptor's Name is the classifier's value text at construction time. Later edits
+		/// The descriptor's Name is the classifier's value text at construction time, or "Value"
+		/// when that text is empty. Later edits
 		/// through SetValue do not change this Name.
 		/// </summary>
 		public ClnValuePropertyDescriptor(FreeFormCln cln) : 
-			base(cln.Value, null)  
+			base(String.IsNullOrEmpty(cln.Value) ? "Value" : cln.Value, null)  
 		{
 			m_cln = cln;
 		}
