@@ -331,7 +331,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
                 if ( da != null && lm.getSubscribedAssets().containsKey( da.getAssetURNString() ) )
                 {
                     InfoViewCtrl ivc = (InfoViewCtrl)m_framework.OpenOrCreateToolWindow("{AD2AB7AB-5DBD-4C2A-9AB0-79E4DDFCE190}");
-                    UnsubscribeAssetAction action = new UnsubscribeAssetAction(ivc.getSelectedObject());
+                    UnsubscribeAssetAction action = new UnsubscribeAssetAction(new DisplayAssetWrapper(da, m_library));
                     action.Run();
                     // Change Button
 			        m_btSubsribe.ImageIndex = IconManager.getImageNum("subscribe.gif");
@@ -340,7 +340,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
                 else
                 {
                     InfoViewCtrl ivc = (InfoViewCtrl)m_framework.OpenOrCreateToolWindow("{AD2AB7AB-5DBD-4C2A-9AB0-79E4DDFCE190}");
-                    SubscribeAssetAction action = new SubscribeAssetAction(ivc.getSelectedObject());
+                    SubscribeAssetAction action = new SubscribeAssetAction(da != null ? new DisplayAssetWrapper(da, m_library) : null);
                     action.Run();
                     // Change Button
 					m_btSubsribe.ToolTipText = Captions.GetString( "TOOLTIP_UNSUBSCRIBE" );
@@ -512,9 +512,6 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
                             a.getName() );
                         v.Add( new ProgressBarHelper.OperationCallBack( dao.Run ) );
                     }
-                    // Clear Artifacts
-                    this.m_AE_ArtifactsPage.ResetInnerCollections();
-
                     // Before Store Asset Clean Asset If Invalid
                     if ( !Asset.isValid() )
                     {
@@ -541,6 +538,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 					// artifact deletions, asset store, status query and, on submit, unlock.
 					v.RunWithProgress();
 
+                    // Clear Artifacts
+                    this.m_AE_ArtifactsPage.ResetInnerCollections();
+
 					// Optional items are added back after storing, because the store step may have
 					// pruned them from an invalid asset.
 					Asset.addOptionals();
@@ -553,9 +553,10 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
                 catch( Exception e )
                 {
                     logger.severe(CLASS_NAME, "Save()", e.ToString() );
+                    MessageBox.Show( e.Message, "Save Asset" );
+                    return;
                 }
-				// Dirty is cleared even when an operation throws, so a failed save is reported
-				// only through the log.
+				// Dirty is cleared only after all operations complete.
 				Dirty = false;
 				this.TabContainer.updatePageTitle( this );
             }
