@@ -224,6 +224,11 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
             {
                 com.selrorex.logidex.plugins.core.ILibraryDispatcher library = m_Library;
                 com.selrorex.external.library.DisplayAsset displayAsset = library.getLibraryModel().findDisplayAssetByURN(m_URN);
+                if (displayAsset == null)
+                {
+                    logger.severe(CLASS_NAME, "OnButtonClick", "findDisplayAssetByURN returned null, add to favorites fail.");
+                    return;
+                }
                 // dascre is built here but is not used in this handler.
                 com.selrorex.logidex.plugins.core.DisplayAssetWrapper dascre = new com.selrorex.logidex.plugins.core.DisplayAssetWrapper(displayAsset, library);
 
