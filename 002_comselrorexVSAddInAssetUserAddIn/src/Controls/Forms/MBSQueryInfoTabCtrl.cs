@@ -487,14 +487,16 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
                     {
                         MessageBox.Show ( libex.Message );
                     }
+                    return;
                 }
                 catch ( Exception ex )
                 {
                     MessageBox.Show ( ex.Message );
+                    return;
                 }
 
-                // Dirty is cleared even when the update failed, so after an error the save button
-                // stays off until the next edit.
+                // Dirty is cleared only after the update succeeded, so after an error the tab stays
+                // dirty and the save button stays on.
                 Dirty = false;
                 m_MBQ_GeneralPage.UpdateMessageBar ();
                 m_btRun.Enabled = ( MBQuery.isSpecificationChanged () || MBQuery.getSelectedFunctions ().size () > 0 );
