@@ -343,6 +343,12 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 					save = false;
 					run = false;
 				}
+				vs = this.m_Q_ClassificationPage.GetValidationState();
+				if (vs != null && vs.getStatus() == ValidationState.ERROR)
+				{
+					save = false;
+					run = false;
+				}
 			}
 
 			// Whole page cannot be completed.
@@ -393,6 +399,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 						// Only try to save the updated query, if we are NOT an anonymous user!
 						library.updateStandardQuery(Query);
 					}
+					// set flags
+					Dirty = false;
 					updateTitleImage();
 				}
 				catch (DuplicateException)
@@ -405,9 +413,6 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 				{
 					MessageBox.Show(err.Message);
 				}
-
-				// set flags
-				Dirty = false;
 
 				// update Page Title dirty (*) in it
 				this.TabContainer.updatePageTitle(this);
