@@ -56,6 +56,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms
 			if ( Page != null ){
 				Page.BecameInvisible();
 				Page.BecameDisposed();
+				if ( Page == currentPage ){
+					currentPage = null;
+				}
 			}
 			Crownwood.Magic.Controls.TabPage tabPage = (Crownwood.Magic.Controls.TabPage)mapIPageToTabPage[Page];
 			if ( tabPage != null ){
