@@ -156,11 +156,11 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls
 				e.ItemHeight = 3;
 				e.ItemWidth = 4;
 			} else {
-				// Only top-level items include the shortcut in their measured width. Submenu items
-				// get a fixed 50 pixels added to the text width instead.
+				// Only submenu items include the shortcut in their measured width, since only they
+				// draw it. Every item gets a fixed 50 pixels added to the text width.
 				bool toplevel = Parent == Parent.GetMainMenu();
-				int width = toplevel ? (int)e.Graphics.MeasureString(Text + shortcuttext, SystemInformation.MenuFont).Width :
-					(int)e.Graphics.MeasureString(Text, SystemInformation.MenuFont).Width;
+				int width = toplevel ? (int)e.Graphics.MeasureString(Text, SystemInformation.MenuFont).Width :
+					(int)e.Graphics.MeasureString(Text + shortcuttext, SystemInformation.MenuFont).Width;
 				int rest = 2;
 				e.ItemHeight = SystemInformation.MenuHeight + rest;
 				e.ItemWidth = width + 50;
