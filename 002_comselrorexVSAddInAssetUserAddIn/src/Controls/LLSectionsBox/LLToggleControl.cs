@@ -193,6 +193,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.LLSectionsBox {
 			// The state flips on any mouse button, including releases that did not start over the
 			// control.
 			Collapsed = !Collapsed;
+			Invalidate();
 			if ( CollapsedChanged != null )
 				CollapsedChanged( this, new CollapseArgs( this.Collapsed));
 		}
