@@ -31,7 +31,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls
 			m_noteWrapper = note;
 			InitializeComponent();
 
-			Regex r = new Regex("\n", RegexOptions.Multiline);
+			Regex r = new Regex("(?<!\r)\n", RegexOptions.Multiline);
 			// Turns bare LF line breaks into CRLF, which a multiline TextBox needs in order to
 			// show line breaks.
 			string result = r.Replace(m_noteWrapper.getNote().getText(), "\r\n");
