@@ -39,8 +39,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.RelAsset
         /// </summary>
         public event RelatedAssetChangedEventHandler RelatedAssetChanged;
         /// <summary>
-        /// Raised without a null check when the relationship changes, so a subscriber must be
-        /// attached before the relationship is set.
+        /// Raised when the relationship changes.
         /// </summary>
         public event RelationshipChangedEventHandler RelationshipChanged;
         #endregion
@@ -144,8 +143,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.RelAsset
 
         /// <summary>
         /// A new candidate type swaps in a typed related asset; leaving a candidate type swaps in a
-        /// generic one; otherwise only the type name changes in place. Comparing with
-        /// m_relationship directly relies on the getter having been read first, since the field
+        /// generic one; otherwise only the type name changes in place. The current value is
+        /// read through retrieveRelationship, since the field
         /// starts null.
         /// </summary>
         public Relationship Relationship
@@ -153,7 +152,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.RelAsset
             get { return retrieveRelationship(); }
             set 
 			{  
-				if (!m_relationship.Equals(value)) 
+				if (!retrieveRelationship().Equals(value)) 
 				{   
                     bool new_iscandidate = isCandidate(value);
                     bool old_iscandidate = isCandidate(m_relationship);
@@ -184,7 +183,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.RelAsset
 			m_relatedAsset.setName(value.ToString());
 			m_relationship = null;
             FireRelatedAssetChangedEvent();     
-            RelationshipChanged(new RelationshipChangedEventArgs(this));
+            if (RelationshipChanged != null)
+                RelationshipChanged(new RelationshipChangedEventArgs(this));
 			
             if(CMRelatedAsset.logger.isLoggable(Level.FINER))
 			{
@@ -215,7 +215,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.RelAsset
 			m_relatedAsset = asset;
 			m_relationship = null;
             FireRelatedAssetChangedEvent();     
-            RelationshipChanged(new RelationshipChangedEventArgs(this));
+            if (RelationshipChanged != null)
+                RelationshipChanged(new RelationshipChangedEventArgs(this));
 			
             if(CMRelatedAsset.logger.isLoggable(Level.FINER))
 			{
@@ -246,7 +247,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.RelAsset
 			m_relatedAsset = asset;
 			m_relationship = null;
             FireRelatedAssetChangedEvent();     
-            RelationshipChanged(new RelationshipChangedEventArgs(this));
+            if (RelationshipChanged != null)
+                RelationshipChanged(new RelationshipChangedEventArgs(this));
 			
             if(CMRelatedAsset.logger.isLoggable(Level.FINER))
 			{
