@@ -257,9 +257,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls
 				// Positions past the end append; the offset then steps over this group's separator
 				// if present. Example: start 6, separator present, i 1 gives toolbar index 8.
 				if (i>=buttons.Count) i = buttons.Count;
+				buttons.Insert(i,bt);
 				i += (GUItoolbar.Buttons.IndexOf(separator) > -1  ? 1: 0);
 				GUItoolbar.Buttons.Insert(pos + i,bt);
-				buttons.Add(bt);
 			}
 
 			public void Remove(LLToolBarButton bt)
