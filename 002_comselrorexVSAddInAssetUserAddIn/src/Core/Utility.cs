@@ -102,7 +102,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
          */
         private static string prepareHost(string host)
         {
-            if ((host.IndexOf(ATT_HTTP) != 0))
+            if ((host.IndexOf(ATT_HTTP) != 0) && (host.IndexOf(ATT_HTTPS) != 0))
             {
                 host = ATT_HTTP + host;
             }
