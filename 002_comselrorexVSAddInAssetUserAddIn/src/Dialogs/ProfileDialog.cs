@@ -318,7 +318,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Dialogs
 			// has levels.
 			string[] levels = new string[profile.getLevels().Length];
 			bool[] states = new bool[levels.Length];
-			TreeNode nextNode = profileTree.Nodes[0];
+			TreeNode nextNode = profileTree.Nodes.Count > 0 ? profileTree.Nodes[0] : null;
 
 			int index = 0;
 			// It should not happen that node is null first time ,but if it does anyway then 
