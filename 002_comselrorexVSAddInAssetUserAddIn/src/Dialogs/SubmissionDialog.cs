@@ -143,6 +143,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Dialogs
 			// The preset note is copied in on Load, so DeploymentNote must be assigned before the
 			// dialog is shown.
 			this.textDeploymentNote.Text = this.deploymentNote;
+			textDeploymentNote_TextChanged(this.textDeploymentNote, System.EventArgs.Empty);
 		}
 	}
 }
