@@ -18,7 +18,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Objects
 		public const int ASSETS_FOUND				= 5;
 		public const int QUERIES_FOUND				= 6;
 		public const int ASSETS_ATTACHED			= 7;
-		public const int QUERY_RENAMED				= 9;
+		public const int QUERY_RENAMED				= 15;
 		public const int QUERY_STATUS_UPDATED		= 8;
         public const int LIBRARY_ADDED              = 9;
         public const int LIBRARY_REMOVED            = 10;
