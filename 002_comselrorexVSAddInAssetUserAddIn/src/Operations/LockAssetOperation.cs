@@ -50,7 +50,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 				se.setSubTaskName(message);
 				se.setTaskName(message);
 
-                ((LLAssetSource)this.m_assetSource).unLockAsset(m_assetId);
+                ((LLAssetSource)this.m_assetSource).lockAsset(m_assetId);
               
 				LibraryTreeCtrl ctrl = (LibraryTreeCtrl)FrameworkObj.getInstance().OpenOrCreateToolWindow("{61212654-783A-44F9-99E2-BC2FA6A4E783}");
                 if (this.m_library != null)
