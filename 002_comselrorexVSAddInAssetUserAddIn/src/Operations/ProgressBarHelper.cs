@@ -443,7 +443,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 
             // Maps the reported ticks into this operation's range. For range 10-32 with 100 ticks,
             // progress 50 gives 10 + 50*22/100 = 21.
-            ProgressPerOperation = o.ProgressStart + (se.getProgress() * (o.ProgressEnd - o.ProgressStart)) / o.Ticks;
+            ProgressPerOperation = o.Ticks == 0 ? o.ProgressStart : o.ProgressStart + (se.getProgress() * (o.ProgressEnd - o.ProgressStart)) / o.Ticks;
             invokeStatusEventProgressed(ProgressPerOperation);
         }
 
