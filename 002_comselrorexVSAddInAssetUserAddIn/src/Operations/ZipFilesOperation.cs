@@ -74,6 +74,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 			catch (Exception e)
 			{
 				logger.severe(CLASS_NAME, "Run", e.ToString());
+				throw;
 			}
 			finally
 			{

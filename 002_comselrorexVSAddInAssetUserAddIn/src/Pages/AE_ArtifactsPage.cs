@@ -1259,6 +1259,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
             // RunWithProgress returns.
             pd.Add(new ProgressBarHelper.OperationCallBack(operation.Run));
             pd.RunWithProgress();
+            pd.ReThrowException();
         }
 
         private void ZipFiles(java.util.Collection files2Zip, string zipFileName)
@@ -1268,6 +1269,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
             ZipFilesOperation operation = new ZipFilesOperation(files2Zip, zipFileName);
             pd.Add(new ProgressBarHelper.OperationCallBack(operation.Run));
             pd.RunWithProgress();
+            pd.ReThrowException();
         }
 
         private void AE_ArtifactsPage_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
