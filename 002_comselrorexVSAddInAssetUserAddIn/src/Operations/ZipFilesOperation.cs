@@ -54,6 +54,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 				zos = new ZipOutputStream(new FileOutputStream(m_finalZipName));
 
 				Iterator iterator = m_filesToZip.iterator();
+				HashSet usedNames = new HashSet();
 				int progress = 1;
 				while(iterator.hasNext())
 				{
@@ -63,9 +64,16 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Operations
 					
 					status.setSubTaskName("Adding to archive " + fout.getAbsolutePath());
 
-					// Only the file name is stored, so two files with the same name in different
-					// folders collide and the second fails with a duplicate entry.
-					addFilesToZip(fout, fout.getName());
+					// Only the file name is stored; a name already used in the archive gets a
+					// numeric suffix before its extension so that files from different folders
+					// do not collide.
+					string entryName = fout.getName();
+					int suffix = 1;
+					while (!usedNames.add(entryName))
+					{
+						entryName = Path.GetFileNameWithoutExtension(fout.getName()) + "_" + (suffix++) + Path.GetExtension(fout.getName());
+					}
+					addFilesToZip(fout, entryName);
 					status.setProgress(progress++);
 				}
 			
