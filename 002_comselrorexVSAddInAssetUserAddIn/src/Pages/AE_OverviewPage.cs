@@ -420,7 +420,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 				// The stored description uses bare "\n". The multiline TextBox needs "\r\n" to
 				// break lines. Save writes the box text back as it is, so saved descriptions keep
 				// the "\r\n" form.
-				System.Text.RegularExpressions.Regex lineFeed = new System.Text.RegularExpressions.Regex(@"\n",System.Text.RegularExpressions.RegexOptions.Multiline);
+				System.Text.RegularExpressions.Regex lineFeed = new System.Text.RegularExpressions.Regex(@"\r?\n",System.Text.RegularExpressions.RegexOptions.Multiline);
 				string unformattedAssetDesc = this.m_Asset.getDescription();
 				string formattedAssetDesc = lineFeed.Replace(unformattedAssetDesc, "\r\n");
 
@@ -663,7 +663,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
                 {
                     string TemplName = (string)iterTemplates.next();
                     this.cmbTemplate.Items.Add(TemplName);
-                    if (TemplateName.Equals(TemplName))
+                    if (TemplName.Equals(TemplateName))
                     {
                         this.cmbTemplate.SelectedIndex = index;
                     }
@@ -671,8 +671,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
                 }
 
                 // When the wanted template is not offered by this type, the first one is chosen. A
-                // type with no templates makes this assignment throw.
-                if (this.cmbTemplate.SelectedIndex == -1)
+                // type with no templates leaves nothing selected.
+                if ((this.cmbTemplate.SelectedIndex == -1) && (this.cmbTemplate.Items.Count > 0))
                 {
                     this.cmbTemplate.SelectedIndex = 0;
                 }

@@ -283,7 +283,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 
 
 			String description = ((logidex.DefaultAssetIdentifierWrapper) m_Asset).getPublishedAsset().getDescription();
-			Regex reparser = new Regex("\n", RegexOptions.IgnoreCase);
+			Regex reparser = new Regex("\r?\n", RegexOptions.IgnoreCase);
 
 			description = reparser.Replace(description, "\r\n");
 			labelDesc.Text = description;			
@@ -319,7 +319,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 			Thread.Sleep(50);
 
 			string overviewContents = ((logidex.DefaultAssetIdentifierWrapper) m_Asset).getPublishedAsset().getOverview();
-			Regex reparser = new Regex("\n", RegexOptions.IgnoreCase);
+			Regex reparser = new Regex("\r?\n", RegexOptions.IgnoreCase);
 			overviewContents =  reparser.Replace(overviewContents, "\r\n");
 
 			overviewContents =  "<html><head><META HTTP-EQUIV='Content-Type' CONTENT='text/html; charset=UTF-8' /></head><body oncontextmenu='return false;' style='margin:1,1,1,1;font-size:" + labelDesc.Font.SizeInPoints.ToString() + "pt;font-family:" + this.labelDesc.Font.FontFamily.Name + "'>" + overviewContents +  "</body></html>";
