@@ -365,7 +365,11 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 				object[] args = new object[ 1 ] { fullpath };
 			
 
-			this.Invoke( del, args );
+			try
+			{
+				this.Invoke( del, args );
+			}
+			catch ( InvalidOperationException ) {}
 
 
 
