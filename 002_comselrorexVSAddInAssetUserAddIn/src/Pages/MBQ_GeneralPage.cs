@@ -451,9 +451,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 			if (desc == null)
 				desc = "";
 			// Descriptions can arrive with bare "\n" line breaks, which a Windows text box does
-			// not show as new lines; each is turned into "\r\n" first. An existing "\r\n" would
-			// become "\r\r\n".
-			Regex re = new Regex("\n", RegexOptions.Multiline);
+			// not show as new lines; each is turned into "\r\n" first. An existing "\r\n" is
+			// kept as it is.
+			Regex re = new Regex("\r?\n", RegexOptions.Multiline);
 			string txt1 = re.Replace(desc, "\r\n");
 			m_descControl.ValueTextBox.Text = txt1;
 			
@@ -498,8 +498,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 				for (int i =0; i < query_statuses.Length; i++)
 				{
 				    m_statusControl.ValueCombo.Items.Add(query_statuses[i]);
-					// If no status matches the stored one, nothing is selected, and Save would
-					// then fail on SelectedItem for a signed-in user.
+					// If no status matches the stored one, nothing is selected, and Save then
+					// keeps the stored status.
 					if (query_statuses[i].Equals(Query.getStatusName()))
 						m_statusControl.ValueCombo.SelectedItem = m_statusControl.ValueCombo.Items[i] ;
 				}
@@ -562,7 +562,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 			{
 				// Status is written only for signed-in users, because for anonymous users the
 				// combo is never filled.
-				this.Query.getAssetQuery().setStatusName(m_statusControl.ValueCombo.SelectedItem.ToString()) ;
+				if (m_statusControl.ValueCombo.SelectedItem != null)
+					this.Query.getAssetQuery().setStatusName(m_statusControl.ValueCombo.SelectedItem.ToString()) ;
 			}
 			this.Query.getAssetQuery().setSubscribed(this.cbAlert.Checked);
 
