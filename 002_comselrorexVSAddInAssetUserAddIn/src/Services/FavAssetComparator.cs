@@ -34,12 +34,12 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Services
 			} else if ( isFolder1 && isFolder2 ) {
 				FavoriteFolder f1 = (FavoriteFolder)n1.Tag;
 				FavoriteFolder f2 = (FavoriteFolder)n2.Tag;
-				// If both folders are read-only this returns 1 either way, so their order is not
-				// by title.
-				if(f1.isReadOnly()) {
+				// Read-only folders go after writable ones; folders of the same kind are
+				// ordered by title.
+				if(f1.isReadOnly() && !f2.isReadOnly()) {
 					return 1;
 				}
-				if(f2.isReadOnly()) {
+				if(f2.isReadOnly() && !f1.isReadOnly()) {
 					return -1;
 				}
 				return String.Compare(f1.getDisplayTitle(), f2.getDisplayTitle());
