@@ -386,9 +386,10 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Services
 				if(logger.isLoggable(Level.INFO))
 					logger.info("Create Logidex Explorer begin");
 				
-				// Casts the control directly; if the control is still null, setVisible throws.
+				// Casts the control directly; if the control is still null, it is not shown yet.
 				LibraryTreeCtrl tree = (LibraryTreeCtrl)this.OpenOrCreateToolWindow(FrameworkObj.constLibraryTreeCtrlGuid);
-				tree.setVisible(true);
+				if(null != tree)
+					tree.setVisible(true);
 				
 				if(logger.isLoggable(Level.INFO))
 					logger.info("Create Logidex Explorer end");
