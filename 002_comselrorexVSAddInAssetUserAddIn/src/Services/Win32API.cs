@@ -15,7 +15,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Services
         public static extern int GetWindowRect(IntPtr hWnd, ref tagRECT rect);
 
         [DllImport("User32.DLL")]
-        public static extern int InvalidateRect(IntPtr hWnd, tagRECT rect, int bErase);
+        public static extern int InvalidateRect(IntPtr hWnd, ref tagRECT rect, int bErase);
 
         [DllImport("User32.DLL")]
         public static extern int UpdateWindow(IntPtr hWnd);
