@@ -82,6 +82,8 @@ namespace AxSHDocVw
 		public ContainerControl ContainingControl { get; set; }
 		public AxHost.State OcxState { get; set; }
 		public object Document { get { return document; } }
+		// Navigation runs to its end before Navigate2 returns, so the page is always complete.
+		public SHDocVw.tagREADYSTATE ReadyState { get { return SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE; } }
 		public object GetOcx() { return null; }
 		void ISupportInitialize.BeginInit() { }
 		void ISupportInitialize.EndInit() { }

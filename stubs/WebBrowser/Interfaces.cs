@@ -1,6 +1,8 @@
 // Stands in for the SHDocVw DWebBrowserEvents sink interface and the mshtml IHTMLDocument2 members the add-in calls.
 namespace SHDocVw
 {
+	public enum tagREADYSTATE { READYSTATE_COMPLETE = 4 }
+
 	public interface DWebBrowserEvents
 	{
 		void BeforeNavigate(string url, int flags, string targetFrameName, ref object postData, string headers, ref bool cancel);

@@ -433,6 +433,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 		    // Loads a blank page first so that Document holds an HTML document that the generated
 		    // login form can be written into. The form then posts itself to loginURL.
 		    m_axWebBrowser.Navigate2 (ref arg2, ref arg1, ref arg1, ref arg1, ref arg1);
+		    while (m_axWebBrowser.ReadyState != tagREADYSTATE.READYSTATE_COMPLETE) {
+			 Application.DoEvents();
+		    }
 
 		    arg2 = loginURL;
 		    IHTMLDocument2 doc = (IHTMLDocument2)m_axWebBrowser.Document;
@@ -1120,6 +1123,10 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 		    }
 	       }
 	       else {
+		    IHTMLDocument2 currentDoc = m_axWebBrowser.Document as IHTMLDocument2;
+		    if (currentDoc != null) {
+			 m_htmlDocument2 = currentDoc;
+		    }
 		    m_cookieValue = m_htmlDocument2.cookie;
 	       }
 	}
