@@ -237,6 +237,10 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 					if (publishedAsset != null)
 					{
 						PublishedAssetWrapper publishedAssetWrapper = getPublishedAssetWrapper(assetURN, library);
+						if (publishedAssetWrapper == null)
+						{
+							return;
+						}
 						AssetViewer assetViewer = new AssetViewer(publishedAssetWrapper);
 						// The page is added before LoadInfo so the viewer is already hosted when
 						// it loads its content.
