@@ -3339,6 +3339,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
                         e.CancelEdit = true;
                         selectedNode.Text =  oldName;
                         this.treeViewLibrary.KeyUp += new KeyEventHandler(this.treeViewLibrary_KeyUp);
+                        this.treeViewLibrary.LabelEdit = false;
                         return;
                     }
                     else
@@ -3352,10 +3353,13 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
                         {
                             dispatcher.renameAssetQuery(identifier);
                         }
-                        catch(Exception)
+                        catch(Exception ex)
                         {
+                            e.CancelEdit = true;
                             identifier.setName(oldName);
                             selectedNode.Text = oldName;
+                            logger.severe("LibraryTreeCtrl::treeViewLibrary_AfterLabelEdit() Catch()");
+                            logger.severe(ex.ToString());
                         }
                         finally
                         {
