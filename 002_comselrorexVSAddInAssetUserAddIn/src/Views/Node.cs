@@ -143,7 +143,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
             {
             	if ( sorted.ContainsKey ( childNode ) )
             	{
-            		sorted.Remove ( childNode );
+            		_Nodes_Remove ( childNode );
             	}
                 sorted.Add  ( childNode, childNode );
                 // This index is correct only while every child was added through addChild. A node
