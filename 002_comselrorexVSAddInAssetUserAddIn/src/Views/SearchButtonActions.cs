@@ -36,6 +36,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
         public static void updateRecentMenuButton(LLToolBarButton butResentSearch)
         {
             ContextMenu menu = new ContextMenu();
+            butResentSearch.DropDownMenu.MenuItems.Clear();
             SearchManager sm = SearchManager.getInstance();
             ArrayList history = sm.getOperations();
             int itemCount = history.Count;
