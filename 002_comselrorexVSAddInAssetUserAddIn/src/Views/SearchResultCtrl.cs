@@ -517,9 +517,10 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
     /// </summary>
     private void HideEditor()
     {
-      this.Hide();
-      this.listView.DoubleClick += new System.EventHandler(this.listView_DoubleClick);
       this.Deactivate -= new EventHandler(this.TextCellEditor_Deactivate);
+      this.Hide();
+      this.listView.DoubleClick -= new System.EventHandler(this.listView_DoubleClick);
+      this.listView.DoubleClick += new System.EventHandler(this.listView_DoubleClick);
     }
     #endregion
 
