@@ -321,6 +321,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 					}
 					int currentNodePos = 0;
 					m_library.getViewer().setRedraw(false);
+					try
+					{
 					bool isAnonymous = m_library.isAnonymous();
 					Node n;
 					n = (Node)m_AssetRoot;
@@ -353,7 +355,11 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Views
 					{
 						m_root.Expand();
 					}
-					m_library.getViewer().setRedraw(true);
+					}
+					finally
+					{
+						m_library.getViewer().setRedraw(true);
+					}
 					if (logger.isLoggable(Level.FINER))
 					{
 						logger.exiting(CLASS_NAME, "filterChanged");
