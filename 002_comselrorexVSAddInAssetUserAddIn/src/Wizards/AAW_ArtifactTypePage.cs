@@ -196,9 +196,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
                 {
                     IAAWExtensibleArtifactWizControl wizardControlExtension =
                         (IAAWExtensibleArtifactWizControl) it.next();
-                    // A null session is passed here, so the artifact controls never receive the
+                    // The wizard session is passed here, so the artifact controls receive the
                     // wizard session.
-                    wizardControlExtension.init(null,m_wizardControl, m_wizardPage);
+                    wizardControlExtension.init(m_session,m_wizardControl, m_wizardPage);
                     Control c = (Control) wizardControlExtension.getControl();
                     // Controls start hidden; only the selected one is made visible, by
                     // cmbArtTypes_SelectedIndexChanged.

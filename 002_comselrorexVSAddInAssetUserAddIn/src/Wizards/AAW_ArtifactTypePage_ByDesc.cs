@@ -94,7 +94,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
         }
 
         /// <summary>
-        /// The session argument may be null, as the artifact type page passes it. An initial
+        /// The session is the one the artifact type page passes. An initial
         /// artifact set beforehand pre-fills the text.
         /// </summary>
         public void init(ISession session, object wizardControl, object parentPage)
