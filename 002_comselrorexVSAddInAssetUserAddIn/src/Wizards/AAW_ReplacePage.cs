@@ -185,15 +185,17 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 			ArrayList notEmptyArtifacts = GetNotEmptyArtifacts(candidate.getSchemaTypeName());
 			// A new artifact is offered only while the count of non-empty artifacts is below
 			// getMaxOccurs() minus one; e.g. with max 3, two filled artifacts force Replace. The
-			// else branch never disables rbNewArtifact, so a Create choice still checked later
-			// stays possible.
+			// else branch disables rbNewArtifact, so Create cannot be chosen later.
 			if(notEmptyArtifacts.Count < candidate.getMaxOccurs()-1)
 			{
                 rbNewArtifact.Enabled = true;
 				rbNewArtifact.Checked = true;
 			}
             else
+			{
+				rbNewArtifact.Enabled = false;
 				rbReplaceArtifact.Checked = true;
+			}
 
 			ListViewItem li;
 			foreach(Artifact art in notEmptyArtifacts)
