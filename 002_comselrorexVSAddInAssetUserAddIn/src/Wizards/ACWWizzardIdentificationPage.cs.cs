@@ -411,12 +411,11 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 			if(m_captureConfigurator.isRecapture())
 			{
                 //Note: freeze event suppresses recapture
-				this.checkRecaptureMode.CheckedChanged += new EventHandler(checkRecaptureMode_CheckedChanged);  
-				// The handler is attached only around this assignment, so checking the box here
-				// runs the retrieval of the existing asset. It is detached afterwards, so it stays
-				// off the checkbox from then on.
-				this.checkRecaptureMode.Checked = true;
 				this.checkRecaptureMode.CheckedChanged -= new EventHandler(checkRecaptureMode_CheckedChanged);  
+				this.checkRecaptureMode.CheckedChanged += new EventHandler(checkRecaptureMode_CheckedChanged);  
+				// The handler is attached once, so checking the box here runs the retrieval of
+				// the existing asset a single time. It stays attached afterwards.
+				this.checkRecaptureMode.Checked = true;
 			} 
 			else 
 			{ //Q3
@@ -734,13 +733,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 				sbyte[] bytes = new sbyte[length];
 				charByteCount= instream.read(bytes, 0, length);
 				StringBuilder strb = new StringBuilder();
-				for(int i = 0; i < charByteCount; i++) 
-				{
-					// Each byte becomes one char through a signed cast, so bytes above 0x7F become
-					// chars in the U+FF80..U+FFFF range instead of being decoded. Only ASCII text
-					// is kept as is.
-					strb.Append((char)bytes[i]);
-				}
+				// The bytes read are decoded as UTF-8 text.
+				strb.Append(Encoding.UTF8.GetString((byte[])(Array)bytes, 0, Math.Max(charByteCount, 0)));
 				overview = strb.ToString();
 				// On an exception the stream is not closed, and null is returned.
 				instream.close();
