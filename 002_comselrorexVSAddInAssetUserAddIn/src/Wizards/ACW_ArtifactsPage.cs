@@ -375,6 +375,11 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
             labelDesc.Text = "No artifacts detected.  Please use the Asset editor to attach any necessary artifacts.";
             llSectionsBox.Visible = false;
           }
+          else
+          {
+            labelDesc.Visible = false;
+            llSectionsBox.Visible = true;
+          }
         }
       }
       llSectionsBox.CheckedChanged += new LLSectionsBox.CheckedChangedHandler(llSectionsBox_CheckedChanged);
