@@ -33,6 +33,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 		private ISession m_session = null;  
 
 		private CaptureConfigurator m_captureConfigurator = null;
+		private bool m_entered = false;
  
 		private delegate void UIOperation();
 
@@ -178,9 +179,11 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 		// Should only be called from OnFinish();
 		private void _UIOperation()
 		{
-			// Enter then Leave replays a visit; Enter reloads the boxes from the configurator
-			// first, so Leave writes back the stored values, not ones typed and never committed.
-			DescriptionPage_Enter(this, new EventArgs());
+			// Enter then Leave replays a visit, so the boxes are loaded from the configurator and
+			// Leave writes them back. While the page is still entered, Enter is skipped so Leave
+			// commits the typed values instead of reloading over them.
+			if (!m_entered)
+				DescriptionPage_Enter(this, new EventArgs());
 			DescriptionPage_Leave(this, new EventArgs());
 		}	
 
@@ -191,10 +194,12 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 			this.textOverview.Text = m_captureConfigurator.getAssetOverview();
 			this.textDescription.Text = m_captureConfigurator.getAssetDescription();
 			this.m_wizardControl.Title = this.m_wizardPage.CaptionTitle;
+			m_entered = true;
 		}
 
 		private void DescriptionPage_Leave(object sender, EventArgs e)
 		{
+			m_entered = false;
 			try
 			{
 				// A blank or whitespace-only description is replaced with a fixed text, so the
