@@ -37,9 +37,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 			{
 				try
 				{
-					// LoadFrom keeps the assembly loaded in this process, so the output file may
-					// stay in use by the IDE.
-					Assembly assembly = System.Reflection.Assembly.LoadFrom(foundLoc);
+					// Loading from the file's bytes leaves the output file free for a later
+					// rebuild and reads its current contents each time.
+					Assembly assembly = System.Reflection.Assembly.Load(System.IO.File.ReadAllBytes(foundLoc));
 					object[] attributes = assembly.GetCustomAttributes(true);
 
 					wasAbleToCapture = true;
