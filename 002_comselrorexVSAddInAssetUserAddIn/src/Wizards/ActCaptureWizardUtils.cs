@@ -935,10 +935,10 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 				// that test and not by the distance count.
 				if (masterDir == null || masterDir.Equals(""))
 					break;
-				// Plain string prefix test, not path segments: a master of "C:\Src" also matches
-				// "C:\Src2\App". Ordinal casing applies, so the same folder spelled with different
-				// case will not match and the search climbs instead.
-				if (dir.IndexOf(masterDir) == 0)
+				// Prefix test on whole path segments, ignoring case: a master of "C:\Src" matches
+				// "C:\Src" and "C:\src\App" but not "C:\Src2\App".
+				String masterPrefix = masterDir.EndsWith(Path.DirectorySeparatorChar.ToString()) ? masterDir : masterDir + Path.DirectorySeparatorChar;
+				if (String.Compare(dir, masterDir, true) == 0 || (dir.Length >= masterPrefix.Length && String.Compare(dir, 0, masterPrefix, 0, masterPrefix.Length, true) == 0))
 					return new dirsCompareResult(masterDir, distance);
 				masterDir = Path.GetDirectoryName(masterDir);
 				distance++;
