@@ -723,7 +723,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 				
 				if(m_solution != null && m_solution.IsOpen)
 				{
-					m_AddToSolutionDirectory = System.IO.Path.GetDirectoryName(m_solution.FileName);
+					m_AddToSolutionDirectory = (m_solution.FileName == null || m_solution.FileName == "") ? "" : System.IO.Path.GetDirectoryName(m_solution.FileName);
 
 					// DTE collections are 1-based, so the loop runs from 1 through Count
 					// inclusive.
