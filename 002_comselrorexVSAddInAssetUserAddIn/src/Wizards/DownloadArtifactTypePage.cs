@@ -136,6 +136,11 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 		/// </summary>
 		public void OnNext(object sender, CancelEventArgs cancelEvent)
 		{
+			if (this.m_wizardControl.SelectedIndex != this.m_wizardControl.WizardPages.IndexOf(this.m_wizardPage))
+			{
+				return;
+			}
+
 			RunDownloadWizardOperation op = new RunDownloadWizardOperation(m_artifactWrap,
 				m_assetName, m_artifactWrap.getAssetID());
 
