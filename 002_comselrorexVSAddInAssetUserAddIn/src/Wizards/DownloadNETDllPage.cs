@@ -202,6 +202,11 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 			try		
 			{
 				string destinationPath = "";
+				string dirErrorMsg;
+				if (!ValidDirectory(this.destDirectory.Text, out dirErrorMsg))
+				{
+					throw new Exception(dirErrorMsg);
+				}
 				try 
 				{
 					if (logger.isLoggable(Level.FINER)){
@@ -286,8 +291,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 		}
 
 		/// <summary>
-		/// Keeps focus in the box until the folder exists. Only this validation enforces that the
-		/// folder exists, not OnFinish.
+		/// Keeps focus in the box until the folder exists. OnFinish also checks that the
+		/// folder exists before copying.
 		/// </summary>
 		private void destDirectory_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
