@@ -704,6 +704,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
                     for (int i=childNodes.Count-1; i>-1; i--)
                     {
 						if ((!isChecked) && childNodes[i].Text.Equals(DEFAULT_NEW_VALUE)){	
+							if (!(childNodes[i].Tag is OrderedCriteriaValueWrapper)){
+								crit.getValueWrappers().remove(childNodes[i].Tag);
+							}
 							childNodes.Remove(childNodes[i]);
 						}                    
 						else{
