@@ -564,6 +564,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddInInterop
         public override void Install(IDictionary stateSaver)
         {
             Trace.WriteLine("InstallerAction::Install");
+            base.Install(stateSaver);
             m_RootKey = Registry.LocalMachine;
             
             // The assembly is registered for COM through Publish before any editor registration,
