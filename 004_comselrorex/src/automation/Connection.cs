@@ -92,7 +92,8 @@ namespace com.selrorex.automation
             unchecked
             {
                 this.ad();
-                iv_props = getAsProperties();
+                element = new org.jdom.Element("connection");
+                setDefaultProperties();
             }
         }
 
