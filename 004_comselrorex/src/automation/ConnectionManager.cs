@@ -642,11 +642,31 @@ namespace com.selrorex.automation
             }
 
             // The old entry is deleted before the new one is built. If addConnection then throws
-            // or returns null, the old entry stays deleted.
+            // or returns null, the old entry is put back.
             this.deleteConnection(oldConnectionName);
-            Connection c =addConnection(connectionName, hostURL,
+            Connection c = null;
+            try
+            {
+                c =addConnection(connectionName, hostURL,
                                         libraryName, userId, authenticator);
-            if (isActive)
+            }
+            finally
+            {
+                if (c == null)
+                {
+                    this.addConnection(oldconnection);
+                    lnkConnectionNames.add(oldConnectionName);
+                    lnkAuthManager.add(oldconnection.getAuthenticator());
+                    lnkUserManager.add(oldconnection.getUserId());
+                    lnkLibraryManager.add(oldconnection.getLibraryName());
+                    lnkHostManager.add(oldconnection.getHostURL());
+                    if (isActive)
+                    {
+                        this.setActiveConnection(oldConnectionName);
+                    }
+                }
+            }
+            if (isActive && c != null)
             {
                 // Restores the active marker under the new name.
                 this.setActiveConnection(connectionName);
