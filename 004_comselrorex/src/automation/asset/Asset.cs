@@ -653,7 +653,7 @@ namespace com.selrorex.automation.asset
 				relatedAsset = (com.selrorex.common.metadata.asset.RelatedAsset) elements.next();
 				// Only related assets whose id equals relatedAssetId are returned. An empty array
 				// means none matched.
-				if (relatedAsset.getId().Equals(relatedAssetId))
+				if (relatedAsset.getId() != null && relatedAsset.getId().Equals(relatedAssetId))
 				{
 					targetVector.add(new RelatedAsset(relatedAsset));
 				}
