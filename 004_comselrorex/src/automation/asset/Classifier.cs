@@ -39,11 +39,10 @@ namespace com.selrorex.automation.asset
 			string methodName = "setValue";
 			try 
 			{
-				// The cache is assigned before validation, so a rejected value still stays in
-				// iv_value even though the exception is thrown. Callers should not trust getValue
-				// after a failure.
+				// The cache is assigned only after validation succeeds, so a rejected value does
+				// not replace iv_value and getValue keeps matching the metadata classifier.
+				iv_classifier.setValue(value);
 				iv_value = value; 
-				iv_classifier.setValue(iv_value);
 			}
 			catch(MetadataValueNotAllowedException  e)
 			{
