@@ -48,6 +48,9 @@ namespace com.selrorex.automation.asset {
         public Function(org.jdom.Element functionXML) {
             this.initFields();
             string methodName = "Function(Element functionXML)";
+            if ((logger == null)) {
+                logger = com.selrorex.common.logging.Logger.getLogger(thisClassName);
+            }
             if (logger.isLoggable(com.selrorex.common.logging.Level.FINER)) {
                 logger.entering(thisClassName, methodName);
             }
