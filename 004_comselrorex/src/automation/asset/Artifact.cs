@@ -178,11 +178,10 @@ namespace com.selrorex.automation.asset
             
             try
             {
-                // The local field is assigned before the metadata artifact is updated, so if
-                // setName throws, the local name keeps the rejected value while the metadata
-                // artifact keeps the old one.
+                // The metadata artifact is updated before the local field, so if setName throws,
+                // both keep the old name.
+                iv_artifact.setName(name);
                 iv_name = name;
-                iv_artifact.setName(iv_name);
             }
             catch (MetadataValueNotAllowedException nex)
             {
@@ -221,10 +220,10 @@ namespace com.selrorex.automation.asset
 
             try
             {
-                // As in setName, the local id changes even when the metadata artifact rejects the
+                // As in setName, the local id changes only when the metadata artifact accepts the
                 // new ArtifactID.
+                iv_artifact.setId(new ArtifactID(id));
                 iv_id = id;
-                iv_artifact.setId(new ArtifactID(iv_id));
             }
             catch (MetadataValueNotAllowedException nex)
             {
@@ -255,10 +254,10 @@ namespace com.selrorex.automation.asset
 
             try
             {
-                // As in setName, the local version changes even when the metadata artifact rejects
+                // As in setName, the local version changes only when the metadata artifact accepts
                 // it.
+                iv_artifact.setVersionInfo(version);
                 iv_version = version;
-                iv_artifact.setVersionInfo(iv_version);
             }
             catch (MetadataValueNotAllowedException nex)
             {
@@ -309,8 +308,8 @@ namespace com.selrorex.automation.asset
 
                 // Reached only when the URL check passed, so a malformed reference leaves both the
                 // field and the metadata artifact unchanged.
+                iv_artifact.setReference ( value );
                 iv_value = value;
-                iv_artifact.setReference ( iv_value );
             }
             catch (MetadataValueNotAllowedException e) {
                 throw new InvalidValueException(methodName, value, e);

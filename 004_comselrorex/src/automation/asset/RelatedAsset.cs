@@ -68,10 +68,10 @@ namespace com.selrorex.automation.asset
 			System.String myMethodName = "setName";
 			try
 			{
-				// The cache is set before the metadata setter runs, so if that setter rejects the
-				// value, the cache still holds it while the wrapped object keeps the old one.
+				// The metadata setter runs before the cache is set, so if that setter rejects the
+				// value, the cache and the wrapped object both keep the old one.
+				iv_relatedAsset.setAssetName(name);
 				iv_name = name;
-				iv_relatedAsset.setAssetName(iv_name);
 			}
 			catch (com.selrorex.common.metadata.MetadataValueNotAllowedException e)
 			{
@@ -88,8 +88,8 @@ namespace com.selrorex.automation.asset
 			System.String myMethodName = "setVersion";
 			try
 			{
+				iv_relatedAsset.setAssetVersion(version);
 				iv_version = version;
-				iv_relatedAsset.setAssetVersion(iv_version);
 			}
 			catch (com.selrorex.common.metadata.MetadataValueNotAllowedException e)
 			{
@@ -106,8 +106,8 @@ namespace com.selrorex.automation.asset
 			System.String myMethodName = "setId";
 			try
 			{
+				iv_relatedAsset.setId(Id);
 				iv_id = Id;
-				iv_relatedAsset.setId(iv_id);
 			}
 			catch (com.selrorex.common.metadata.MetadataValueNotAllowedException e)
 			{
@@ -124,9 +124,9 @@ namespace com.selrorex.automation.asset
 			System.String myMethodName = "setRelationshipName";
 			try
 			{
-				iv_relationshipName = relationshipName;
 				// The relationship name is stored through the metadata setName, not setAssetName.
-				iv_relatedAsset.setName(iv_relationshipName);
+				iv_relatedAsset.setName(relationshipName);
+				iv_relationshipName = relationshipName;
 			}
 			catch (com.selrorex.common.metadata.MetadataValueNotAllowedException e)
 			{
