@@ -50,9 +50,7 @@ namespace com.selrorex.automation.asset
 			}
 			try
 			{
-				// The schema name passed here is whatever the static field holds at the time,
-				// which the InputStream constructor may already have replaced with a resolved
-				// path.
+				// The schema name passed here is the one held by the static field.
 				iv_doc = XMLHelper.getValidatingBuilder(schemaFileName).build(synonymsReader);
 			}
 			catch (org.jdom.JDOMException e)
@@ -81,14 +79,14 @@ namespace com.selrorex.automation.asset
 			{
 				FileUtils utils = FileUtils.createFileUtils();
 				// will get either the file or url path
-				schemaFileName = utils.getPath(ObjectImpl.getClass(this).getResource(schemaFileName));
-				// When this is null the message below prints "null" in place of the schema name.
-				if (schemaFileName == null)
+				System.String schemaPath = utils.getPath(ObjectImpl.getClass(this).getResource(schemaFileName));
+				// When this is null the message below names the schema that was not found.
+				if (schemaPath == null)
 				{
 					logger.severe(thisClassName, "SynonymsData(InputStream synonymsStream)", " The " + schemaFileName + " not found in the path." + "Please make sure that the Automation install directory is in your classpath.");
 					throw new AutomationException("SynonymsData", "The " + schemaFileName + " not found in the path." + "Please make sure that the Automation install directory is in your classpath.");
 				}
-				iv_doc = XMLHelper.getValidatingBuilder(schemaFileName).build(synonymsStream);
+				iv_doc = XMLHelper.getValidatingBuilder(schemaPath).build(synonymsStream);
 			}
 			catch (org.jdom.JDOMException e)
 			{
@@ -227,9 +225,16 @@ namespace com.selrorex.automation.asset
 			// The file name is always synonyms.xml inside destinationDir, and any existing file
 			// there is overwritten.
 			java.io.File dataFile = new java.io.File(destinationDir + fs + "synonyms.xml");
-			// The stream is never closed in this method.
+			// The stream is closed once the document has been written.
 			java.io.FileOutputStream fos = new java.io.FileOutputStream(dataFile);
-			write(fos);
+			try
+			{
+				write(fos);
+			}
+			finally
+			{
+				fos.close();
+			}
 			if (logger.isLoggable(com.selrorex.common.logging.Level.FINER))
 			{
 				logger.exiting(thisClassName, method);
@@ -249,9 +254,9 @@ namespace com.selrorex.automation.asset
 			}
 			catch (java.io.IOException e)
 			{
-				// A failed write is reported on stderr and not thrown, so callers cannot tell
-				// whether the save worked.
+				// A failed write is reported on stderr and thrown to the caller.
 				java.lang.System.err.println(method + ", IOException: " + e);
+				throw new AutomationException(method, e);
 			}
 			if (logger.isLoggable(com.selrorex.common.logging.Level.FINER))
 			{

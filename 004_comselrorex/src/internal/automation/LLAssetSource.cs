@@ -507,25 +507,33 @@ namespace com.selrorex.@internal.automation
                     {
                         com.selrorex.automation.asset.FunctionsData artifactData =
                             new com.selrorex.automation.asset.FunctionsData();
-                        artifactData.write(new java.io.FileOutputStream(sourceFile));
+                        java.io.FileOutputStream __fos = new java.io.FileOutputStream(sourceFile);
+                        artifactData.write(__fos);
+                        __fos.close();
                     }
                     if (artifactId.Equals(com.selrorex.automation.asset.Artifact.SYNONYMS_ID))
                     {
                         com.selrorex.automation.asset.SynonymsData artifactData =
                             new com.selrorex.automation.asset.SynonymsData();
-                        artifactData.write(new java.io.FileOutputStream(sourceFile));
+                        java.io.FileOutputStream __fos = new java.io.FileOutputStream(sourceFile);
+                        artifactData.write(__fos);
+                        __fos.close();
                     }
                     if (artifactId.Equals(com.selrorex.automation.asset.Artifact.MAPPINGS_ID))
                     {
                         com.selrorex.automation.asset.MappingsData artifactData =
                             new com.selrorex.automation.asset.MappingsData();
-                        artifactData.write(new java.io.FileOutputStream(sourceFile));
+                        java.io.FileOutputStream __fos = new java.io.FileOutputStream(sourceFile);
+                        artifactData.write(__fos);
+                        __fos.close();
                     }
                     if (artifactId.Equals(com.selrorex.automation.asset.Artifact.CAPTURE_PROPERTIES_ID))
                     {
                         com.selrorex.automation.asset.CapturePropertiesData artifactData =
                             new com.selrorex.automation.asset.CapturePropertiesData();
-                        artifactData.write(new java.io.FileOutputStream(sourceFile));
+                        java.io.FileOutputStream __fos = new java.io.FileOutputStream(sourceFile);
+                        artifactData.write(__fos);
+                        __fos.close();
                     }
                 }
                 // A not-found here is ignored so the add or update below still runs and reports
