@@ -77,6 +77,7 @@ namespace automation.com.selrorex.setup
 		public override void Install(IDictionary stateSaver)
 		{
 			Trace.WriteLine("Install Action - enter");
+			base.Install(stateSaver);
 			//// This is the Product Code that is randomly generated for each install by the setup project
 
 			string productCode = Context.Parameters["ProductCode"];
