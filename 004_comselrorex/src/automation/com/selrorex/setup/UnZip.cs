@@ -1,3 +1,4 @@
+using System;
 using java.io;
 using java.util;
 using java.util.zip;
@@ -48,9 +49,14 @@ namespace automation.com.selrorex.setup
 
 		public static void getEntry(ZipFile zipFile, ZipEntry target, string destination)
 		{
-			// Entry names are joined to the destination unchecked, so a name containing ".."
-			// resolves outside it.
+			// Entry names are joined to the destination and rejected if they resolve outside it.
 			File f = new File(destination, target.getName());
+			string canonicalDest = new File(destination).getCanonicalPath();
+			string canonicalTarget = f.getCanonicalPath();
+			if (!canonicalTarget.Equals(canonicalDest) && !canonicalTarget.StartsWith(canonicalDest + File.separator, StringComparison.Ordinal))
+			{
+				throw new java.io.IOException("Entry is outside of the target dir: " + target.getName());
+			}
 			if (target.isDirectory())
 			{ // if its a directory, create it
 				f.mkdirs();
