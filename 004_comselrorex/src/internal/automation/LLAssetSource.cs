@@ -780,7 +780,6 @@ namespace com.selrorex.@internal.automation
                     // The lock must be in place before the artifact is removed; a not-found from
                     // locking is ignored so the removal still runs.
                     __implicitLock = lockIt(assetId, __actionName);
-                    w_assetsource.removeArtifact(assetId, artifactId);
                 }
                 catch (com.selrorex.automation.NotFoundException)
                 {
