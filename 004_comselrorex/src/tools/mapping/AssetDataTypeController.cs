@@ -45,12 +45,18 @@ namespace com.selrorex.tools.mapping
 			logger.finer("Parms " +
 				" assetDataType: "
 				+ assetDataType);
-			// Collection types are only added once per name and keep whatever state they were
-			// created with, so a later capture never marks them updated.
+			// Collection types are only added once per name; an existing one is marked as seen,
+			// so a later capture never marks them updated.
 			if (iv_AssetDataTypes.containsKey
 				(assetDataType.getName()))
 			{
-				return ; //do nothing it is already in the list.
+				DataType existingType =
+					(DataType) iv_AssetDataTypes.get(assetDataType.getName());
+				if (existingType.getState() == ' ')
+				{
+					existingType.setState('e');
+				}
+				return ; //it is already in the list.
 				}
 
 			// The new collection type is put with no state set by this method, so it is not
