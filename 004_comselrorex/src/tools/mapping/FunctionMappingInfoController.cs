@@ -88,8 +88,14 @@ namespace com.selrorex.tools.mapping
 			ICFunction icFunction = icFunctionController.findICFunction(theICF.getQualifiedName());
 			AssetFunction assscFunction = asscFunctionController.findAssetFunction(assetFunction.getQualifiedName());
 			
-			// If either lookup finds nothing, the mapping is still created with a null function,
-			// and later casts and name lookups on it will fail.
+			// If either lookup finds nothing, no mapping is created and null is returned.
+			if (icFunction == null || assscFunction == null)
+			{
+				logger.warning("Function not found for mapping"); //$NON-NLS-1$
+				logger.exiting("FunctionMappingInfoController", //$NON-NLS-1$
+					"addMapping"); //$NON-NLS-1$
+				return null;
+			}
 			FunctionMappingInformation functionMapping = new FunctionMappingInformation(icFunction, assscFunction, partialData, additionalData, affinityRating, notes);
 			iv_FunctionMappingInformations.add(functionMapping);
 			
