@@ -107,9 +107,9 @@ namespace com.selrorex.tools.mapping
 			}
 			FunctionMappingInformation tested = (FunctionMappingInformation) obj;
 			logger.finer("FunctionMappingInformation.equals(" + tested + "),  iv_AssetFunction=" + iv_AssetFunction + ", iv_ICFunction=" + iv_ICFunction); //$NON-NLS-1$ //$NON-NLS-2$ //$NON-NLS-3$ //$NON-NLS-4$
-			// Throws if this mapping's asset function is null. Equality ignores notes, rating,
+			// A null function equals only a null function. Equality ignores notes, rating,
 			// flags and state, so two mappings differing only in those are equal.
-			if (iv_AssetFunction.Equals(tested.getAsset()) && iv_ICFunction.Equals(tested.getIC()))
+			if (System.Object.Equals(iv_AssetFunction, tested.getAsset()) && System.Object.Equals(iv_ICFunction, tested.getIC()))
 			{
 				logger.finer("FunctionMappingInformation.equals = true" + tested); //$NON-NLS-1$
 				return true;
@@ -269,8 +269,12 @@ namespace com.selrorex.tools.mapping
 		/// </returns>
 		public  override System.String ToString()
 		{
-			// Asset side first, then IC. Throws if either function or its wrapped Function is
+			// Asset side first, then IC. Throws if either wrapped Function is
 			// null.
+			if (iv_AssetFunction == null || iv_ICFunction == null)
+			{
+				return "FunctionMappingInformation(asset=" + iv_AssetFunction + ", ic=" + iv_ICFunction + ")"; //$NON-NLS-1$ //$NON-NLS-2$ //$NON-NLS-3$
+			}
 			System.String buffer = iv_AssetFunction.getFunction().getInterfaceName() + "." + iv_AssetFunction.getFunction().getFunctionName() + " =(Asset TO IC)=> " + iv_ICFunction.getFunction().getInterfaceName() + "." + iv_ICFunction.getFunction().getFunctionName();
 			return buffer;
 		}
