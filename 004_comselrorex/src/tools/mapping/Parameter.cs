@@ -122,6 +122,16 @@ namespace com.selrorex.tools.mapping
 		}
 
 		/// <summary>
+		/// Returns a hash code consistent with Equals, based on the name and type name.
+		/// </summary>
+		/// <returns>the hash code of this Parameter.</returns>
+		public override int GetHashCode()
+		{
+			int hash = (iv_Name == null) ? 0 : iv_Name.GetHashCode();
+			return hash * 31 + ((iv_TypeName == null) ? 0 : iv_TypeName.GetHashCode());
+		}
+
+		/// <summary>
 		/// Gets the DataType this parameter is associated with
 		/// (in the user defined language context - eg. Java).
 		/// </summary>
