@@ -1312,12 +1312,17 @@ namespace com.selrorex.assetsource.client
 		{
 			com.selrorex.assetsource.stubs.AssetSourceClientAPI.ContentType contentType2 = AssetSourceClientAPIWrapper.EncodeContentType(contentType);
 
-			// The length comes from available(), and read fills the buffer from the stream's
-			// current position. For example, a stream with 5 bytes available produces a 5-byte
-			// payload.
-			int length = content.available();
-			sbyte[] output = new sbyte[length];
-			content.read(output, 0, length);
+			// The stream is read from its current position to its end, so the payload holds
+			// every remaining byte.
+			java.io.ByteArrayOutputStream buffer = new java.io.ByteArrayOutputStream();
+			sbyte[] chunk = new sbyte[Math.Max(content.available(), 1)];
+			int count;
+			while ((count = content.read(chunk, 0, chunk.Length)) != -1)
+			{
+				buffer.write(chunk, 0, count);
+			}
+			sbyte[] output = buffer.toByteArray();
+			int length = output.Length;
 			byte[] bOutput = new byte[length];
 			
 			// Converts Java signed bytes back to .NET bytes with the same bits. For example, -56
@@ -1348,9 +1353,9 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					// The retry passes the same stream object that was already read above.
+					// The retry passes a new stream over the bytes already read above.
 					this.AddArtifact(assetSourceId, assetId,
-						artifactId, contentType, fileName, content);
+						artifactId, contentType, fileName, new java.io.ByteArrayInputStream(output));
 				}
 			}
 		}
@@ -1421,10 +1426,16 @@ namespace com.selrorex.assetsource.client
 		{
 			com.selrorex.assetsource.stubs.AssetSourceClientAPI.ContentType contentType2 = AssetSourceClientAPIWrapper.EncodeContentType(contentType);
 
-			// Reads the payload the same way AddArtifact does, based on available().
-			int length = content.available();
-			sbyte[] output = new sbyte[length];
-			content.read(output, 0, length);
+			// Reads the payload the same way AddArtifact does, to the end of the stream.
+			java.io.ByteArrayOutputStream buffer = new java.io.ByteArrayOutputStream();
+			sbyte[] chunk = new sbyte[Math.Max(content.available(), 1)];
+			int count;
+			while ((count = content.read(chunk, 0, chunk.Length)) != -1)
+			{
+				buffer.write(chunk, 0, count);
+			}
+			sbyte[] output = buffer.toByteArray();
+			int length = output.Length;
 			byte[] bOutput = new byte[length];
 			
 			for (int i = 0; i < length; i++) 
@@ -1452,10 +1463,10 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					// The retry reuses the same stream object that was read before the first
-					// attempt.
+					// The retry passes a new stream over the bytes that were read before the
+					// first attempt.
 					this.UpdateArtifact(assetSourceId, assetId,
-						artifactId, contentType, fileName, content);
+						artifactId, contentType, fileName, new java.io.ByteArrayInputStream(output));
 				}
 			}
 		}
