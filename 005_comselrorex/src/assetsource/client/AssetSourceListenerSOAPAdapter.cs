@@ -49,7 +49,7 @@ namespace com.selrorex.assetsource.client
 			// caught here; any other exception it throws reaches the caller.
 			try
 			{
-				assetSourceListenerAdapter.handleEvent(null);
+				assetSourceListenerAdapter.handleEvent(encode(event1));
 				retiredCall = false;
 			}
 			catch (System.Web.Services.Protocols.SoapException e) 
@@ -69,9 +69,41 @@ namespace com.selrorex.assetsource.client
 					retiredCall = true;
 					// This retry sits inside the catch block, so a failure here is not passed back
 					// through HandleException.
-					assetSourceListenerAdapter.handleEvent(null); 
+					try
+					{
+						assetSourceListenerAdapter.handleEvent(encode(event1)); 
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// The wire event of the listener service; its Properties type carries no entries, so the
+		/// event properties are not sent.
+		/// </summary>
+		private static com.selrorex.assetsource.stubs.AssetSourceListener.AssetSourceEvent encode(AssetSourceEvent src)
+		{
+			if (src == null) return null;
+			com.selrorex.assetsource.stubs.AssetSourceListener.AssetSourceEvent e = new com.selrorex.assetsource.stubs.AssetSourceListener.AssetSourceEvent();
+			e.iv_eventType = src.iv_eventType;
+			e.iv_assetSourceId = src.iv_assetSourceId;
+			AssetIdentifier id = src.iv_assetIdentifier;
+			if (id == null) return e;
+			e.iv_assetIdentifier = new com.selrorex.assetsource.stubs.AssetSourceListener.AssetIdentifier();
+			e.iv_assetIdentifier.iv_assetName = id.iv_assetName;
+			e.iv_assetIdentifier.iv_assetVersion = id.iv_assetVersion;
+			e.iv_assetIdentifier.iv_assetId = id.iv_assetId;
+			e.iv_assetIdentifier.iv_assetState = id.iv_assetState;
+			e.iv_assetIdentifier.iv_lockedBy = id.iv_lockedBy;
+			e.iv_assetIdentifier.iv_description = id.iv_description;
+			e.iv_assetIdentifier.iv_assetType = id.iv_assetType;
+			e.iv_assetIdentifier.iv_completingUser = id.iv_completingUser;
+			e.iv_assetIdentifier.iv_lastModifiedTime = id.iv_lastModifiedTime;
+			return e;
 		}
 
 		/// <summary>
