@@ -28,7 +28,7 @@ namespace com.selrorex.assetsource.client
 		public Authenticator AuthenticatorInstance = null;
 
 		/// <summary>
-		/// Set before a retry and cleared after any successful call. A second credential failure
+		/// Set before a retry and cleared after any successful call and when the retry ends. A second credential failure
 		/// while it is set is rethrown instead of retried, so each failing call gets at most one
 		/// retry with a fresh cookie.
 		/// </summary>
@@ -78,7 +78,14 @@ namespace com.selrorex.assetsource.client
 					retiredCall = true;
 					// The retry runs through this same method, so a success clears the flag again.
 					// Any exception other than an invalid-credentials one propagates unchanged.
-					return (com.selrorex.common.metadata.asset.AssetSchema)getAssetSchema();
+					try
+					{
+						return (com.selrorex.common.metadata.asset.AssetSchema)getAssetSchema();
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			// Reached only when HandleException returns without throwing. The caller then sees
@@ -117,7 +124,14 @@ namespace com.selrorex.assetsource.client
 						throw e1;
 					resetCookie ();
 					retiredCall = true;
-					return (java.util.Collection)getCompleteCaptureTemplates(libraryId);
+					try
+					{
+						return (java.util.Collection)getCompleteCaptureTemplates(libraryId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -155,7 +169,14 @@ namespace com.selrorex.assetsource.client
 						throw e1;
 					resetCookie ();
 					retiredCall = true;
-					return (CompositeConstraintTemplate)getCompositeConstraintTemplate(libraryId, name);
+					try
+					{
+						return (CompositeConstraintTemplate)getCompositeConstraintTemplate(libraryId, name);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -192,7 +213,14 @@ namespace com.selrorex.assetsource.client
 						throw e1;
 					resetCookie ();
 					retiredCall = true;
-					return getCompositeDefinitionTemplate(libraryId);
+					try
+					{
+						return getCompositeDefinitionTemplate(libraryId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -229,7 +257,14 @@ namespace com.selrorex.assetsource.client
 						throw e1;
 					resetCookie ();
 					retiredCall = true;
-					return getDefinitionTemplate(libraryId);
+					try
+					{
+						return getDefinitionTemplate(libraryId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -269,7 +304,14 @@ namespace com.selrorex.assetsource.client
 						throw e1;
 					resetCookie ();
 					retiredCall = true;
-					return getIndividualConstraintTemplate(libraryId, name);
+					try
+					{
+						return getIndividualConstraintTemplate(libraryId, name);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -304,7 +346,14 @@ namespace com.selrorex.assetsource.client
 						throw e1;
 					resetCookie ();
 					retiredCall = true;
-					return getIndividualConstraintTemplates(libraryId);
+					try
+					{
+						return getIndividualConstraintTemplates(libraryId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -331,7 +380,14 @@ namespace com.selrorex.assetsource.client
 					retiredCall = true;
 					// A void call gives no signal that the retry happened. A second credential
 					// failure still throws from inside this nested call.
-					removeDefinitionTemplate(libraryId);
+					try
+					{
+						removeDefinitionTemplate(libraryId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -357,7 +413,14 @@ namespace com.selrorex.assetsource.client
 						throw e1;
 					resetCookie ();
 					retiredCall = true;
-					removeIndividualConstraintTemplate(libraryId, name);
+					try
+					{
+						removeIndividualConstraintTemplate(libraryId, name);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -382,7 +445,14 @@ namespace com.selrorex.assetsource.client
 						throw e1;
 					resetCookie ();
 					retiredCall = true;
-					removeIndividualConstraintTemplates(libraryId);
+					try
+					{
+						removeIndividualConstraintTemplates(libraryId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -408,7 +478,14 @@ namespace com.selrorex.assetsource.client
 						throw e1;
 					resetCookie ();
 					retiredCall = true;
-					setDefinitionTemplate(libraryId, definitionTemplate);
+					try
+					{
+						setDefinitionTemplate(libraryId, definitionTemplate);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -438,7 +515,14 @@ namespace com.selrorex.assetsource.client
 						throw e1;
 					resetCookie ();
 					retiredCall = true;
-					return setIndividualConstraintTemplate(libraryId, constraintTemplate, validate);
+					try
+					{
+						return setIndividualConstraintTemplate(libraryId, constraintTemplate, validate);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			// Returned only when HandleException returns without throwing. False here does not
@@ -468,7 +552,14 @@ namespace com.selrorex.assetsource.client
 						throw e1;
 					resetCookie ();
 					retiredCall = true;
-					return setIndividualConstraintTemplate(libraryId, constraintTemplate);
+					try
+					{
+						return setIndividualConstraintTemplate(libraryId, constraintTemplate);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return false;

@@ -67,7 +67,7 @@ namespace com.selrorex.assetsource.client
 
 		/// <summary>
 		/// Retry guard shared by every call on this instance. It is set to true just before the
-		/// single retry and cleared after any successful call. If a second
+		/// single retry and cleared after any successful call and when the retry ends. If a second
 		/// InvalidCredentialsException arrives while it is true, the exception is rethrown instead
 		/// of recursing again, so each call retries at most once.
 		/// </summary>
@@ -216,7 +216,14 @@ namespace com.selrorex.assetsource.client
 					// retry uses the new cookie and cannot retry again.
 					resetCookie();
 					retiredCall = true;
-					return this.getAsset(assetSourceId, assetId);
+					try
+					{
+						return this.getAsset(assetSourceId, assetId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			// Reached only when HandleException returned without throwing.
@@ -250,7 +257,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					this.lockAsset(assetSourceId, assetId, userId);
+					try
+					{
+						this.lockAsset(assetSourceId, assetId, userId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -282,7 +296,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					this.unlockAsset(assetSourceId, assetId, userId);
+					try
+					{
+						this.unlockAsset(assetSourceId, assetId, userId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -320,7 +341,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getAssetsLockedBy(assetSourceId, userId);
+					try
+					{
+						return this.getAssetsLockedBy(assetSourceId, userId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -366,7 +394,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getAssets(assetSourceId, assetName, assetVersion);
+					try
+					{
+						return this.getAssets(assetSourceId, assetName, assetVersion);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -412,7 +447,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getAssets(assetSourceId, assetStereotypeName, states, searchString);
+					try
+					{
+						return this.getAssets(assetSourceId, assetStereotypeName, states, searchString);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -449,7 +491,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getAssetsCompletedBy(assetSourceId, completingUserId);
+					try
+					{
+						return this.getAssetsCompletedBy(assetSourceId, completingUserId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -522,7 +571,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getArtifact(assetSourceId, assetId, artifactId, assetSource);
+					try
+					{
+						return this.getArtifact(assetSourceId, assetId, artifactId, assetSource);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -563,7 +619,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.validateArtifactsForAsset(assetSourceId, asset);
+					try
+					{
+						return this.validateArtifactsForAsset(assetSourceId, asset);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -604,7 +667,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.validateArtifacts(assetSourceId, assetId);
+					try
+					{
+						return this.validateArtifacts(assetSourceId, assetId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return result;
@@ -643,7 +713,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getArtifactInfo(assetSourceId, assetId, artifactId);
+					try
+					{
+						return this.getArtifactInfo(assetSourceId, assetId, artifactId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -684,7 +761,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getAssetsByType(assetSourceId, assetTypeDefinitionName, states);
+					try
+					{
+						return this.getAssetsByType(assetSourceId, assetTypeDefinitionName, states);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -721,7 +805,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getAssetsChangedBy(assetSourceId, userId);
+					try
+					{
+						return this.getAssetsChangedBy(assetSourceId, userId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -767,7 +858,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getArtifactInfos(assetSourceId, assetId);
+					try
+					{
+						return this.getArtifactInfos(assetSourceId, assetId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -804,7 +902,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getAssetIdentifier(assetSourceId, assetId);
+					try
+					{
+						return this.getAssetIdentifier(assetSourceId, assetId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -839,7 +944,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getAssetSource(assetSourceId);
+					try
+					{
+						return this.getAssetSource(assetSourceId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -876,7 +988,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					this.addAsset(assetSourceId, asset, userId, note, lockAsset);
+					try
+					{
+						this.addAsset(assetSourceId, asset, userId, note, lockAsset);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -910,7 +1029,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					this.checkinAsset(assetSourceId, asset, userId, note);
+					try
+					{
+						this.checkinAsset(assetSourceId, asset, userId, note);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -946,7 +1072,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.checkOutAsset(assetSourceId, assetId, userId);
+					try
+					{
+						return this.checkOutAsset(assetSourceId, assetId, userId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -981,7 +1114,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					this.removeAsset(assetSourceId, assetId, userId, note);
+					try
+					{
+						this.removeAsset(assetSourceId, assetId, userId, note);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -1016,7 +1156,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					this.updateAsset(assetSourceId, asset, userId, note);
+					try
+					{
+						this.updateAsset(assetSourceId, asset, userId, note);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -1052,7 +1199,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					this.markPublishReady(assetSourceId, assetID, publishTemplate, userId, publishNote);
+					try
+					{
+						this.markPublishReady(assetSourceId, assetID, publishTemplate, userId, publishNote);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -1090,8 +1244,15 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					this.checkinAssetPublishReady(assetSourceId, asset, userId,
-						changeNote, publishTemplate, publishNote);;
+					try
+					{
+						this.checkinAssetPublishReady(assetSourceId, asset, userId,
+							changeNote, publishTemplate, publishNote);;
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -1125,7 +1286,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					this.copyArtifacts(assetSourceId, sourceAssetId, targetAssetId);
+					try
+					{
+						this.copyArtifacts(assetSourceId, sourceAssetId, targetAssetId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -1158,7 +1326,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					this.removeArtifact(assetSourceId, assetId, artifactId);
+					try
+					{
+						this.removeArtifact(assetSourceId, assetId, artifactId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -1192,7 +1367,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					this.transferLock(assetSourceId, assetId, sourceUserId, targetUserId);
+					try
+					{
+						this.transferLock(assetSourceId, assetId, sourceUserId, targetUserId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -1240,7 +1422,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getChanges(assetSourceId, assetId, time);
+					try
+					{
+						return this.getChanges(assetSourceId, assetId, time);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;
@@ -1285,8 +1474,15 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.addArtifact(assetSourceId, assetId,
-						artifactId, contentType, fileName, assetSource);
+					try
+					{
+						return this.addArtifact(assetSourceId, assetId,
+							artifactId, contentType, fileName, assetSource);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 
@@ -1354,8 +1550,15 @@ namespace com.selrorex.assetsource.client
 					resetCookie();
 					retiredCall = true;
 					// The retry passes a new stream over the bytes already read above.
-					this.AddArtifact(assetSourceId, assetId,
-						artifactId, contentType, fileName, new java.io.ByteArrayInputStream(output));
+					try
+					{
+						this.AddArtifact(assetSourceId, assetId,
+							artifactId, contentType, fileName, new java.io.ByteArrayInputStream(output));
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -1399,8 +1602,15 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					this.updateArtifact(assetSourceId, assetId,
-						artifactId, contentType, fileName, assetSource);
+					try
+					{
+						this.updateArtifact(assetSourceId, assetId,
+							artifactId, contentType, fileName, assetSource);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			// The final false marks the stream as an update of an existing artifact.
@@ -1465,8 +1675,15 @@ namespace com.selrorex.assetsource.client
 					retiredCall = true;
 					// The retry passes a new stream over the bytes that were read before the
 					// first attempt.
-					this.UpdateArtifact(assetSourceId, assetId,
-						artifactId, contentType, fileName, new java.io.ByteArrayInputStream(output));
+					try
+					{
+						this.UpdateArtifact(assetSourceId, assetId,
+							artifactId, contentType, fileName, new java.io.ByteArrayInputStream(output));
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -1520,7 +1737,14 @@ namespace com.selrorex.assetsource.client
 					}
 					resetCookie();
 					retiredCall = true;
-					return this.getCompleteAssets(assetSourceId);
+					try
+					{
+						return this.getCompleteAssets(assetSourceId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			return null;

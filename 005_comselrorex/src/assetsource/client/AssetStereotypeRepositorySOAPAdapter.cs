@@ -26,7 +26,7 @@ namespace com.selrorex.assetsource.client
 
 		/// <summary>
 		/// Shared by all methods on this instance. It is set only after a credential refresh and
-		/// cleared when a call succeeds, which limits each failing call to one retry.
+		/// cleared when a call succeeds or its retry ends, which limits each failing call to one retry.
 		/// </summary>
 		private bool retiredCall = false;
 		
@@ -180,7 +180,14 @@ namespace com.selrorex.assetsource.client
 					retiredCall = true;
 					// The retry calls the method itself again, so the argument is encoded again
 					// and the same handling applies.
-					create(assetStereotype); 
+					try
+					{
+						create(assetStereotype);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -210,7 +217,14 @@ namespace com.selrorex.assetsource.client
 					if (retiredCall) throw ice;
 					resetCookie();                  
 					retiredCall = true;
-					return getAssetStereotype(libraryId,stereotypeName); 
+					try
+					{
+						return getAssetStereotype(libraryId,stereotypeName);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			// This is reached only when HandleException returns without throwing, and then the
@@ -239,7 +253,14 @@ namespace com.selrorex.assetsource.client
 					if (retiredCall) throw ice;
 					resetCookie();                  
 					retiredCall = true;
-					removeAssetStereoType(libraryId,name); 
+					try
+					{
+						removeAssetStereoType(libraryId,name);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -269,7 +290,14 @@ namespace com.selrorex.assetsource.client
 					if (retiredCall) throw ice;
 					resetCookie();                  
 					retiredCall = true;
-					update(assetStereotype); 
+					try
+					{
+						update(assetStereotype);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -301,7 +329,14 @@ namespace com.selrorex.assetsource.client
 					if (retiredCall) throw ice;
 					resetCookie();                  
 					retiredCall = true;
-					return getAssetStereotypes(libraryId);
+					try
+					{
+						return getAssetStereotypes(libraryId);
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 					
 				}
 			}

@@ -26,7 +26,7 @@ namespace com.selrorex.assetsource.client
 
 		/// <summary>
 		/// Shared by all methods on this instance. It is set only after a credential refresh and
-		/// cleared when a call succeeds, which limits each failing call to one retry.
+		/// cleared when a call succeeds or its retry ends, which limits each failing call to one retry.
 		/// </summary>
 		private bool retiredCall = false;
 		
@@ -178,7 +178,14 @@ namespace com.selrorex.assetsource.client
 					retiredCall = true;
 					// The retry calls the method itself again, so the same one-retry handling
 					// applies to it.
-					return getAssetTypeDefinition(libraryId,name); 
+					try
+					{
+						return getAssetTypeDefinition(libraryId,name); 
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			// This is reached only when HandleException returns without throwing, and then the
@@ -213,7 +220,14 @@ namespace com.selrorex.assetsource.client
 					if (retiredCall) throw ice;
 					resetCookie();                  
 					retiredCall = true;
-					return getAssetTypeDefinitions(libraryId); 
+					try
+					{
+						return getAssetTypeDefinitions(libraryId); 
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 			// This is reached only when HandleException returns without throwing, and then the
@@ -250,7 +264,14 @@ namespace com.selrorex.assetsource.client
 					retiredCall = true;
 					// The retry calls the method itself, so the definition is encoded again before
 					// it is resent.
-					create(assetTypeDefinition); 
+					try
+					{
+						create(assetTypeDefinition); 
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -280,7 +301,14 @@ namespace com.selrorex.assetsource.client
 					if (retiredCall) throw ice;
 					resetCookie();                  
 					retiredCall = true;
-					update(assetTypeDefinition); 
+					try
+					{
+						update(assetTypeDefinition); 
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}
@@ -306,7 +334,14 @@ namespace com.selrorex.assetsource.client
 					if (retiredCall) throw ice;
 					resetCookie();                  
 					retiredCall = true;
-					removeAssetTypeDefinition(libraryId,name); 
+					try
+					{
+						removeAssetTypeDefinition(libraryId,name); 
+					}
+					finally
+					{
+						retiredCall = false;
+					}
 				}
 			}
 		}

@@ -29,7 +29,7 @@ namespace com.selrorex.library.client
         private static String[] exc_source_assemblies = {"vjslib", "common", "automation", "System"};
         /// <summary>
         /// Retry guard shared by every call on this instance. It is set just before the single
-        /// retry after an InvalidCredentialsException and cleared when a call succeeds. A second
+        /// retry after an InvalidCredentialsException and cleared when a call succeeds or the retry ends. A second
         /// credentials failure while it is set is rethrown to the caller instead of retrying again.
         /// </summary>
         private bool retiredCall = false;
@@ -310,7 +310,14 @@ namespace com.selrorex.library.client
                     // would send the same rejected cookie.
                     resetCookie();
                     retiredCall = true;
-                    return getAssets(libraryId, userId);
+                    try
+                    {
+                        return getAssets(libraryId, userId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             // HandleException always throws, so callers see either a decoded result or an
@@ -337,7 +344,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getUnclassifiedAssets(libraryId, userId);
+                    try
+                    {
+                        return getUnclassifiedAssets(libraryId, userId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -361,7 +375,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getLibraries();
+                    try
+                    {
+                        return getLibraries();
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -386,7 +407,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getClassifiedAssetTree(ProjectURN, userID, sortClassifiers);
+                    try
+                    {
+                        return getClassifiedAssetTree(ProjectURN, userID, sortClassifiers);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -411,7 +439,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getLibraryByName(LibraryName);
+                    try
+                    {
+                        return getLibraryByName(LibraryName);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -442,7 +477,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getProjectSortClassifiers(projectURN, userID);
+                    try
+                    {
+                        return getProjectSortClassifiers(projectURN, userID);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -481,7 +523,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getProjectByURN(LibraryId, UserAccount, ProjectURN);
+                    try
+                    {
+                        return getProjectByURN(LibraryId, UserAccount, ProjectURN);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -506,7 +555,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getProjects(LibraryId, UserAccount);
+                    try
+                    {
+                        return getProjects(LibraryId, UserAccount);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -534,7 +590,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getPublishedAsset(AssetURNString, UserAccount);
+                    try
+                    {
+                        return getPublishedAsset(AssetURNString, UserAccount);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -559,7 +622,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getPublishedAssetById(libraryId, AssetId, UserAccount);
+                    try
+                    {
+                        return getPublishedAssetById(libraryId, AssetId, UserAccount);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -593,7 +663,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getStandardQuery(TACid);
+                    try
+                    {
+                        return getStandardQuery(TACid);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -620,7 +697,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    deleteAssetQuery(TACid);
+                    try
+                    {
+                        deleteAssetQuery(TACid);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
         }
@@ -642,7 +726,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    registerForNotification(AssetUrns, LibraryId, UserId);
+                    try
+                    {
+                        registerForNotification(AssetUrns, LibraryId, UserId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
         }
@@ -664,7 +755,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    removeUserNotificationRegistration(AssetUrns, LibraryId, UserId);
+                    try
+                    {
+                        removeUserNotificationRegistration(AssetUrns, LibraryId, UserId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
         }
@@ -694,7 +792,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getModelBasedQuery(TACid);
+                    try
+                    {
+                        return getModelBasedQuery(TACid);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -721,7 +826,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getStandardQueries(ProjURN, UserAccount);
+                    try
+                    {
+                        return getStandardQueries(ProjURN, UserAccount);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -748,7 +860,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getModelBasedQueries(ProjURN, UserAccount);
+                    try
+                    {
+                        return getModelBasedQueries(ProjURN, UserAccount);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -772,7 +891,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getReferenceModels(ProjectId);
+                    try
+                    {
+                        return getReferenceModels(ProjectId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -798,7 +924,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getLibraryReferenceModels(ProjectId);
+                    try
+                    {
+                        return getLibraryReferenceModels(ProjectId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -822,7 +955,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getLibraryClassificationCriteria(libraryID);
+                    try
+                    {
+                        return getLibraryClassificationCriteria(libraryID);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -848,7 +988,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getStandardQueryResult(TACid);
+                    try
+                    {
+                        return getStandardQueryResult(TACid);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -874,7 +1021,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getModelBasedQueryResult(TACid);
+                    try
+                    {
+                        return getModelBasedQueryResult(TACid);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -899,7 +1053,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getAssetsByFunction(search, ProjURN, Account);
+                    try
+                    {
+                        return getAssetsByFunction(search, ProjURN, Account);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -924,7 +1085,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getAssetsByName(search, ProjURN, Account);
+                    try
+                    {
+                        return getAssetsByName(search, ProjURN, Account);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -949,7 +1117,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getAssetsByIC(projectURN, userID, drmURN, icName, iName, fName);
+                    try
+                    {
+                        return getAssetsByIC(projectURN, userID, drmURN, icName, iName, fName);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -974,7 +1149,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getAssetsByKeyword(search, ProjURN, Account);
+                    try
+                    {
+                        return getAssetsByKeyword(search, ProjURN, Account);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -999,7 +1181,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getMultiSearchAssets(search, ProjURN);
+                    try
+                    {
+                        return getMultiSearchAssets(search, ProjURN);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1023,7 +1212,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getStandardQueriesByName(search, ProjURN, Account);
+                    try
+                    {
+                        return getStandardQueriesByName(search, ProjURN, Account);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1047,7 +1243,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getModelBasedQueriesByName(search, ProjURN, Account);
+                    try
+                    {
+                        return getModelBasedQueriesByName(search, ProjURN, Account);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1072,7 +1275,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return createStandardQuery(TAQ);
+                    try
+                    {
+                        return createStandardQuery(TAQ);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1097,7 +1307,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return createModelBasedQuery(TCS);
+                    try
+                    {
+                        return createModelBasedQuery(TCS);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1122,7 +1339,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return updateStandardQuery(TAQ);
+                    try
+                    {
+                        return updateStandardQuery(TAQ);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return false;
@@ -1147,7 +1371,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return updateModelBasedQuery(TCS);
+                    try
+                    {
+                        return updateModelBasedQuery(TCS);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return false;
@@ -1171,7 +1402,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getSubscribedAssets(libraryId, userID);
+                    try
+                    {
+                        return getSubscribedAssets(libraryId, userID);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1195,7 +1433,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getAssetQueryStatuses(libraryId);
+                    try
+                    {
+                        return getAssetQueryStatuses(libraryId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1219,7 +1464,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getAcquiredAssets(libraryId, projecURN);
+                    try
+                    {
+                        return getAcquiredAssets(libraryId, projecURN);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1244,7 +1496,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return acquireAsset(libraryId, projecURN, userID, assetURN, comment);
+                    try
+                    {
+                        return acquireAsset(libraryId, projecURN, userID, assetURN, comment);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1269,7 +1528,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getAssetLicense(libraryId, projecURN, assetURN);
+                    try
+                    {
+                        return getAssetLicense(libraryId, projecURN, assetURN);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1294,7 +1560,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getProjectUser(libraryID, projectURN, userAccount);
+                    try
+                    {
+                        return getProjectUser(libraryID, projectURN, userAccount);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1320,7 +1593,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return runTransientStandardQuery(externalTAQ);
+                    try
+                    {
+                        return runTransientStandardQuery(externalTAQ);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1346,7 +1626,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return runTransientModelBasedQuery(externalTCS);
+                    try
+                    {
+                        return runTransientModelBasedQuery(externalTCS);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1370,7 +1657,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getProfileClassificationCriteria(libraryId, projectName);
+                    try
+                    {
+                        return getProfileClassificationCriteria(libraryId, projectName);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1401,7 +1695,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return registerListener(libraryId, properties, eventFilter, retryAttemptsAllowed);
+                    try
+                    {
+                        return registerListener(libraryId, properties, eventFilter, retryAttemptsAllowed);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             // Not reached in practice, because HandleException always throws. A listener ID of 0
@@ -1426,7 +1727,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    removeListener(libraryId, listenerId);
+                    try
+                    {
+                        removeListener(libraryId, listenerId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
         }
@@ -1448,7 +1756,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    notifyListeners(anEvent);
+                    try
+                    {
+                        notifyListeners(anEvent);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
         }
@@ -1470,7 +1785,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    renameAssetQuery(iden);
+                    try
+                    {
+                        renameAssetQuery(iden);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
         }
@@ -1493,7 +1815,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    addNotesToAssetQuery(iden, notes);
+                    try
+                    {
+                        addNotesToAssetQuery(iden, notes);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
         }
@@ -1516,7 +1845,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getAssetQueryNotes(iden);
+                    try
+                    {
+                        return getAssetQueryNotes(iden);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1546,7 +1882,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getOrganizationalGroups(libraryId);
+                    try
+                    {
+                        return getOrganizationalGroups(libraryId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1572,7 +1915,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getProjects(libraryId);
+                    try
+                    {
+                        return getProjects(libraryId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1598,7 +1948,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getProject(libraryId, projectname);
+                    try
+                    {
+                        return getProject(libraryId, projectname);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1622,7 +1979,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getOrganizationalGroup(libraryId, groupname);
+                    try
+                    {
+                        return getOrganizationalGroup(libraryId, groupname);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1647,7 +2011,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getProfiles(libraryId);
+                    try
+                    {
+                        return getProfiles(libraryId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1671,7 +2042,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getAssetViews(libraryId);
+                    try
+                    {
+                        return getAssetViews(libraryId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1695,7 +2073,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getUsers(libraryId);
+                    try
+                    {
+                        return getUsers(libraryId);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1720,7 +2105,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getPublishTemplates(libraryId, orgGroupName);
+                    try
+                    {
+                        return getPublishTemplates(libraryId, orgGroupName);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1745,7 +2137,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return createProject(project, requestorURN);
+                    try
+                    {
+                        return createProject(project, requestorURN);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1770,7 +2169,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return createUser(user, requestorURN);
+                    try
+                    {
+                        return createUser(user, requestorURN);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1795,7 +2201,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return updateProject(project, requestorURN);
+                    try
+                    {
+                        return updateProject(project, requestorURN);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return false;
@@ -1820,7 +2233,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getUser(libraryId, requestorURN);
+                    try
+                    {
+                        return getUser(libraryId, requestorURN);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1844,7 +2264,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    updateUser(user, requestorURN);
+                    try
+                    {
+                        updateUser(user, requestorURN);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
         }
@@ -1868,7 +2295,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return createGroup(og, requestorURN);
+                    try
+                    {
+                        return createGroup(og, requestorURN);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
@@ -1893,7 +2327,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return updateGroup(og, requestorURN);
+                    try
+                    {
+                        return updateGroup(og, requestorURN);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return false;
@@ -1918,7 +2359,14 @@ namespace com.selrorex.library.client
                     if (retiredCall) throw se;
                     resetCookie();
                     retiredCall = true;
-                    return getProfile(profileURN);
+                    try
+                    {
+                        return getProfile(profileURN);
+                    }
+                    finally
+                    {
+                        retiredCall = false;
+                    }
                 }
             }
             return null;
