@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Web;
+using System.Runtime.CompilerServices;
 using com.selrorex.common;
 
 namespace com.selrorex.authentication
@@ -89,6 +90,7 @@ namespace com.selrorex.authentication
 		}
 //----------------------------------------------------------------------
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public override System.String getCookie(bool forceRefresh, java.util.Properties authProps)
 		{
 			if (forceRefresh)
@@ -120,7 +122,7 @@ namespace com.selrorex.authentication
 				System.Text.StringBuilder encodedArgs = new System.Text.StringBuilder();
 				char[] breaks = new char[]{'?', '=', '&'};
 				byte[] outDataArr = null;
-				System.String outData = "accountName=" + userid + "&accountPassword=" + password + "&libraryName=" + libraryName;
+				System.String outData = "accountName=" + System.Web.HttpUtility.UrlEncode(userid) + "&accountPassword=" + System.Web.HttpUtility.UrlEncode(password) + "&libraryName=" + System.Web.HttpUtility.UrlEncode(libraryName);
 				for (int cursor = 0;cursor < (outData.Length); )
 				{
 					int next;
@@ -134,7 +136,7 @@ namespace com.selrorex.authentication
 					encodedArgs.Append(outData.Substring(next, (next + 1) - (next)));
 					cursor = next + 1;
 				}
-				outDataArr = System.Text.UTF8Encoding.UTF8.GetBytes(encodedArgs.ToString());
+				outDataArr = System.Text.UTF8Encoding.UTF8.GetBytes(outData);
 				urlConnection.ContentLength = outDataArr.Length;
 
 				Stream requestStream = urlConnection.GetRequestStream();
@@ -187,7 +189,7 @@ namespace com.selrorex.authentication
 			if (cachedCookie != null)
 			{
 				System.Net.WebRequest urlConnection = System.Net.WebRequest.Create(getAuthURL(urlpattern));
-				urlConnection.Headers["Set-Cookie"] = cachedCookie;
+				urlConnection.Headers["Cookie"] = cachedCookie;
 				urlConnection.Method = "POST";
 				urlConnection.ContentType = "application/x-www-form-urlencoded";
 				System.Text.StringBuilder encodedArgs = new System.Text.StringBuilder();

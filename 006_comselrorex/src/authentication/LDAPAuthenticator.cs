@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Web;
+using System.Runtime.CompilerServices;
 using com.selrorex.common;
 
 namespace com.selrorex.authentication
@@ -89,6 +90,7 @@ namespace com.selrorex.authentication
         }
         //----------------------------------------------------------------------
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public override System.String getCookie(bool forceRefresh, java.util.Properties authProps)
         {
             if (forceRefresh)
