@@ -62,6 +62,8 @@ namespace com.selrorex.authentication
 
 			StreamReader siteReader = new StreamReader(httpResponse.GetResponseStream(), System.Text.Encoding.GetEncoding("utf-8"));
 			System.String sslType = siteReader.ReadToEnd();
+			siteReader.Close();
+			httpResponse.Close();
 
 			if (sslType != null)
 			{
@@ -148,6 +150,8 @@ namespace com.selrorex.authentication
 				System.String responseString = responseReader.ReadToEnd();
 				System.String cookie = urlResponse.Headers["Set-Cookie"];
 				uri = (System.Uri)(urlResponse.ResponseUri);
+				responseReader.Close();
+				urlResponse.Close();
 				if (responseString.IndexOf("Login Succeeded") >= 0)
 				{
 					cachedCookie = cookie;

@@ -62,6 +62,8 @@ namespace com.selrorex.authentication
 
             StreamReader siteReader = new StreamReader(urlResponse.GetResponseStream(), System.Text.Encoding.GetEncoding("utf-8"));
             System.String sslType = siteReader.ReadToEnd();
+            siteReader.Close();
+            urlResponse.Close();
 
             if (sslType != null)
             {
@@ -123,17 +125,17 @@ namespace com.selrorex.authentication
                 System.Text.StringBuilder encodedArgs = new System.Text.StringBuilder();
                 char[] breaks = new char[] { '?', '=', '&' };
                 byte[] outDataArr = null;
-                System.String outData = "accountName=" + userid + "&accountPassword=" + password + "&libraryName=" + libraryName;
+                System.String outData = "accountName=" + System.Web.HttpUtility.UrlEncode(userid) + "&accountPassword=" + System.Web.HttpUtility.UrlEncode(password) + "&libraryName=" + System.Web.HttpUtility.UrlEncode(libraryName);
                 for (int cursor = 0; cursor < (outData.Length); )
                 {
                     int next;
                     next = outData.IndexOfAny(breaks, cursor);
                     if (next == -1)
                     {
-                        encodedArgs.Append(System.Web.HttpUtility.UrlEncode(outData.Substring(cursor, (outData.Length) - (cursor))));
+                        encodedArgs.Append(outData.Substring(cursor, (outData.Length) - (cursor)));
                         break;
                     }
-                    encodedArgs.Append(System.Web.HttpUtility.UrlEncode(outData.Substring(cursor, (next) - (cursor))));
+                    encodedArgs.Append(outData.Substring(cursor, (next) - (cursor)));
                     encodedArgs.Append(outData.Substring(next, (next + 1) - (next)));
                     cursor = next + 1;
                 }
@@ -149,6 +151,8 @@ namespace com.selrorex.authentication
                 System.String responseString = responseReader.ReadToEnd();
                 System.String cookie = urlResponse.Headers["Set-Cookie"];
                 uri = (System.Uri)(urlResponse.ResponseUri);
+                responseReader.Close();
+                urlResponse.Close();
                 if (responseString.IndexOf("Login Succeeded") >= 0)
                 {
                     cachedCookie = cookie;
@@ -190,7 +194,7 @@ namespace com.selrorex.authentication
             if (cachedCookie != null)
             {
                 System.Net.WebRequest urlConnection = System.Net.WebRequest.Create(getAuthURL(urlpattern));
-                urlConnection.Headers["Set-Cookie"] = cachedCookie;
+                urlConnection.Headers["Cookie"] = cachedCookie;
                 urlConnection.Method = "POST";
                 urlConnection.ContentType = "application/x-www-form-urlencoded";
                 System.Text.StringBuilder encodedArgs = new System.Text.StringBuilder();
