@@ -251,7 +251,7 @@ namespace com.selrorex.common
                     case OS_AIX:
                         findTag = "Hardware Address:";
                         skipTokenCount = 3;
-                        execStr = "netstat-v";
+                        execStr = "netstat -v";
                         break;
                 } // switch os type
 
