@@ -424,7 +424,7 @@ namespace com.selrorex.common
             if (time != null)
                 calendar.setTime(time);
             java.util.Date date = calendar.getTime();
-            java.text.DateFormat format = java.text.DateFormat.getDateTimeInstance(java.text.DateFormat.MEDIUM, 6, locale);
+            java.text.DateFormat format = java.text.DateFormat.getDateTimeInstance(java.text.DateFormat.MEDIUM, java.text.DateFormat.DEFAULT, locale);
             return format.format(date);
         }
         
@@ -966,7 +966,7 @@ namespace com.selrorex.common
                 return true;
             for (int i = 0; i < invalidEndBeginChars.Length; i++)
             {
-                if (inStr.IndexOf(invalidEndBeginChars[i]) == 0 || inStr.IndexOf(invalidEndBeginChars[i]) == inStr.Length - 1)
+                if (inStr.IndexOf(invalidEndBeginChars[i]) == 0 || inStr.LastIndexOf(invalidEndBeginChars[i]) == inStr.Length - 1)
                     return false;
             }
             return true;
