@@ -29,9 +29,10 @@ namespace com.selrorex.common.fileio
 		//---------Create a blank file in temporary directory----------
         public override java.io.File createTempFile(System.String prefix, System.String suffix)
 		{
-			// Path.GetTempFileName creates a zero-byte file with a unique name in the user's
-			// temporary folder and returns its full path, so the file exists on return.
-			System.String filename=Path.GetTempFileName();
+			// A zero-byte file named by prefix, a unique part and suffix is created in the user's
+			// temporary folder, so the file exists on return.
+			System.String filename=Path.Combine(Path.GetTempPath(), prefix + Guid.NewGuid().ToString("N") + suffix);
+			System.IO.File.Create(filename).Close();
 			logger.finer("filename"+filename);
 			return new java.io.File(filename);
 		}
