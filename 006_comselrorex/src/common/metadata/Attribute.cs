@@ -132,9 +132,9 @@ namespace com.selrorex.common.metadata
             //  set the value of the attribute data if it is a valid value
             if (!this.attrInfo.isValidValue(value))
             {
-                // The message casts the parent to Element and calls it, so validating a detached
-                // attribute fails with a null parent rather than this exception.
-                throw new MetadataValueNotAllowedException("'" + value + "' is not a valid value for attribute '" + ((Element)this.getParent()).getFullPathName() + "/@" + this.getName() + "'");
+                // The message includes the parent element's path only when the attribute is
+                // attached to an element.
+                throw new MetadataValueNotAllowedException("'" + value + "' is not a valid value for attribute '" + (this.getParent() == null ? "" : ((Element)this.getParent()).getFullPathName() + "/") + "@" + this.getName() + "'");
             }
 
             // The old value is captured before the base call so the notification below fires only
