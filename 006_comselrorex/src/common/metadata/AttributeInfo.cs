@@ -111,7 +111,7 @@ namespace com.selrorex.common.metadata
 					}
 				}
 			}
-			else if (validValues != null && validValues.size() > 0 && valueClassifier.equals(ValueClassifier.ENUMERATION))
+			else if (validValues != null && validValues.size() > 0 && valueClassifier != null && valueClassifier.equals(ValueClassifier.ENUMERATION))
 			{
 				// Compares based on .equal()
 				result = validValues.contains((System.Object) value_Renamed);
