@@ -131,6 +131,7 @@ private System.String iv_id;
         iv_name = iv_name_attr.getValue();
         // iv_id is the key that readObject uses to find this artifact's element again, so a null
         // id attribute here throws rather than writing an unrecoverable object.
+        iv_id_attr = (Attribute) iv_element.getAttribute("id");
         iv_id = iv_id_attr.getValue();
         @out.defaultWriteObject();
 	}
