@@ -75,7 +75,7 @@ namespace com.selrorex.common.metadata.asset
 					// When no named relationship type matches, an Association relationship-type
 					// gets the association type and everything else gets the generic related-asset
 					// type.
-					if ((System.Object) typeXsi != null && typeXsi.Equals("Association"))
+					if ((System.Object) typeXsi != null && "Association".Equals(typeXsi.getValue()))
 					{
 						elementInfo = getElementInfo(elementPath, AssetMetadata.ASSOCIATION_RELATIONSHIP_NAME);
 					}
