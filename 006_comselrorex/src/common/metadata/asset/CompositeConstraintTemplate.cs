@@ -58,6 +58,7 @@ namespace com.selrorex.common.metadata.asset
 		
 		public CompositeConstraintTemplate()
 		{
+			iv_theIndividualTemplates = new ArrayListImpl();
 		}
 		
 
@@ -304,12 +305,15 @@ namespace com.selrorex.common.metadata.asset
 
                 // Get the base of the template and fetch it, if not null and not empty
                 System.String constraintBase = constraintTemplate.getParentName();
-                // Walks parent names until one is null or empty; a cycle among parents never ends,
-                // and a parent absent from the files makes the next getParentName call fail on
-                // null.
-                while (constraintBase != null && !(constraintBase.Equals("")))
+                java.util.HashSet seenNames = new java.util.HashSet();
+                seenNames.add(constraintTemplateName);
+                // Walks parent names until one is null or empty, already seen in the chain, or
+                // absent from the files.
+                while (constraintBase != null && !(constraintBase.Equals("")) && seenNames.add(constraintBase))
                 {
                     constraintTemplate = getIndividualConstraintTemplate(constraintBase, templateFiles);
+                    if (constraintTemplate == null)
+                        break;
                     templates.add(0, constraintTemplate);
                     constraintBase = constraintTemplate.getParentName();
                 }
