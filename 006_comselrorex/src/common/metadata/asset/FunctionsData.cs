@@ -545,13 +545,14 @@ namespace com.selrorex.common.metadata.asset
 			}
 			try
 			{
-				// A write IOException goes to standard error and is not rethrown, so callers
-				// cannot tell that the output is incomplete.
+				// A write IOException goes to standard error and is then rethrown, so callers
+				// can tell that the output is incomplete.
 				XMLHelper.getOutputter().output(iv_doc, @out);
 			}
 			catch (java.io.IOException ioe)
 			{
 				System.Console.Error.WriteLine(thisMethodName + ", IOException: " + ioe);
+				throw;
 			}
 
 			if (logger.isLoggable(Level.FINER))
