@@ -392,9 +392,6 @@ namespace com.selrorex.automation.asset
 					com.selrorex.tools.uml.IUMLOperation matchIC = (com.selrorex.tools.uml.IUMLOperation) com.selrorex.tools.mapping.CapturedUMLElement.getIUMLObject(matchICElement, debugModel);
 					Mapping mapping = addMapping(dtool.getDRMName(), matchIC.getParentClass().getQualifiedName(), matchIC.getParentClass().getName(), matchIC.getQualifiedName(), matchAsset, matchInformation.getAffinityRating(), matchInformation.getNotes(), matchInformation.isAdditional(), matchInformation.isPartial());
 					outMappings.Add(mapping);
-					// The mapping has already been stored by addMapping, so this stores it a
-					// second time; any duplicate handling depends on the metadata layer.
-					iv_mappingsData.addMapping(mapping.getInternalMapping());
 				}
 				catch (com.selrorex.tools.uml.UniqueIdNotFound e)
 				{

@@ -519,9 +519,9 @@ namespace com.selrorex.common.metadata.asset
 			// The file name is always mappings.xml; an existing file is overwritten by
 			// FileMode.Create.
 			System.IO.FileInfo mappingFile = new System.IO.FileInfo(destinationDir + fs + "mappings.xml");
-			// This stream is never closed or flushed here.
-			System.IO.FileStream out_Renamed = new System.IO.FileStream(mappingFile.FullName, System.IO.FileMode.Create);
-			write(out_Renamed);
+			// This stream is closed once the document has been written.
+			using (System.IO.FileStream out_Renamed = new System.IO.FileStream(mappingFile.FullName, System.IO.FileMode.Create))
+				write(out_Renamed);
 			
 			if (logger.isLoggable(Level.FINER))
 				logger.exiting(thisClassName, methodName);
@@ -611,9 +611,9 @@ namespace com.selrorex.common.metadata.asset
 		
 		public virtual void addMapping(Mapping mapping)
 		{
-			// Adds only to the list, not to iv_root, so this mapping is left out of write and
-			// ToString output.
+			// Adds to both the list and iv_root, so write and ToString output include it.
 			lnkMapping.Add(mapping);
+			iv_root.addContent(mapping.getElement());
 		}
 
         void InitBlock()
