@@ -57,6 +57,7 @@ namespace com.selrorex.common.metadata.asset
         public override void clear()
         {
             base.clear();
+            this.iv_text = "";
             // Re-running init after the base clear restores BY_VALUE containment and the "char"
             // file type.
             this.init();
