@@ -120,9 +120,10 @@ namespace com.selrorex.common.metadata.asset
 			if (reference != null && reference.Length > 0)
 			{
 				int i = reference.IndexOf((System.String) "/");
-				// With no "/" in the reference, IndexOf gives -1 and Substring throws; e.g.
+				// With no "/" in the reference, IndexOf gives -1 and the name stays empty; e.g.
 				// "Lib/1.2" gives "Lib".
-				assetName = reference.Substring(0, (i) - (0));
+				if (i >= 0)
+					assetName = reference.Substring(0, (i) - (0));
 			}
 			return assetName;
 		}
@@ -447,7 +448,7 @@ namespace com.selrorex.common.metadata.asset
 			
 			RelatedAsset otherRa = (RelatedAsset) other;
 			// Compares the reference three ways, since asset name and version are parsed from it;
-			// a reference with no "/" throws in getAssetName.
+			// a reference with no "/" gives an empty asset name.
 			return (Helper.equal(getName(), otherRa.getName()) &&
 				Helper.equal(getAssetName(), otherRa.getAssetName()) &&
 				Helper.equal(getAssetVersion(), otherRa.getAssetVersion()) &&
