@@ -80,7 +80,7 @@ namespace com.selrorex.common.urlhandlers.dim
 					dURL.setServer(com.ms.vjsharp.lang.StringImpl.substring(URL, index, tmpIndex));
 					
 					//start processing the parameters
-					URL = utils.decodeURL(com.ms.vjsharp.lang.StringImpl.substring(URL, tmpIndex + 1));
+					URL = com.ms.vjsharp.lang.StringImpl.substring(URL, tmpIndex + 1);
 					System.String nameToken = null;
 					System.String valueToken = null;
 					java.util.StringTokenizer tokenizer = new java.util.StringTokenizer(URL, PAIRS_SEPARATOR);
@@ -97,8 +97,7 @@ namespace com.selrorex.common.urlhandlers.dim
 							
 							if (com.ms.vjsharp.lang.StringImpl.equals(nameToken, PARAMETER_DATABASE_NAME))
 							{
-								// Each value is decoded a second time, so a literal "%" sequence
-								// left after the first decode is decoded again.
+								// Each value is decoded once, after the pairs have been split.
 								dURL.setDBName(utils.decodeURL(valueToken));
 							}
 							else if (com.ms.vjsharp.lang.StringImpl.equals(nameToken, PARAMETER_CONNECTION_SPECIFIER))
