@@ -422,7 +422,7 @@ namespace com.selrorex.external.assetsource
 				{
 					com.selrorex.common.metadata.asset.Artifact artf = (com.selrorex.common.metadata.asset.Artifact) eCurrArtf.nextElement();
 					String category = Helper.nullToEmptyString(artf.getCategory());
-					String type = Helper.nullToEmptyString(artf.getContainment().ToString());
+					String type = Helper.nullToEmptyString(artf.getContainment().getValue());
 					String name = Helper.nullToEmptyString(artf.getName());
 					String reference = Helper.nullToEmptyString(artf.getReference());
 					String id = artf.getId().getValue();
