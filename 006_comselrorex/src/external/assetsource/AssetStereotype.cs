@@ -44,8 +44,8 @@ namespace com.selrorex.external.assetsource
 		public AssetStereotype(string libraryId, string stereotype)
 		{
 			iv_libraryId = libraryId;
-			// This constructor ignores the stereotype argument and leaves the name null, so Equals
-			// on the result will throw until a name is set.
+			// The name is taken from the base stereotype argument.
+			iv_name = stereotype;
 			iv_classifierCriteria = null;
 		}
 
@@ -131,7 +131,7 @@ namespace com.selrorex.external.assetsource
 			return ((iv_libraryId.Equals(stereotype.getLibraryId()))
 				&& (iv_name.Equals(stereotype.getName()))
 				&& (Helper.equal(iv_description , stereotype.getDescription()))
-				&& (Helper.equal(iv_classifierCriteria , stereotype.getClassifierCriteria())));
+				&& (Helper.equal(getClassifierCriteria() , stereotype.getClassifierCriteria())));
 		}
 
 		/*
