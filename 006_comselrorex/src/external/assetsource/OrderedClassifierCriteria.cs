@@ -101,9 +101,13 @@ namespace com.selrorex.external.assetsource
 				// Parsing is skipped for null, which only gets here when both bounds are null, so
 				// the bound checks below are then skipped too.
 				if (value != null) { // only constructed when we actually check it
-					// A non-numeric value or bound throws a number format error instead of
-					// returning false.
-					val = new java.lang.Float(value);
+					// A non-numeric bound throws a number format error; a non-numeric value
+					// returns false.
+					try {
+						val = new java.lang.Float(value);
+					} catch (java.lang.NumberFormatException) {
+						return false;
+					}
 				}
 
 				if (iv_minValue != null && iv_minValue.Length > 0) {
@@ -121,8 +125,12 @@ namespace com.selrorex.external.assetsource
 			} else if (type.Equals(ClassifierCriteria.DATE_TYPE)) {
 				java.sql.Date val = null;
 				if (value != null) { // only constructed when we actually check it
-					// Values must be in yyyy-mm-dd form, e.g. "2004-03-15"; other text throws.
-					val = java.sql.Date.valueOf(value);
+					// Values must be in yyyy-mm-dd form, e.g. "2004-03-15"; other text is invalid.
+					try {
+						val = java.sql.Date.valueOf(value);
+					} catch (java.lang.IllegalArgumentException) {
+						return false;
+					}
 				}
 				if (iv_minValue != null && iv_minValue.Length > 0) {
 					java.sql.Date d = java.sql.Date.valueOf(iv_minValue);
