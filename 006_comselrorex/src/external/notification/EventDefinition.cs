@@ -765,7 +765,7 @@ namespace com.selrorex.external.notification
 			// The run entry carries the search criteria, the match count and the id, name and
 			// version of a matching asset, in that order. The reference model run below has the
 			// same set minus the search criteria.
-			arraylist.add(new EventDefinition("LIBRARY", " STANDARD_ASSET_SEARCH_RAN", "INFO_SECONDARY", "Asset Searches", "Standard asset search ran", "A standard asset search was run", new EventPropertyDefinition[]{
+			arraylist.add(new EventDefinition("LIBRARY", "STANDARD_ASSET_SEARCH_RAN", "INFO_SECONDARY", "Asset Searches", "Standard asset search ran", "A standard asset search was run", new EventPropertyDefinition[]{
                 ASSET_SEARCH_NAME_PROPERTY_DEFINITION, SEARCH_CRITERIA_PROPERTY_DEFINITION, NUMBER_OF_MATCHING_ASSETS_PROPERTY_DEFINITION, MATCHING_ASSET_ID_PROPERTY_DEFINITION, MATCHING_ASSET_NAME_PROPERTY_DEFINITION, 
                 MATCHING_ASSET_VERSION_PROPERTY_DEFINITION
             }));
