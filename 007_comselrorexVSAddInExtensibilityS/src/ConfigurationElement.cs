@@ -45,7 +45,7 @@ namespace com.selrorex.VSAddIn.ExtensibilitySupport
 			
 			// An element-level assembly-path is always combined with the manifest folder; a rooted
 			// value replaces it, as Path.Combine does.
-			XmlNode assemblyPathNode=xmlRoot.Attributes.GetNamedItem("assembly-path");
+			XmlNode assemblyPathNode=xmlRoot.Attributes==null ? null : xmlRoot.Attributes.GetNamedItem("assembly-path");
 			if (assemblyPathNode!=null)
 			{
 				string addinManifest=Parent.Parent.ManifestPath;
