@@ -625,9 +625,7 @@ public static void setValueForElement(
             }//handleLoadException
 
             /// <summary>
-            /// Assumes ad has a connection. If downloadArtifact returns null, new
-            /// FileInputStream(null) fails with an exception that may not match any of the catches
-            /// below.
+            /// Assumes ad has a connection. If downloadArtifact returns null, nothing is loaded.
             /// </summary>
             private void load() {
                 try{
@@ -636,6 +634,8 @@ public static void setValueForElement(
 
                     // Reassigns the temporary file that store later writes to.
                     iv_tempFile = downloadArtifact(commonAssetSource, iv_asset, iv_artifact);
+                    if (iv_tempFile == null)
+                        return;
 
                     FileInputStream inputStream = new FileInputStream(iv_tempFile);
                     try {
