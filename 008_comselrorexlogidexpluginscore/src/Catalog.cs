@@ -102,8 +102,10 @@ namespace com.selrorex.logidex.plugins.core {
 				return;
 			java.util.ArrayList assetsList = new java.util.ArrayList();
 
-			// A failed fetch returns null, so the iterator call below throws in that case.
+			// A failed fetch returns null; the folder is then left unretrieved so a later call retries.
 			java.util.Collection assets = getAssetsLockedBy();
+			if (assets == null)
+				return;
 			java.util.Iterator it = assets.iterator();
 			while (it.hasNext())
 			{
@@ -131,6 +133,8 @@ namespace com.selrorex.logidex.plugins.core {
 			java.util.ArrayList assetsList = new java.util.ArrayList();
 
 			java.util.Collection assets = getAssetsAvailableTo();
+			if (assets == null)
+				return;
 			java.util.Iterator it = assets.iterator();
 			m_availAssets.m_rootNode.removeAll();
 			while (it.hasNext())
@@ -151,8 +155,8 @@ namespace com.selrorex.logidex.plugins.core {
 		}
 
 		/// <summary>
-		/// Unlike the other two, a failed fetch (null) is tolerated and leaves the folder empty but
-		/// marked retrieved.
+		/// Unlike the other two, a failed fetch (null) leaves the folder empty but marked
+		/// retrieved.
 		/// </summary>
 		public virtual void displayEditedAssets() {
 			if (m_editedAssets.isRetrieved()) {
