@@ -885,12 +885,14 @@ namespace com.selrorex.logidex.plugins.wizards.cm {
                 this.m_captureDataFile = captureDataFile;
                 try {
                     // An existing file is loaded into process data. If loading fails, the error is
-                    // only logged. In that case m_captureDataFile is set but m_processData is
-                    // unchanged, so it may still be null.
+                    // logged and fresh process data is started under the current capture process
+                    // name.
                     this.m_processData = new CaptureWizardProcessData(captureDataFile);
                 }
                 catch (com.selrorex.automation.AutomationException exc) {
                     CaptureConfigurator.logger.severe("CaptureConfigurator", "setCaptureArtifact", com.ms.vjsharp.lang.ObjectImpl.jloToString(exc));
+                    this.m_processData = new CaptureWizardProcessData();
+                    this.m_processData.getCaptureWizardProcess(this.m_captureProcessName);
                 }
             }
         }
