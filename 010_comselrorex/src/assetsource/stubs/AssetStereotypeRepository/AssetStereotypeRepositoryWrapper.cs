@@ -35,9 +35,9 @@ namespace com.selrorex.assetsource.stubs.AssetStereotypeRepository
 		{
 			if(src == null)
 				return null;
-			// The criteria array is read without a null check, so a wire stereotype whose criteria
-			// are null fails here.
+			// A wire stereotype whose criteria are null decodes with an empty criteria list.
 			java.util.ArrayList assignCriteria = new java.util.ArrayList();
+			if(src.iv_classifierCriteria != null)
 			for(int i = 0; i < src.iv_classifierCriteria.Length; i++)
 				assignCriteria.add(src.iv_classifierCriteria[i]);
 
