@@ -43,9 +43,8 @@ namespace com.selrorex.assetsource.stubs.AssetTypeDefinitionRepository
 			if(src == null)
 				return null;
 			java.util.ArrayList assignCriteria = new java.util.ArrayList();
-			// The names array is read without a null check, so a wire definition sent with no
-			// names fails here.
-			for(int i = 0; i < src.iv_ConstraintTemplateNames.Length; i++)
+			// A wire definition sent with no names decodes to an empty list of names.
+			for(int i = 0; src.iv_ConstraintTemplateNames != null && i < src.iv_ConstraintTemplateNames.Length; i++)
 				assignCriteria.add(src.iv_ConstraintTemplateNames[i]);
 
 			return new com.selrorex.external.assetsource.AssetTypeDefinition(src.iv_libraryId, src.iv_name, src.iv_description, src.iv_defaultConstraintTemplateName, assignCriteria);
