@@ -59,7 +59,7 @@ namespace com.selrorex.library.stubs.LibraryAPI
 			}
 
 			ClassifiedAssetTree iv_CAT = new ClassifiedAssetTree();
-			iv_CAT.iv_childNodes = new ClassifierNode[CAT.iv_childNodes.size()];
+			iv_CAT.iv_childNodes = new ClassifierNode[CAT.iv_childNodes == null ? 0 : CAT.iv_childNodes.size()];
 
 			int size;
 
@@ -1142,6 +1142,8 @@ namespace com.selrorex.library.stubs.LibraryAPI
 		public static ArrayList DecodeSelectedFunctions(object[] AFunctions)
 		{
 			ArrayList ret = new ArrayList();
+
+			if (AFunctions == null) return ret;
 
 			for (int i = 0, imax = AFunctions.Length; i < imax; i++)
 			{
