@@ -93,6 +93,6 @@ namespace com.selrorex.tools.uml
 		/// Separator used inside qualified names, as in the "root::remotedata::remotedata" form
 		/// that findPackageByQualifiedName accepts.
 		/// </summary>
-		public static String PACKAGE_DELIMINATOR;
+		public static String PACKAGE_DELIMINATOR = "::";
 	}
 }
