@@ -44,9 +44,8 @@ namespace com.selrorex.tools.uml.logidexdrm
 			}
 			else
 			{
-				// Returns the XML tag name of the element, not a "name" attribute as UMLClass
-				// reads.
-				return this.iv_diagram.getName();
+				// Returns the "name" attribute of the element, as UMLClass reads.
+				return this.iv_diagram.getAttributeValue("name");
 			}
 			return null;
 		}
