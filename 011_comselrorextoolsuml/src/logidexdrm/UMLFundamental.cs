@@ -220,7 +220,7 @@ namespace com.selrorex.tools.uml.logidexdrm {
       
       /// <summary>
       /// Equality depends only on the unique ID, so any IUMLObject whose ID matches counts as
-      /// equal, whatever its class. Equals is redefined here but GetHashCode is not.
+      /// equal, whatever its class. GetHashCode is derived from the same unique ID.
       /// </summary>
       public  override bool Equals(System.Object obj) {
          if (obj is IUMLObject) {
@@ -231,6 +231,10 @@ namespace com.selrorex.tools.uml.logidexdrm {
          }
          else
             return false;
+      }
+      
+      public  override int GetHashCode() {
+         return getUniqueID().GetHashCode();
       }
       
       public virtual java.util.Collection getComponentSpecFundamentalTypes(IUMLModel mdl) {
