@@ -21,6 +21,7 @@ public class UMLObject : IUMLObject, UMLConstants
   {
     clearCache();
     this.iv_object = ele;
+    this.iv_element = ele;
   }
   
   public UMLObject(object obj)
