@@ -278,7 +278,7 @@ namespace com.selrorex.VSAddIn.Utility
 
          // a hack to get around .NET Framework defaults if your language is not C# or Visual Basic
          int Dot = ProjectFullName.LastIndexOf( '.' );
-         string ProjectPathExtension = ( Dot > 0 ? ProjectFullName.Substring( Dot + 1 ) : "" );
+         string ProjectPathExtension = ( Dot > 0 && Dot > ProjectFullName.LastIndexOfAny( new char[] { '\\', '/' } ) ? ProjectFullName.Substring( Dot + 1 ) : "" );
          Dot = Project.UniqueName.LastIndexOf( '.' );
          string ProjectDefaultExtension = ( Dot > 0 ? Project.UniqueName.Substring( Dot + 1 ) : "" );
          if( ProjectPathExtension != ProjectDefaultExtension )
@@ -289,9 +289,8 @@ namespace com.selrorex.VSAddIn.Utility
             }
             else
             {
-               // String.Replace swaps every occurrence of the old extension text in the path, not
-               // only the trailing one.
-               ProjectFullName = ProjectFullName.Replace( ProjectPathExtension, ProjectDefaultExtension );
+               // Only the trailing extension text of the path is swapped.
+               ProjectFullName = ProjectFullName.Substring( 0, ProjectFullName.Length - ProjectPathExtension.Length ) + ProjectDefaultExtension;
             }
          }
 
