@@ -20,16 +20,16 @@ namespace com.selrorex.VSAddIn.Utility.ShellApi
 		int EnumObjects(System.IntPtr hwnd, Int32 grfFlags, out System.IntPtr ppenumIDList);
 
 		[method: PreserveSig]
-		int BindToObject(System.IntPtr pidl, System.IntPtr pbc, Guid riid, out System.IntPtr ppv);
+		int BindToObject(System.IntPtr pidl, System.IntPtr pbc, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, out System.IntPtr ppv);
 
 		[method: PreserveSig]
-		int BindToStorage(System.IntPtr pidl, System.IntPtr pbc, Guid riid, out System.IntPtr ppv);
+		int BindToStorage(System.IntPtr pidl, System.IntPtr pbc, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, out System.IntPtr ppv);
 
 		[method: PreserveSig]
 		int CompareIDs(Int32 lParam, System.IntPtr pidl1, System.IntPtr pidl2);
 
 		[method: PreserveSig]
-		int CreateViewObject(System.IntPtr hwndOwner, Guid riid, out System.IntPtr ppv);
+		int CreateViewObject(System.IntPtr hwndOwner, [MarshalAs(UnmanagedType.LPStruct)] Guid riid, out System.IntPtr ppv);
 
 		/// <summary>
 		/// SizeParamIndex=0 makes cidl the element count of apidl, so the two must agree.
@@ -39,7 +39,7 @@ namespace com.selrorex.VSAddIn.Utility.ShellApi
 
 		[method: PreserveSig]
 		int GetUIObjectOf(System.IntPtr hwndOwner, uint cidl, System.IntPtr[] apidl,
-							  Guid riid, ref uint rgfReserved, out System.IntPtr ppv);
+							  [MarshalAs(UnmanagedType.LPStruct)] Guid riid, ref uint rgfReserved, out System.IntPtr ppv);
 
 		/// <summary>
 		/// STRRET is returned by value. Converting it to a string is left to the caller.
