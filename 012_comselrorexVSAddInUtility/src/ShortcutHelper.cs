@@ -208,9 +208,9 @@ namespace com.selrorex.VSAddIn.Utility
 		public static Shortcut getShortcutDisplayTitle(string text)
 		{
 			// The lookup is case-sensitive and needs an exact match. An unknown or differently
-			// spelled text returns null, and unboxing null to Shortcut throws instead of giving
-			// Shortcut.None.
-			return (Shortcut) hash[text];
+			// spelled text gives Shortcut.None.
+			object value = hash[text];
+			return value == null ? Shortcut.None : (Shortcut) value;
 		}
 
 		/// <summary>
