@@ -61,6 +61,27 @@ namespace Tests.Assets
             Assert.Null(asset.lockedBy);
         }
 
+        [Fact] // E3
+        public void AClassifierAddedAfterReopeningGetsANewName()
+        {
+            f.Ui(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    AssetPropertiesEditor editor = Edit("A-1003");
+                    var classifiers = AddInFixture.Field<com.selrorex.VSAddIn.AssetUserAddIn.Controls.Cls.ClassifiersEditor>(AddInFixture.Field<object>(editor, "m_AE_ClassifiersPage"), "m_editor");
+                    System.Collections.Hashtable shown = AddInFixture.Field<System.Collections.Hashtable>(classifiers, "m_classifiers");
+                    int before = shown.Count;
+                    classifiers.AddClassifier(com.selrorex.common.metadata.AssetTemplate.CLASSIFIER_SCHEMA_TYPE_NAME, "");
+                    Assert.Equal(before + 1, shown.Count);
+                    ((com.selrorex.VSAddIn.AssetUserAddIn.Controls.Cls.FreeFormCln)shown["classifier" + (pass + 1)]).Value = "Euro";
+                    AddInFixture.Click(AddInFixture.Field<LLToolBarButton>(editor, "m_btSave"));
+                    AddInFixture.Click(AddInFixture.Field<LLToolBarButton>(editor, "m_btUnlock"));
+                }
+            });
+            Assert.Contains("classifier2", f.Server.Server.Store.Assets["A-1003"].Xml);
+        }
+
         [Fact] // H2
         public void UnlockFromTheExplorerDropsTheChangeAndTheLock()
         {
