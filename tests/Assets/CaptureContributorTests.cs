@@ -48,5 +48,26 @@ namespace Tests.Assets
                 Assert.Equal(new[] { "Demo.csproj", "AssemblyInfo.cs", "Class1.cs", "Util/Strings.cs" }, names);
             });
         }
+
+        [Fact]
+        public void DescriptionPageAtFinishKeepsTheStoredTextUnlessTheUserTypedOnIt()
+        {
+            f.Ui(() =>
+            {
+                CaptureConfigurator captured = new CaptureConfigurator(new java.util.ArrayList(), new java.util.ArrayList());
+                captured.setAssetDescription("A small library for the host stand-in");
+                ACW_DescriptionPage page = new ACW_DescriptionPage();
+                page.setCaptureConfigurator(captured);
+                page.Init(null, new Crownwood.Magic.Controls.WizardControl(), new Crownwood.Magic.Controls.WizardPage());
+                page.CreateControl();
+                page.OnFinish(); // Finish from an earlier page: this page was never entered
+                Assert.Equal("A small library for the host stand-in", captured.getAssetDescription());
+
+                typeof(ACW_DescriptionPage).GetMethod("DescriptionPage_Enter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { page, System.EventArgs.Empty });
+                AddInFixture.Field<System.Windows.Forms.TextBox>(page, "textDescription").Text = "Typed on the page";
+                page.OnFinish(); // Finish while the page is shown
+                Assert.Equal("Typed on the page", captured.getAssetDescription());
+            });
+        }
     }
 }
