@@ -46,6 +46,18 @@ namespace Tests.Automation
         }
 
         [Fact]
+        public void J1_FailedModifyKeepsTheOldConnection()
+        {
+            ConnectionManager manager = new ConnectionManager(new java.io.File(Path.Combine(TestDirs.New("connections"), "connections.xml")));
+            Connection first = manager.addConnection("first", "host1:80", "Lib A", "alice", Connection.LDAP_AUTHENTICATOR);
+            manager.setActiveConnection("first");
+            Assert.Throws<ConnectionException>(() => manager.modifyConnection(first, "renamed", null, "Lib C", "carol", Connection.LDAP_AUTHENTICATOR));
+            Assert.Same(first, manager.getConnection("first"));
+            Assert.Equal("first", manager.getActiveConnectionName());
+            Assert.Contains("first", manager.ToString());
+        }
+
+        [Fact]
         public void J2_LoginLogoutAndWrongPassword()
         {
             Connection connection = Login("bob");
@@ -98,6 +110,16 @@ namespace Tests.Automation
             Assert.Equal("Component", back.getTemplateName());
             Assert.Equal("Java", back.getClassifiers("platform")[0].getValue());
             Assert.True(back.isValid());
+        }
+
+        [Fact]
+        public void J4_RejectedClassifierValueKeepsTheOldValue()
+        {
+            Asset asset = new Asset("Sample Gadget", "1.0", "Component", Login("alice"));
+            asset.addClassifier("asset-type", "Component");
+            Classifier type = asset.getClassifiers("asset-type")[0];
+            Assert.Throws<InvalidValueException>(() => type.setValue("Gadget"));
+            Assert.Equal("Component", type.getValue());
         }
 
         [Fact]
