@@ -142,6 +142,30 @@ namespace Tests.Automation
         }
 
         [Fact]
+        public void J5_ArtifactAddedAfterExpiredSessionKeepsItsContent()
+        {
+            byte[] bytes = new byte[3000];
+            new System.Random(6).NextBytes(bytes);
+            string path = Path.Combine(TestDirs.New("artifact-retry"), "blob.bin");
+            File.WriteAllBytes(path, bytes);
+
+            Connection connection = Login("alice");
+            com.selrorex.authentication.Authenticator.initialize(fixture.Login("alice"));
+            java.util.Properties props = new java.util.Properties();
+            props.put("URL", fixture.AuthUrl + "/selrorex/");
+            props.put("Authenticator", com.selrorex.authentication.Authenticator.instance());
+            var api = (com.selrorex.assetsource.client.AssetSourceClientAPISOAPAdapter)
+                com.selrorex.external.assetsource.AssetSourceAPIClientAccess.getAssetSourceClientAPI(props);
+            fixture.Server.ExpireSessions();
+            api.AddArtifact(connection.getLibraryId(), "A-1001", "ART-51",
+                com.selrorex.common.fileio.FileUtils.createFileUtils().getContentType(new java.io.File(path)), "blob.bin", new java.io.FileInputStream(path));
+
+            string back = Path.Combine(TestDirs.New("artifact-retry-back"), "blob.bin");
+            AssetSourceFactory.createAssetSource(connection).getStoredArtifact("A-1001", "ART-51").write(back);
+            Assert.Equal(bytes, File.ReadAllBytes(back));
+        }
+
+        [Fact]
         public void J6_LockRefusedSecondLockUnlockDelete()
         {
             AssetSource alice = AssetSourceFactory.createAssetSource(Login("alice"));
