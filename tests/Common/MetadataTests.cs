@@ -44,5 +44,13 @@ namespace Tests.Common
             Assert.True(asset.isValid());
             Assert.Throws<com.selrorex.common.metadata.MetadataValueNotAllowedException>(() => asset.setAssetType("Nonsense"));
         }
+
+        [Fact]
+        public void RelatedAssetReferenceWithoutVersionValidatesByItsId()
+        {
+            string xml = File.ReadAllText(Path.Combine(Data, "assets/A-1001.xml")).Replace("Payment Gateway Client/2.1", "Payment Gateway Client");
+            AssetMetadata asset = AssetMetadata.createExisting(new java.io.StringReader(xml), Read("schema.xsd"), Templates(), false);
+            Assert.True(asset.isValid());
+        }
     }
 }
