@@ -24,6 +24,21 @@ namespace Tests.Extensibility
             Assert.Single(elements);
             Assert.IsType<TestContributor>(((IConfigurationElement)elements[0]).createExecutableExtension("class"));
         }
+
+        [Fact]
+        public void ManifestWithCommentInsideExtensionLoads()
+        {
+            string dir = Tests.Common.TestDirs.New("addin");
+            File.WriteAllText(Path.Combine(dir, "Addin.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><addin id=\"test.commented\">" +
+                "<extension id=\"test.ICommentedContributor\" assembly-path=\"" + typeof(ManifestTests).Assembly.Location + "\">" +
+                "<!-- the contributor --><contributor class=\"Tests.Extensibility.TestContributor\"/></extension></addin>");
+            AddInExtensibilityFramework framework = new AddInExtensibilityFramework();
+            framework.LoadManifests(dir);
+
+            var elements = new System.Collections.ArrayList(framework.AddInsRegistry.GetConfigurationElementsFor("test.ICommentedContributor"));
+            Assert.IsType<TestContributor>(((IConfigurationElement)elements[elements.Count - 1]).createExecutableExtension("class"));
+        }
     }
 
     public class TestContributor : ICaptureContributor

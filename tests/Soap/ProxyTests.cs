@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml.Serialization;
 using ext = com.selrorex.external.library;
 using prx = com.selrorex.library.stubs.LibraryAPI;
+using stp = com.selrorex.assetsource.stubs.AssetStereotypeRepository;
 using Xunit;
 
 namespace Tests.Soap
@@ -50,6 +51,16 @@ namespace Tests.Soap
             Assert.Equal("vendor", leaf.getClassifierName());
             Assert.Equal("Acme", leaf.getClassifierActualValue());
             Assert.Same(top, leaf.getParentNode());
+        }
+
+        [Fact]
+        public void AssetStereotypeRoundTrip()
+        {
+            com.selrorex.external.assetsource.AssetStereotype stereotype = new com.selrorex.external.assetsource.AssetStereotype("LIB-1", "Component", "a reusable component", new java.util.ArrayList());
+
+            com.selrorex.external.assetsource.AssetStereotype back = stp.AssetStereotypeRepositoryWrapper.DecodeAssetStereotype(OverTheWire(stp.AssetStereotypeRepositoryWrapper.EncodeAssetStereotype(stereotype)));
+
+            Assert.Equal(new[] { "LIB-1", "Component", "a reusable component" }, new[] { back.getLibraryId(), back.getName(), back.getDescription() });
         }
 
         [Fact]
