@@ -82,6 +82,21 @@ namespace Tests.Assets
             Assert.Contains("classifier2", f.Server.Server.Store.Assets["A-1003"].Xml);
         }
 
+        [Fact] // E3
+        public void SavedLineBreaksComeBackAsTheyWereTyped()
+        {
+            f.Ui(() =>
+            {
+                AssetPropertiesEditor editor = Edit("A-1001");
+                AddInFixture.Field<TextBox>(AddInFixture.Field<object>(editor, "m_AE_OverviewPage"), "labelDesc").Text = "first\r\nsecond";
+                AddInFixture.Click(AddInFixture.Field<LLToolBarButton>(editor, "m_btSave"));
+                AddInFixture.Click(AddInFixture.Field<LLToolBarButton>(editor, "m_btUnlock"));
+                editor = Edit("A-1001");
+                Assert.Equal("first\r\nsecond", AddInFixture.Field<TextBox>(AddInFixture.Field<object>(editor, "m_AE_OverviewPage"), "labelDesc").Text);
+                AddInFixture.Click(AddInFixture.Field<LLToolBarButton>(editor, "m_btUnlock"));
+            });
+        }
+
         [Fact] // H2
         public void UnlockFromTheExplorerDropsTheChangeAndTheLock()
         {
