@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using com.selrorex.logidex.plugins.core;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls;
 using com.selrorex.VSAddIn.AssetUserAddIn.Controls.Forms;
+using com.selrorex.VSAddIn.AssetUserAddIn.Operations;
 using com.selrorex.VSAddIn.AssetUserAddIn.Wizards;
 using Xunit;
 
@@ -69,6 +70,31 @@ namespace Tests.Assets
             System.Text.RegularExpressions.Match stored = System.Text.RegularExpressions.Regex.Match(asset.Xml, "<artifact name=\"source \\(New\\)\" id=\"([^\"]+)\" category=\"source\" type=\"by-value\" reference=\"Usage.txt\"");
             Assert.True(stored.Success, "the artifact is in the stored metadata");
             Assert.Equal("How to call the gateway", System.Text.Encoding.UTF8.GetString(asset.Artifact(stored.Groups[1].Value).Content));
+        }
+
+        [Fact] // files of the same name from two folders, dropped together, each get their own entry
+        public void DroppedFilesOfTheSameNameAllGoIntoTheArchive()
+        {
+            string dir = Tests.Common.TestDirs.New("zip");
+            java.util.ArrayList files = new java.util.ArrayList();
+            foreach (string folder in new[] { "a", "b" })
+            {
+                Directory.CreateDirectory(Path.Combine(dir, folder));
+                File.WriteAllText(Path.Combine(dir, folder, "Class1.cs"), "class " + folder);
+                files.add(Path.Combine(dir, folder, "Class1.cs"));
+            }
+            string archive = Path.Combine(dir, "archive.zip");
+            f.Ui(() =>
+            {
+                ProgressBarDialog2 progress = new ProgressBarDialog2();
+                progress.Add(new ProgressBarHelper.OperationCallBack(new ZipFilesOperation(files, archive).Run));
+                progress.RunWithProgress();
+            });
+            java.util.zip.ZipFile zip = new java.util.zip.ZipFile(archive);
+            var names = new System.Collections.Generic.List<string>();
+            for (java.util.Enumeration e = zip.entries(); e.hasMoreElements();) names.Add(e.nextElement().ToString());
+            zip.close();
+            Assert.Equal(new[] { "Class1.cs", "Class1_1.cs" }, names);
         }
     }
 }
