@@ -46,6 +46,18 @@ namespace Tests.Automation
         }
 
         [Fact]
+        public void J1_FailedModifyKeepsTheOldConnection()
+        {
+            ConnectionManager manager = new ConnectionManager(new java.io.File(Path.Combine(TestDirs.New("connections"), "connections.xml")));
+            Connection first = manager.addConnection("first", "host1:80", "Lib A", "alice", Connection.LDAP_AUTHENTICATOR);
+            manager.setActiveConnection("first");
+            Assert.Throws<ConnectionException>(() => manager.modifyConnection(first, "renamed", null, "Lib C", "carol", Connection.LDAP_AUTHENTICATOR));
+            Assert.Same(first, manager.getConnection("first"));
+            Assert.Equal("first", manager.getActiveConnectionName());
+            Assert.Contains("first", manager.ToString());
+        }
+
+        [Fact]
         public void J2_LoginLogoutAndWrongPassword()
         {
             Connection connection = Login("bob");
@@ -101,6 +113,16 @@ namespace Tests.Automation
         }
 
         [Fact]
+        public void J4_RejectedClassifierValueKeepsTheOldValue()
+        {
+            Asset asset = new Asset("Sample Gadget", "1.0", "Component", Login("alice"));
+            asset.addClassifier("asset-type", "Component");
+            Classifier type = asset.getClassifiers("asset-type")[0];
+            Assert.Throws<InvalidValueException>(() => type.setValue("Gadget"));
+            Assert.Equal("Component", type.getValue());
+        }
+
+        [Fact]
         public void J5_StoreAndReadBackArtifactByteForByte()
         {
             string dir = TestDirs.New("artifact");
@@ -117,6 +139,30 @@ namespace Tests.Automation
             data.write(back);
             Assert.Equal(bytes, File.ReadAllBytes(back));
             Assert.Null(source.getAssetsInfo("Currency Converter", "1.0")[0].getLockedBy());
+        }
+
+        [Fact]
+        public void J5_ArtifactAddedAfterExpiredSessionKeepsItsContent()
+        {
+            byte[] bytes = new byte[3000];
+            new System.Random(6).NextBytes(bytes);
+            string path = Path.Combine(TestDirs.New("artifact-retry"), "blob.bin");
+            File.WriteAllBytes(path, bytes);
+
+            Connection connection = Login("alice");
+            com.selrorex.authentication.Authenticator.initialize(fixture.Login("alice"));
+            java.util.Properties props = new java.util.Properties();
+            props.put("URL", fixture.AuthUrl + "/selrorex/");
+            props.put("Authenticator", com.selrorex.authentication.Authenticator.instance());
+            var api = (com.selrorex.assetsource.client.AssetSourceClientAPISOAPAdapter)
+                com.selrorex.external.assetsource.AssetSourceAPIClientAccess.getAssetSourceClientAPI(props);
+            fixture.Server.ExpireSessions();
+            api.AddArtifact(connection.getLibraryId(), "A-1001", "ART-51",
+                com.selrorex.common.fileio.FileUtils.createFileUtils().getContentType(new java.io.File(path)), "blob.bin", new java.io.FileInputStream(path));
+
+            string back = Path.Combine(TestDirs.New("artifact-retry-back"), "blob.bin");
+            AssetSourceFactory.createAssetSource(connection).getStoredArtifact("A-1001", "ART-51").write(back);
+            Assert.Equal(bytes, File.ReadAllBytes(back));
         }
 
         [Fact]
