@@ -305,7 +305,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddInInterop
 		}
 
 		/// <summary>
-		/// The IDs are matched as fixed numbers: 260 only logs, 261 opens the search results window
+		/// The IDs are matched against the MenuCommands values: 260 only logs, 261 opens the search results window
 		/// and search dialog, 272 captures each selected project, 273 the whole solution and 274 a
 		/// generic item. Any other ID does nothing.
 		/// </summary>
@@ -314,11 +314,11 @@ namespace com.selrorex.VSAddIn.AssetUserAddInInterop
 			try
 			{
 				m_framework.loginfo("OnCommand!!!! ID ='" + ID.ToString() + "'");
-				if( 260 == ID)
+				if( (int)MenuCommands.icmdLogidexAddIn == ID)
 				{
 					m_framework.loginfo("LogidexPackageLib.MenuCommands.icmdLogidexAddIn");	
 				}
-				else if (261 == ID)
+				else if ((int)MenuCommands.icmdLogidexSearch == ID)
 				{
 					m_framework.loginfo("LogidexPackageLib.MenuCommands.icmdLogidexSearch\n");
 
@@ -329,7 +329,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddInInterop
 					assetSearchDialog.ShowDialog(this.m_framework.GetHandle());
 					m_framework.loginfo("~Connect::showSearchDialog()");
 				}
-				else if (272 == ID)
+				else if ((int)MenuCommands.icmdLogidexCapture == ID)
 				{
 					// ActiveSolutionProjects holds the projects selected in Solution Explorer; one
 					// modal wizard is shown per project, one after another, and an empty selection
@@ -345,7 +345,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddInInterop
 						wizard.ShowDialog(this.m_framework.GetHandle());
 					}
 				}
-				else if (273 == ID)
+				else if ((int)MenuCommands.icmdLogidexCaptureSolution == ID)
 				{
 					Solution solution = applicationObject.Solution;
 					AssetCaptureWizard wizard = new AssetCaptureWizard();
@@ -353,7 +353,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddInInterop
 					wizard.Init(solution);
 					wizard.ShowDialog(this.m_framework.GetHandle());
 				}
-				else if (274 == ID)
+				else if ((int)MenuCommands.icmdLogidexCaptureBaseless == ID)
 				{
 					// A generic capture has no project or solution behind it, so the wizard is
 					// given an empty resource object.
