@@ -12,7 +12,7 @@ using static Tests.Explorer.ExplorerFixture;
 
 namespace Tests.Explorer
 {
-    // Issue 18: the Explorer jobs (A5, A7, B1, B2, B4, I1, I2) through the Explorer's menus, toolbar and dialogs in the host.
+    // The Explorer jobs (A5, A7, B1, B2, B4, I1, I2) through the Explorer's menus, toolbar and dialogs in the host.
     public class ExplorerTests : IClassFixture<ExplorerFixture>
     {
         readonly ExplorerFixture f;

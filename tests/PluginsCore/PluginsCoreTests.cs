@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.PluginsCore
 {
-    // Issue 8: the library jobs as the UI drives them, through DispatchingManager and LibraryDispatcherImpl.
+    // The library jobs as the UI drives them, through DispatchingManager and LibraryDispatcherImpl.
     public class PluginsCoreTests : IClassFixture<PluginsCoreFixture>
     {
         readonly PluginsCoreFixture f; readonly ILibraryDispatcher lib;

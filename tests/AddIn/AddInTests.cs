@@ -17,8 +17,8 @@ using Xunit;
 
 namespace Tests.AddIn
 {
-    // Issue 16: favorites, acquire, download, capture, refresh and protocol handlers in the add-in as the host loads it.
-    public class AddInMendTests
+    // Favorites, acquire, download, capture, refresh and protocol handlers in the add-in as the host loads it.
+    public class AddInTests
     {
         [Fact] // B3, G1, G2, F1, E5, G3, M1
         public void FavoritesAcquireDownloadCaptureRefreshInTheHost()
@@ -26,11 +26,11 @@ namespace Tests.AddIn
             string connections = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VS_DOT_NET_PlugIn.xml");
             File.Delete(connections); // saved connections would be loaded beside this one
             using (ServerFixture server = new ServerFixture())
-                Tests.Host.HostTests.RunHost(Tests.Common.TestDirs.New("mends"), null, host =>
+                Tests.Host.HostTests.RunHost(Tests.Common.TestDirs.New("addin"), null, host =>
                 {
                     DispatchingManager dm = FrameworkObj.getInstance().getLibraryManager(); // static: it outlives this host
                     host.Run(257); // the Explorer, whose tree the library fills
-                    ILibraryDispatcher lib = dm.addLibraryDispatcher(new LibraryIdentifier("", "Demo Library"), new LibraryProject("Payments"), server.Host, "alice", "alice", true, "Mends");
+                    ILibraryDispatcher lib = dm.addLibraryDispatcher(new LibraryIdentifier("", "Demo Library"), new LibraryProject("Payments"), server.Host, "alice", "alice", true, "AddIn");
                     try { Jobs(host, server, dm, lib); }
                     finally { dm.removeLibraryDispatcher(lib); }
                 });
