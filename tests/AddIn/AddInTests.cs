@@ -76,7 +76,7 @@ namespace Tests.AddIn
 
             // F1: the description typed over an earlier one and the overview are stored with the captured asset.
             CaptureConfigurator cc = new CaptureConfigurator(new java.util.ArrayList(), new java.util.ArrayList());
-            CreateAssetOperation create = new CreateAssetOperation("Mended", "1.0", "Component", "Component", lib);
+            CreateAssetOperation create = new CreateAssetOperation("Created", "1.0", "Component", "Component", lib);
             create.Run();
             cc.setCapturedAsset(create.getCreatedAsset());
             cc.setAssetDescription("From AssemblyInfo");
