@@ -79,9 +79,9 @@ namespace com.selrorex.logidex.plugins.core
 			{
 				str = "mbs";
 			}
-			string str1 = (!base.isSpecificationChanged() ? "" : "_warning");
-			string str2 = (!this.isSubscribed() ? "" : "_alert");
-			return (str + "query") + str1 + str2 + ".gif";
+			string warningSuffix = (!base.isSpecificationChanged() ? "" : "_warning");
+			string alertSuffix = (!this.isSubscribed() ? "" : "_alert");
+			return (str + "query") + warningSuffix + alertSuffix + ".gif";
 		}
 
 		public virtual bool isSubscribed()

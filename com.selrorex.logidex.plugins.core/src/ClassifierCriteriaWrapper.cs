@@ -73,14 +73,14 @@ namespace com.selrorex.logidex.plugins.core
 		/// </summary>
 		public virtual string getNewValueUniqName()
 		{
-			int num1 = 1;
+			int number = 1;
 			while (true)
 			{
-				if (!this.containsValue("" + this.NEW_VALUE_NAME_TEMPLATE + " " + num1))
+				if (!this.containsValue("" + this.NEW_VALUE_NAME_TEMPLATE + " " + number))
 				{
-					return "" + this.NEW_VALUE_NAME_TEMPLATE + " " + num1;
+					return "" + this.NEW_VALUE_NAME_TEMPLATE + " " + number;
 				}
-				num1 = num1 + 1;
+				number = number + 1;
 			}
 		}
 
@@ -91,118 +91,118 @@ namespace com.selrorex.logidex.plugins.core
 		/// </summary>
 		private java.util.ArrayList wrapValues(com.selrorex.external.assetsource.ClassifierCriteria criteria, bool onlySelected)
 		{
-			java.util.ArrayList list1 = new java.util.ArrayList();
-			ClassifierCriteriaValueWrapper wrapper1;
+			java.util.ArrayList wrappers = new java.util.ArrayList();
+			ClassifierCriteriaValueWrapper wrapper;
 			// The type is read from the stored field, not from the criteria argument. The
 			// constructor assigns that field first, so both refer to the same object.
-			string text1 = this.classifierCriteria.getType();
-			if (ClassifierCriteriaWrapper.ORDERED.Equals(text1))
+			string type = this.classifierCriteria.getType();
+			if (ClassifierCriteriaWrapper.ORDERED.Equals(type))
 			{
-				com.selrorex.external.assetsource.OrderedClassifierCriteria criteria1 = (com.selrorex.external.assetsource.OrderedClassifierCriteria) criteria;
-				bool flag1;
+				com.selrorex.external.assetsource.OrderedClassifierCriteria ordered = (com.selrorex.external.assetsource.OrderedClassifierCriteria) criteria;
+				bool selected;
 				// A bound counts as selected only when it is non-null and not all whitespace.
-				if (((criteria1.getMinValue() != null) && (criteria1.getMinValue().Trim().Length > 0)))
+				if (((ordered.getMinValue() != null) && (ordered.getMinValue().Trim().Length > 0)))
 				{
-					flag1 = true;
+					selected = true;
 				}
 				else
 				{
-					flag1 = false;
+					selected = false;
 				}
 				if (!onlySelected)
 				{
-					OrderedCriteriaValueWrapper wrapper2 = new OrderedCriteriaValueWrapper("Min Value", criteria, this);
-					wrapper2.setValue(criteria1.getMinValue());
-					wrapper2.setSelected(flag1);
-					list1.add((object) wrapper2);
+					OrderedCriteriaValueWrapper minWrapper = new OrderedCriteriaValueWrapper("Min Value", criteria, this);
+					minWrapper.setValue(ordered.getMinValue());
+					minWrapper.setSelected(selected);
+					wrappers.add((object) minWrapper);
 				}
-				else if (flag1)
+				else if (selected)
 				{
-					OrderedCriteriaValueWrapper wrapper3 = new OrderedCriteriaValueWrapper("Min Value", criteria, this);
-					wrapper3.setValue(criteria1.getMinValue());
-					wrapper3.setSelected(flag1);
-					list1.add((object) wrapper3);
+					OrderedCriteriaValueWrapper minWrapper = new OrderedCriteriaValueWrapper("Min Value", criteria, this);
+					minWrapper.setValue(ordered.getMinValue());
+					minWrapper.setSelected(selected);
+					wrappers.add((object) minWrapper);
 				}
-				if (((criteria1.getMaxValue() != null) && (criteria1.getMaxValue().Trim().Length > 0)))
+				if (((ordered.getMaxValue() != null) && (ordered.getMaxValue().Trim().Length > 0)))
 				{
-					flag1 = true;
+					selected = true;
 				}
 				else
 				{
-					flag1 = false;
+					selected = false;
 				}
 				if (!onlySelected)
 				{
-					OrderedCriteriaValueWrapper wrapper4 = new OrderedCriteriaValueWrapper("Max Value", criteria, this);
-					wrapper4.setValue(criteria1.getMaxValue());
-					wrapper4.setSelected(flag1);
-					list1.add((object) wrapper4);
+					OrderedCriteriaValueWrapper maxWrapper = new OrderedCriteriaValueWrapper("Max Value", criteria, this);
+					maxWrapper.setValue(ordered.getMaxValue());
+					maxWrapper.setSelected(selected);
+					wrappers.add((object) maxWrapper);
 				}
-				else if (flag1)
+				else if (selected)
 				{
-					OrderedCriteriaValueWrapper wrapper5 = new OrderedCriteriaValueWrapper("Max Value", criteria, this);
-					wrapper5.setValue(criteria1.getMaxValue());
-					wrapper5.setSelected(flag1);
-					list1.add((object) wrapper5);
+					OrderedCriteriaValueWrapper maxWrapper = new OrderedCriteriaValueWrapper("Max Value", criteria, this);
+					maxWrapper.setValue(ordered.getMaxValue());
+					maxWrapper.setSelected(selected);
+					wrappers.add((object) maxWrapper);
 				}
-				return list1;
+				return wrappers;
 			}
-			if (ClassifierCriteriaWrapper.CLOSED_ENUM.Equals(text1))
+			if (ClassifierCriteriaWrapper.CLOSED_ENUM.Equals(type))
 			{
-				com.selrorex.external.assetsource.ClosedEnumClassifierCriteria criteria2 = (com.selrorex.external.assetsource.ClosedEnumClassifierCriteria) criteria;
-				java.util.Collection collection1 = ((com.selrorex.external.assetsource.EnumClassifierCriteria) criteria2).getSelectedValues();
-				java.util.Iterator iterator1 = collection1.iterator();
-				java.util.Iterator iterator2 = criteria2.getValidValues().iterator();
+				com.selrorex.external.assetsource.ClosedEnumClassifierCriteria closedEnum = (com.selrorex.external.assetsource.ClosedEnumClassifierCriteria) criteria;
+				java.util.Collection selectedValues = ((com.selrorex.external.assetsource.EnumClassifierCriteria) closedEnum).getSelectedValues();
+				java.util.Iterator selectedIterator = selectedValues.iterator();
+				java.util.Iterator validIterator = closedEnum.getValidValues().iterator();
 				// Selected values are added even if they are missing from the valid values list.
-				while (iterator1.hasNext())
+				while (selectedIterator.hasNext())
 				{
-					string text2 = (string) iterator1.next();
-					wrapper1 = new ClassifierCriteriaValueWrapper(text2, criteria, this);
-					wrapper1.setSelected(true);
-					list1.add((object) wrapper1);
+					string value = (string) selectedIterator.next();
+					wrapper = new ClassifierCriteriaValueWrapper(value, criteria, this);
+					wrapper.setSelected(true);
+					wrappers.add((object) wrapper);
 				}
 				// With onlySelected set, this loop never runs, so only the selected values remain.
-				while ((iterator2.hasNext() && !onlySelected))
+				while ((validIterator.hasNext() && !onlySelected))
 				{
-					string text3 = (string) iterator2.next();
+					string value = (string) validIterator.next();
 					// Skips values already added as selected, so no value appears twice.
-					if (!collection1.contains((object) text3))
+					if (!selectedValues.contains((object) value))
 					{
-						wrapper1 = new ClassifierCriteriaValueWrapper(text3, criteria, this);
-						wrapper1.setSelected(false);
-						list1.add((object) wrapper1);
+						wrapper = new ClassifierCriteriaValueWrapper(value, criteria, this);
+						wrapper.setSelected(false);
+						wrappers.add((object) wrapper);
 					}
 				}
-				return list1;
+				return wrappers;
 			}
-			if (ClassifierCriteriaWrapper.OPEN_ENUM.Equals(text1))
+			if (ClassifierCriteriaWrapper.OPEN_ENUM.Equals(type))
 			{
-				com.selrorex.external.assetsource.OpenEnumClassifierCriteria criteria3 = (com.selrorex.external.assetsource.OpenEnumClassifierCriteria) criteria;
-				java.util.Collection collection2 = ((com.selrorex.external.assetsource.EnumClassifierCriteria) criteria3).getSelectedValues();
-				java.util.Iterator iterator3 = collection2.iterator();
-				java.util.Iterator iterator4 = criteria3.getSuggestedValues().iterator();
+				com.selrorex.external.assetsource.OpenEnumClassifierCriteria openEnum = (com.selrorex.external.assetsource.OpenEnumClassifierCriteria) criteria;
+				java.util.Collection selectedValues = ((com.selrorex.external.assetsource.EnumClassifierCriteria) openEnum).getSelectedValues();
+				java.util.Iterator selectedIterator = selectedValues.iterator();
+				java.util.Iterator suggestedIterator = openEnum.getSuggestedValues().iterator();
 				// An open enum may hold selected values that are not among the suggested ones, so
 				// these are added first.
-				while (iterator3.hasNext())
+				while (selectedIterator.hasNext())
 				{
-					string text4 = (string) iterator3.next();
-					wrapper1 = new ClassifierCriteriaValueWrapper(text4, criteria, this);
-					wrapper1.setSelected(true);
-					list1.add((object) wrapper1);
+					string value = (string) selectedIterator.next();
+					wrapper = new ClassifierCriteriaValueWrapper(value, criteria, this);
+					wrapper.setSelected(true);
+					wrappers.add((object) wrapper);
 				}
-				while ((iterator4.hasNext() && !onlySelected))
+				while ((suggestedIterator.hasNext() && !onlySelected))
 				{
-					string text5 = (string) iterator4.next();
-					if (!collection2.contains((object) text5))
+					string value = (string) suggestedIterator.next();
+					if (!selectedValues.contains((object) value))
 					{
-						wrapper1 = new ClassifierCriteriaValueWrapper(text5, criteria, this);
-						wrapper1.setSelected(false);
-						list1.add((object) wrapper1);
+						wrapper = new ClassifierCriteriaValueWrapper(value, criteria, this);
+						wrapper.setSelected(false);
+						wrappers.add((object) wrapper);
 					}
 				}
-				return list1;
+				return wrappers;
 			}
-			return list1;
+			return wrappers;
 		}
 
 		public virtual string getType()
@@ -239,10 +239,10 @@ namespace com.selrorex.logidex.plugins.core
 		/// </summary>
 		public virtual bool containsValue(string value)
 		{
-			for (int num1 = 0; num1 < this.valueWrappers.size(); num1++)
+			for (int i = 0; i < this.valueWrappers.size(); i++)
 			{
-				ClassifierCriteriaValueWrapper wrapper1 = (ClassifierCriteriaValueWrapper) this.valueWrappers.get(num1);
-				if (wrapper1.getDisplayValue().Equals(value, StringComparison.OrdinalIgnoreCase))
+				ClassifierCriteriaValueWrapper wrapper = (ClassifierCriteriaValueWrapper) this.valueWrappers.get(i);
+				if (wrapper.getDisplayValue().Equals(value, StringComparison.OrdinalIgnoreCase))
 				{
 					return true;
 				}
@@ -256,10 +256,10 @@ namespace com.selrorex.logidex.plugins.core
 		/// </summary>
 		public virtual bool isUniqName(string newValue, ClassifierCriteriaValueWrapper originValue)
 		{
-			for (int num1 = 0; num1 < this.valueWrappers.size(); num1++)
+			for (int i = 0; i < this.valueWrappers.size(); i++)
 			{
-				ClassifierCriteriaValueWrapper wrapper1 = (ClassifierCriteriaValueWrapper) this.valueWrappers.get(num1);
-				if (!wrapper1.Equals(originValue) && wrapper1.getDisplayValue().Equals(newValue, StringComparison.OrdinalIgnoreCase))
+				ClassifierCriteriaValueWrapper wrapper = (ClassifierCriteriaValueWrapper) this.valueWrappers.get(i);
+				if (!wrapper.Equals(originValue) && wrapper.getDisplayValue().Equals(newValue, StringComparison.OrdinalIgnoreCase))
 				{
 					return false;
 				}
@@ -276,8 +276,8 @@ namespace com.selrorex.logidex.plugins.core
 			{
 				return false;
 			}
-			ClassifierCriteriaWrapper wrapper1 = (ClassifierCriteriaWrapper) obj;
-			return this.getName().Equals(wrapper1.getName(), StringComparison.OrdinalIgnoreCase);
+			ClassifierCriteriaWrapper other = (ClassifierCriteriaWrapper) obj;
+			return this.getName().Equals(other.getName(), StringComparison.OrdinalIgnoreCase);
 		}
 
 		public virtual bool isFromTACSpec()
@@ -302,52 +302,52 @@ namespace com.selrorex.logidex.plugins.core
 		/// </summary>
 		public virtual com.selrorex.external.assetsource.ClassifierCriteria saveAndClone()
 		{
-			string text1 = this.classifierCriteria.getType();
-			if (ORDERED.Equals(text1))
+			string type = this.classifierCriteria.getType();
+			if (ORDERED.Equals(type))
 			{
-				com.selrorex.external.assetsource.OrderedClassifierCriteria criteria1 = (com.selrorex.external.assetsource.OrderedClassifierCriteria) this.classifierCriteria;
-				criteria1 = (com.selrorex.external.assetsource.OrderedClassifierCriteria) com.selrorex.common.Helper.copySerializedObject(criteria1);
-				int num1 = 0;
-				while (num1 < this.valueWrappers.size())
+				com.selrorex.external.assetsource.OrderedClassifierCriteria ordered = (com.selrorex.external.assetsource.OrderedClassifierCriteria) this.classifierCriteria;
+				ordered = (com.selrorex.external.assetsource.OrderedClassifierCriteria) com.selrorex.common.Helper.copySerializedObject(ordered);
+				int i = 0;
+				while (i < this.valueWrappers.size())
 				{
-					OrderedCriteriaValueWrapper wrapper1 = (OrderedCriteriaValueWrapper) this.valueWrappers.get(num1);
+					OrderedCriteriaValueWrapper wrapper = (OrderedCriteriaValueWrapper) this.valueWrappers.get(i);
 					// Ordered wrappers are matched by their fixed display labels. An unselected
 					// bound is saved as an empty string rather than null.
-					if (wrapper1.getDisplayValue().Equals("Min Value"))
+					if (wrapper.getDisplayValue().Equals("Min Value"))
 					{
-						criteria1.setMinValue(wrapper1.isSelected() ? wrapper1.getValue() : "");
+						ordered.setMinValue(wrapper.isSelected() ? wrapper.getValue() : "");
 					}
-					if (wrapper1.getDisplayValue().Equals("Max Value"))
+					if (wrapper.getDisplayValue().Equals("Max Value"))
 					{
-						criteria1.setMaxValue(wrapper1.isSelected() ? wrapper1.getValue() : "");
+						ordered.setMaxValue(wrapper.isSelected() ? wrapper.getValue() : "");
 					}
-					num1 = (num1 + 1);
+					i = (i + 1);
 				}
-				return criteria1;
+				return ordered;
 			}
-			if ((CLOSED_ENUM.Equals(text1) || OPEN_ENUM.Equals(text1)))
+			if ((CLOSED_ENUM.Equals(type) || OPEN_ENUM.Equals(type)))
 			{
-				com.selrorex.external.assetsource.EnumClassifierCriteria criteria2 = (com.selrorex.external.assetsource.EnumClassifierCriteria) this.classifierCriteria;
-				criteria2 = (com.selrorex.external.assetsource.EnumClassifierCriteria) com.selrorex.common.Helper.copySerializedObject(criteria2);
-				java.util.Collection collection1 = criteria2.getSelectedValues();
+				com.selrorex.external.assetsource.EnumClassifierCriteria enumCriteria = (com.selrorex.external.assetsource.EnumClassifierCriteria) this.classifierCriteria;
+				enumCriteria = (com.selrorex.external.assetsource.EnumClassifierCriteria) com.selrorex.common.Helper.copySerializedObject(enumCriteria);
+				java.util.Collection selectedValues = enumCriteria.getSelectedValues();
 				// The selected values are copied to an array first, so removing them does not
 				// change the collection while it is being walked.
-				string[] array1 = (string[]) com.selrorex.logidex.plugins.utility.CollectionsUtil.toArray(collection1, new string[0]);
-				for (int num3 = 0; num3 < array1.Length; num3++)
+				string[] oldSelected = (string[]) com.selrorex.logidex.plugins.utility.CollectionsUtil.toArray(selectedValues, new string[0]);
+				for (int i = 0; i < oldSelected.Length; i++)
 				{
-					criteria2.removeSelectedValue(array1[num3]);
+					enumCriteria.removeSelectedValue(oldSelected[i]);
 				}
 				// Selected values are re-added in list order, so the saved selection follows the
 				// wrapper order.
-				for (int num4 = 0; num4 < this.valueWrappers.size(); num4++)
+				for (int i = 0; i < this.valueWrappers.size(); i++)
 				{
-					ClassifierCriteriaValueWrapper wrapper2 = (ClassifierCriteriaValueWrapper) this.valueWrappers.get(num4);
-					if (wrapper2.isSelected())
+					ClassifierCriteriaValueWrapper wrapper = (ClassifierCriteriaValueWrapper) this.valueWrappers.get(i);
+					if (wrapper.isSelected())
 					{
-						criteria2.addSelectedValue(wrapper2.getDisplayValue());
+						enumCriteria.addSelectedValue(wrapper.getDisplayValue());
 					}
 				}
-				return criteria2;
+				return enumCriteria;
 			}
 			return null;
 		}

@@ -56,9 +56,9 @@ namespace com.selrorex.logidex.plugins.core
 		/// </summary>
 		private com.selrorex.external.assetsource.IAssetSourceClientAPI getAssetSourceClientAPI()
 		{
-			com.selrorex.assetsource.client.AssetSourceClientAPISOAPAdapter adapter1 = new com.selrorex.assetsource.client.AssetSourceClientAPISOAPAdapter();
-			adapter1.setProperties(this.iv_properties);
-			return adapter1;
+			com.selrorex.assetsource.client.AssetSourceClientAPISOAPAdapter adapter = new com.selrorex.assetsource.client.AssetSourceClientAPISOAPAdapter();
+			adapter.setProperties(this.iv_properties);
+			return adapter;
 		}
 
 		/// <summary>
@@ -68,99 +68,99 @@ namespace com.selrorex.logidex.plugins.core
 		{
 			if ((this.iv_schemaManager == null))
 			{
-				com.selrorex.assetsource.client.AssetSchemaManagerSOAPAdapter adapter1 = new com.selrorex.assetsource.client.AssetSchemaManagerSOAPAdapter();
-				adapter1.setProperties(this.iv_properties);
-				this.iv_schemaManager = adapter1;
+				com.selrorex.assetsource.client.AssetSchemaManagerSOAPAdapter adapter = new com.selrorex.assetsource.client.AssetSchemaManagerSOAPAdapter();
+				adapter.setProperties(this.iv_properties);
+				this.iv_schemaManager = adapter;
 			}
 			return this.iv_schemaManager;
 		}
 
 		public override java.util.Collection getAssetsChangedBy(string userID)
 		{
-			java.util.Collection collection1 = this.iv_assetSourceClientAPI.getAssetsChangedBy(this.iv_libraryId, userID);
-			if ((collection1 == null))
+			java.util.Collection assets = this.iv_assetSourceClientAPI.getAssetsChangedBy(this.iv_libraryId, userID);
+			if ((assets == null))
 			{
-				collection1 = new java.util.ArrayList(5);
+				assets = new java.util.ArrayList(5);
 			}
-			return collection1;
+			return assets;
 		}
 
 		public override java.util.Collection getCompleteCaptureTemplates()
 		{
-			com.selrorex.external.assetsource.IAssetSchemaManager manager1 = this.getSchemaManager();
-			java.util.Collection collection1 = manager1.getCompleteCaptureTemplates(this.iv_libraryId);
-			if ((collection1 == null))
+			com.selrorex.external.assetsource.IAssetSchemaManager schemaManager = this.getSchemaManager();
+			java.util.Collection templates = schemaManager.getCompleteCaptureTemplates(this.iv_libraryId);
+			if ((templates == null))
 			{
-				collection1 = new java.util.ArrayList(5);
+				templates = new java.util.ArrayList(5);
 			}
-			return collection1;
+			return templates;
 		}
 
 		[JavaThrownExceptions("2;com/selrorex/automation/NotFoundException;com/selrorex/automation/AssetSourceException;")]
 		public override com.selrorex.external.assetsource.AssetIdentifier getAssetIdentifier(string assetId)
 		{
-			string text1 = "getAssetIdentifier";
-			com.selrorex.external.assetsource.AssetIdentifier identifier1 = null;
+			string methodName = "getAssetIdentifier";
+			com.selrorex.external.assetsource.AssetIdentifier identifier = null;
 			try
 			{
-				identifier1 = this.iv_wassetsource.getAssetIdentifier(assetId);
+				identifier = this.iv_wassetsource.getAssetIdentifier(assetId);
 			}
-			catch (com.selrorex.common.LLException exception1)
+			catch (com.selrorex.common.LLException e)
 			{
 				// Library errors are rethrown as AssetSourceException, with the method name as the
 				// message.
-				throw new com.selrorex.automation.AssetSourceException(text1, exception1);
+				throw new com.selrorex.automation.AssetSourceException(methodName, e);
 			}
 			// The level is checked first so the log string is built only when INFO is enabled.
 			if (com.selrorex.logidex.plugins.core.CommonAssetSource.logger.isLoggable(com.selrorex.common.logging.Level.INFO))
 			{
-				com.selrorex.logidex.plugins.core.CommonAssetSource.logger.info(("" + "[" + text1.ToUpper() + "]: " + text1 + "(" + assetId + ")" + identifier1));
+				com.selrorex.logidex.plugins.core.CommonAssetSource.logger.info(("" + "[" + methodName.ToUpper() + "]: " + methodName + "(" + assetId + ")" + identifier));
 			}
-			return identifier1;
+			return identifier;
 		}
 
 		public override java.util.Collection getAssetsAvailableTo(string userID)
 		{
 			// Asks the library API rather than iv_assetSourceClientAPI, so this depends on
 			// iv_properties instead of that field.
-			com.selrorex.external.library.ILibraryAPI api1 = com.selrorex.external.library.LibraryAPIClientAccess.getLibraryAPI(this.iv_properties);
-			java.util.Collection collection1 = api1.getAssets(this.iv_libraryId, userID);
-			if ((collection1 == null))
+			com.selrorex.external.library.ILibraryAPI libraryAPI = com.selrorex.external.library.LibraryAPIClientAccess.getLibraryAPI(this.iv_properties);
+			java.util.Collection assets = libraryAPI.getAssets(this.iv_libraryId, userID);
+			if ((assets == null))
 			{
-				collection1 = new java.util.ArrayList(5);
+				assets = new java.util.ArrayList(5);
 			}
-			return collection1;
+			return assets;
 		}
 
 		public override java.util.Collection getAssetsCompletedBy(string userID)
 		{
-			java.util.Collection collection1 = this.iv_assetSourceClientAPI.getAssetsCompletedBy(this.iv_libraryId, userID);
-			if ((collection1 == null))
+			java.util.Collection assets = this.iv_assetSourceClientAPI.getAssetsCompletedBy(this.iv_libraryId, userID);
+			if ((assets == null))
 			{
-				collection1 = new java.util.ArrayList(5);
+				assets = new java.util.ArrayList(5);
 			}
-			return collection1;
+			return assets;
 		}
 
 		public override java.util.Collection getAssetsLockedBy(string userID)
 		{
-			java.util.Collection collection1 = this.iv_assetSourceClientAPI.getAssetsLockedBy(this.iv_libraryId, userID);
-			if ((collection1 == null))
+			java.util.Collection assets = this.iv_assetSourceClientAPI.getAssetsLockedBy(this.iv_libraryId, userID);
+			if ((assets == null))
 			{
-				collection1 = new java.util.ArrayList(5);
+				assets = new java.util.ArrayList(5);
 			}
-			return collection1;
+			return assets;
 		}
 
 		public override java.util.Collection getIncompleteAssets(string userID)
 		{
 			// userID is not passed on, so the result is the same for every user.
-			java.util.Collection collection1 = this.iv_assetSourceClientAPI.getIncompleteAssets(this.iv_libraryId);
-			if ((collection1 == null))
+			java.util.Collection assets = this.iv_assetSourceClientAPI.getIncompleteAssets(this.iv_libraryId);
+			if ((assets == null))
 			{
-				collection1 = new java.util.ArrayList(5);
+				assets = new java.util.ArrayList(5);
 			}
-			return collection1;
+			return assets;
 		}
 	}
 }

@@ -34,8 +34,8 @@ namespace com.selrorex.logidex.plugins.core
 		[JavaThrownExceptions("1;com/selrorex/logidex/plugins/core/LibraryException;")]
 		public virtual com.selrorex.external.library.PublishedAsset getPublishedAsset()
 		{
-			com.selrorex.logidex.plugins.core.PublishedAssetWrapper wrapper1 = this.libraryDispatcher.getPublishedAsset(this.assetURN);
-			return (wrapper1 != null) ? wrapper1.getPublishedAsset() : null;
+			com.selrorex.logidex.plugins.core.PublishedAssetWrapper wrapper = this.libraryDispatcher.getPublishedAsset(this.assetURN);
+			return (wrapper != null) ? wrapper.getPublishedAsset() : null;
 		}
 
 		public virtual string getURN()

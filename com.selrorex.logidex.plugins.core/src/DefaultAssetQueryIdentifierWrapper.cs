@@ -45,31 +45,31 @@ namespace com.selrorex.logidex.plugins.core
 		[JavaThrownExceptions("1;com/selrorex/logidex/plugins/core/LibraryException;")]
 		public virtual com.selrorex.external.library.AssetQuery getTAC()
 		{
-			string text1 = this.identifier.getType();
-			com.selrorex.logidex.plugins.core.AssetQueryWrapper wrapper1 = null;
-			if (StringImpl.equals(text1, "TAQ"))
+			string type = this.identifier.getType();
+			com.selrorex.logidex.plugins.core.AssetQueryWrapper queryWrapper = null;
+			if (StringImpl.equals(type, "TAQ"))
 			{
-				wrapper1 = this.libraryDispatcher.getStandardQuery(this.identifier);
+				queryWrapper = this.libraryDispatcher.getStandardQuery(this.identifier);
 			}
 			else
 			{
-				wrapper1 = this.libraryDispatcher.getModelBasedQuery(this.identifier);
+				queryWrapper = this.libraryDispatcher.getModelBasedQuery(this.identifier);
 			}
-			return (wrapper1 != null) ? wrapper1.getAssetQuery() : null;
+			return (queryWrapper != null) ? queryWrapper.getAssetQuery() : null;
 		}
 
 		[JavaThrownExceptions("1;com/selrorex/logidex/plugins/core/LibraryException;")]
 		public virtual com.selrorex.logidex.plugins.core.IQuerySearchResult getTACResult()
 		{
-			string text1 = this.identifier.getType();
-			java.util.ArrayList/*<Asset>*/ list1 = new java.util.ArrayList(5);
-			if (StringImpl.equals(text1, "TAQ"))
+			string type = this.identifier.getType();
+			java.util.ArrayList/*<Asset>*/ assets = new java.util.ArrayList(5);
+			if (StringImpl.equals(type, "TAQ"))
 			{
-				com.selrorex.logidex.plugins.utility.CollectionsUtil.addAll(list1, this.libraryDispatcher.runStandardQuery(this.identifier.getURN()));
-				return new QuerySearchResult(this.libraryDispatcher, this, list1);
+				com.selrorex.logidex.plugins.utility.CollectionsUtil.addAll(assets, this.libraryDispatcher.runStandardQuery(this.identifier.getURN()));
+				return new QuerySearchResult(this.libraryDispatcher, this, assets);
 			}
-			com.selrorex.logidex.plugins.utility.CollectionsUtil.addAll(list1, this.libraryDispatcher.runModelBasedQuery(this.identifier.getURN()));
-			return new QuerySearchResult(this.libraryDispatcher, this, list1);
+			com.selrorex.logidex.plugins.utility.CollectionsUtil.addAll(assets, this.libraryDispatcher.runModelBasedQuery(this.identifier.getURN()));
+			return new QuerySearchResult(this.libraryDispatcher, this, assets);
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;"), JavaFlags(0x00008004)]
