@@ -258,11 +258,11 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Actions
             if (urn != null) {
               AssetViewer assetViewer   = (AssetViewer)controlWindow.FindPage(urn, PageType.ASSET_PAGE);
               if (assetViewer != null) {
-                object obj2 = assetViewer.GetInfo();
+                object info = assetViewer.GetInfo();
                 // Exact type check: the subscribed flag is set only when the viewer holds a
                 // PublishedAssetWrapper.
-                if (obj2.GetType().Equals(typeof(PublishedAssetWrapper))) {
-                  PublishedAssetWrapper pAssetWrapper = (PublishedAssetWrapper)obj2;
+                if (info.GetType().Equals(typeof(PublishedAssetWrapper))) {
+                  PublishedAssetWrapper pAssetWrapper = (PublishedAssetWrapper)info;
                   pAssetWrapper. getPublishedAsset().setSubscribed(true);
                   assetViewer.UpdateSubscriptionStatus();
                 }
