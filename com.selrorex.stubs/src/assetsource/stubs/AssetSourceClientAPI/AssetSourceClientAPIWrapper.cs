@@ -90,13 +90,13 @@ namespace com.selrorex.assetsource.stubs.AssetSourceClientAPI
             {
                 if (src == null) return new java.util.ArrayList();
                 System.Object[] src2 = src;
-                com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetIdentifier src3;
+                com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetIdentifier identifier;
                 java.util.Collection ais = new java.util.ArrayList();
                 for (int i = 0; i < src2.Length; i++)
                 {
                     // Every element must be the wire AssetIdentifier type, or the cast throws.
-                    src3 = (com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetIdentifier)src2[i];
-                    ais.add(DecodeAssetIdentifier(src3));
+                    identifier = (com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetIdentifier)src2[i];
+                    ais.add(DecodeAssetIdentifier(identifier));
                 }
                 return ais;
             }
