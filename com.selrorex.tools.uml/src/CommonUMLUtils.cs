@@ -15,7 +15,7 @@ public class CommonUMLUtils : CommonUMLConstants
   {
     string name = op.getName();
     java.lang.StringBuffer sb = new java.lang.StringBuffer();
-    java.lang.StringBuffer sb2 = new java.lang.StringBuffer();
+    java.lang.StringBuffer signature = new java.lang.StringBuffer();
     Collection parms = op.getParameters();
     Iterator itter = parms.iterator();
     while(itter.hasNext())
@@ -38,12 +38,12 @@ public class CommonUMLUtils : CommonUMLConstants
       buf.append(" ");
     }
     // buf is appended as an object, so its text is inserted.
-    sb2.append((object)buf);
-    sb2.append(name);
-    sb2.append("(");
-    sb2.append(sb.ToString());
-    sb2.append(")");
-    return sb2.ToString();
+    signature.append((object)buf);
+    signature.append(name);
+    signature.append("(");
+    signature.append(sb.ToString());
+    signature.append(")");
+    return signature.ToString();
   }
   
   public new virtual object MemberwiseClone()
