@@ -114,14 +114,14 @@ namespace com.selrorex.logidex.plugins.core
 					OrderedCriteriaValueWrapper minWrapper = new OrderedCriteriaValueWrapper("Min Value", criteria, this);
 					minWrapper.setValue(ordered.getMinValue());
 					minWrapper.setSelected(selected);
-					wrappers.add((object) minWrapper);
+					wrappers.add(minWrapper);
 				}
 				else if (selected)
 				{
 					OrderedCriteriaValueWrapper minWrapper = new OrderedCriteriaValueWrapper("Min Value", criteria, this);
 					minWrapper.setValue(ordered.getMinValue());
 					minWrapper.setSelected(selected);
-					wrappers.add((object) minWrapper);
+					wrappers.add(minWrapper);
 				}
 				if (((ordered.getMaxValue() != null) && (ordered.getMaxValue().Trim().Length > 0)))
 				{
@@ -136,14 +136,14 @@ namespace com.selrorex.logidex.plugins.core
 					OrderedCriteriaValueWrapper maxWrapper = new OrderedCriteriaValueWrapper("Max Value", criteria, this);
 					maxWrapper.setValue(ordered.getMaxValue());
 					maxWrapper.setSelected(selected);
-					wrappers.add((object) maxWrapper);
+					wrappers.add(maxWrapper);
 				}
 				else if (selected)
 				{
 					OrderedCriteriaValueWrapper maxWrapper = new OrderedCriteriaValueWrapper("Max Value", criteria, this);
 					maxWrapper.setValue(ordered.getMaxValue());
 					maxWrapper.setSelected(selected);
-					wrappers.add((object) maxWrapper);
+					wrappers.add(maxWrapper);
 				}
 				return wrappers;
 			}
@@ -159,18 +159,18 @@ namespace com.selrorex.logidex.plugins.core
 					string value = (string) selectedIterator.next();
 					wrapper = new ClassifierCriteriaValueWrapper(value, criteria, this);
 					wrapper.setSelected(true);
-					wrappers.add((object) wrapper);
+					wrappers.add(wrapper);
 				}
 				// With onlySelected set, this loop never runs, so only the selected values remain.
 				while ((validIterator.hasNext() && !onlySelected))
 				{
 					string value = (string) validIterator.next();
 					// Skips values already added as selected, so no value appears twice.
-					if (!selectedValues.contains((object) value))
+					if (!selectedValues.contains(value))
 					{
 						wrapper = new ClassifierCriteriaValueWrapper(value, criteria, this);
 						wrapper.setSelected(false);
-						wrappers.add((object) wrapper);
+						wrappers.add(wrapper);
 					}
 				}
 				return wrappers;
@@ -188,16 +188,16 @@ namespace com.selrorex.logidex.plugins.core
 					string value = (string) selectedIterator.next();
 					wrapper = new ClassifierCriteriaValueWrapper(value, criteria, this);
 					wrapper.setSelected(true);
-					wrappers.add((object) wrapper);
+					wrappers.add(wrapper);
 				}
 				while ((suggestedIterator.hasNext() && !onlySelected))
 				{
 					string value = (string) suggestedIterator.next();
-					if (!selectedValues.contains((object) value))
+					if (!selectedValues.contains(value))
 					{
 						wrapper = new ClassifierCriteriaValueWrapper(value, criteria, this);
 						wrapper.setSelected(false);
-						wrappers.add((object) wrapper);
+						wrappers.add(wrapper);
 					}
 				}
 				return wrappers;
@@ -226,12 +226,12 @@ namespace com.selrorex.logidex.plugins.core
 
 		public virtual void addValue(ClassifierCriteriaValueWrapper value)
 		{
-			this.valueWrappers.add((object) value);
+			this.valueWrappers.add(value);
 		}
 
 		public virtual bool contains(ClassifierCriteriaValueWrapper value)
 		{
-			return this.valueWrappers.contains((object) value);
+			return this.valueWrappers.contains(value);
 		}
 
 		/// <summary>

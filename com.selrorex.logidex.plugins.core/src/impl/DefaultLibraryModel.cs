@@ -182,7 +182,7 @@ namespace com.selrorex.logidex.plugins.core.impl
 		public virtual void addAcquiredAsset(com.selrorex.external.library.DisplayAsset asset)
 		{
 			// Keyed by the asset URN string. A repeated URN replaces the earlier asset.
-			acquiredAssets.put((System.Object) asset.getAssetURNString(), asset);
+			acquiredAssets.put(asset.getAssetURNString(), asset);
 		}
 		public virtual void  removeAcquiredAsset(System.String URN)
 		{
@@ -190,7 +190,7 @@ namespace com.selrorex.logidex.plugins.core.impl
 		}
 		public virtual void addSubscribedAsset(com.selrorex.external.library.DisplayAsset asset)
 		{
-			subscribedAssets.put((System.Object) asset.getAssetURNString(), asset);
+			subscribedAssets.put(asset.getAssetURNString(), asset);
 		}
 		public virtual void  removeSubscribedAsset(System.String URN)
 		{
@@ -201,10 +201,10 @@ namespace com.selrorex.logidex.plugins.core.impl
 		/// </param>
 		public virtual void  addAsset(com.selrorex.external.library.DisplayAsset asset)
 		{
-			displayAssets.put((System.Object) asset.getAssetURNString(), asset);
+			displayAssets.put(asset.getAssetURNString(), asset);
 			// displayAssets and mapAssetURNToID are always updated together so that hasAsset and
 			// getAssetIdByURN agree. The same URN replaces the earlier entry in both.
-			mapAssetURNToID.put((System.Object) asset.getAssetURNString(), asset.getAssetId());
+			mapAssetURNToID.put(asset.getAssetURNString(), asset.getAssetId());
 		}
 		public virtual void  removeAsset(System.String URN)
 		{
@@ -353,8 +353,8 @@ namespace com.selrorex.logidex.plugins.core.impl
 				com.selrorex.external.library.DisplayAsset dasset = (com.selrorex.external.library.DisplayAsset) assets.get(i);
 				// Keys are asset URNs, so an asset listed under several classifiers is stored
 				// once. The last occurrence visited wins.
-				displayAssets.put((System.Object) dasset.getAssetURNString(), dasset);
-				mapAssetURNToID.put((System.Object) dasset.getAssetURNString(), dasset.getAssetId());
+				displayAssets.put(dasset.getAssetURNString(), dasset);
+				mapAssetURNToID.put(dasset.getAssetURNString(), dasset.getAssetId());
 			}
 		}
 		
