@@ -47,7 +47,7 @@ namespace com.selrorex.library.stubs.NotificationListener {
         public virtual object MemberwiseClone() {
             // The runtime clone check runs first and its result is discarded. The copy returned is
             // the shallow base copy.
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
     }
@@ -73,7 +73,7 @@ namespace com.selrorex.library.stubs.NotificationListener {
         [com.ms.vjsharp.cor.JavaFlags(32772)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
     }
@@ -128,7 +128,7 @@ namespace com.selrorex.library.stubs.NotificationListener {
         [com.ms.vjsharp.cor.JavaFlags(32772)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
         
@@ -136,7 +136,7 @@ namespace com.selrorex.library.stubs.NotificationListener {
         public override String ToString() {
             // Text comes from the J# runtime's object formatting, not from the field values listed
             // here.
-            return com.ms.vjsharp.lang.ObjectImpl.jloToString((object)this);
+            return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
         }
     }
     
@@ -160,13 +160,13 @@ namespace com.selrorex.library.stubs.NotificationListener {
         [com.ms.vjsharp.cor.JavaFlags(32772)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
         
         [com.ms.vjsharp.cor.JavaFlags(32769)]
         public override String ToString() {
-            return com.ms.vjsharp.lang.ObjectImpl.jloToString((object)this);
+            return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
         }
     }
 
@@ -279,13 +279,13 @@ namespace com.selrorex.library.stubs.NotificationListener {
         [com.ms.vjsharp.cor.JavaFlags(32772)]
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         public virtual object MemberwiseClone() {
-            com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
         
         [com.ms.vjsharp.cor.JavaFlags(32769)]
         public override String ToString() {
-            return com.ms.vjsharp.lang.ObjectImpl.jloToString((object)this);
+            return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
         }
     }
 }
