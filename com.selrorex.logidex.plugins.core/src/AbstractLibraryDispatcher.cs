@@ -659,8 +659,7 @@ namespace com.selrorex.logidex.plugins.core
 			string text;
 			if (!this.m_connected || this.m_projectUser == null)
 			{
-				String param1 = null;
-				return param1;
+				return null;
 			}
 			else
 			{

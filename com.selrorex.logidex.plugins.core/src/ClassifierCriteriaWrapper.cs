@@ -43,12 +43,11 @@ namespace com.selrorex.logidex.plugins.core
 		/// </summary>
 		public ClassifierCriteriaWrapper(com.selrorex.external.assetsource.ClassifierCriteria classifierCriteria, bool onlySelected)
 		{
-			ClassifierCriteriaWrapper _this = this;
 			// Field defaults must be set before wrapValues runs, since getNewValueUniqName and the
 			// value list depend on them.
-			_this.initializeFields();
+			this.initializeFields();
 			this.classifierCriteria = classifierCriteria;
-			this.valueWrappers = _this.wrapValues(classifierCriteria, onlySelected);
+			this.valueWrappers = this.wrapValues(classifierCriteria, onlySelected);
 		}
 
 		public virtual com.selrorex.external.assetsource.ClassifierCriteria getClassifierCriteria()
@@ -292,8 +291,7 @@ namespace com.selrorex.logidex.plugins.core
 
 		public override string ToString()
 		{
-			string text1 = ("" + this.getName() + " [") + this.valueWrappers + "]";
-			return text1;
+			return ("" + this.getName() + " [") + this.valueWrappers + "]";
 		}
 
 		/// <summary>
