@@ -45,11 +45,10 @@ namespace com.selrorex.assetsource.stubs.AssetSourceClientAPI
             {
                 if (src == null) return null;
                 int sz = src.size();
-                int sz2 = sz;
                 // Guards against a negative size before the array is allocated.
-                if (sz2 < 0)
+                if (sz < 0)
                     throw new java.lang.NegativeArraySizeException();
-                com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetIdentifier[] ais = new com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetIdentifier[sz2];
+                com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetIdentifier[] ais = new com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetIdentifier[sz];
                 int i = 0;
                 for (java.util.Iterator it = src.iterator(); it.hasNext(); )
                 {
@@ -89,13 +88,12 @@ namespace com.selrorex.assetsource.stubs.AssetSourceClientAPI
             public static java.util.Collection DecodeAssetIdentifiers(System.Object[] src)
             {
                 if (src == null) return new java.util.ArrayList();
-                System.Object[] src2 = src;
                 com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetIdentifier identifier;
                 java.util.Collection ais = new java.util.ArrayList();
-                for (int i = 0; i < src2.Length; i++)
+                for (int i = 0; i < src.Length; i++)
                 {
                     // Every element must be the wire AssetIdentifier type, or the cast throws.
-                    identifier = (com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetIdentifier)src2[i];
+                    identifier = (com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetIdentifier)src[i];
                     ais.add(DecodeAssetIdentifier(identifier));
                 }
                 return ais;
@@ -148,10 +146,9 @@ namespace com.selrorex.assetsource.stubs.AssetSourceClientAPI
             {
                 if (src == null) return null;
                 int sz = src.size();
-                int sz2 = sz;
-                if (sz2 < 0)
+                if (sz < 0)
                     throw new java.lang.NegativeArraySizeException();
-                com.selrorex.assetsource.stubs.AssetSourceClientAPI.ArtifactInfo[] ais = new com.selrorex.assetsource.stubs.AssetSourceClientAPI.ArtifactInfo[sz2];
+                com.selrorex.assetsource.stubs.AssetSourceClientAPI.ArtifactInfo[] ais = new com.selrorex.assetsource.stubs.AssetSourceClientAPI.ArtifactInfo[sz];
                 int i = 0;
                 for (
                       java.util.Iterator it = src.iterator();
@@ -198,10 +195,9 @@ namespace com.selrorex.assetsource.stubs.AssetSourceClientAPI
             {
                 if (src == null) return null;
                 int sz = src.size();
-                int sz2 = sz;
-                if (sz2 < 0)
+                if (sz < 0)
                     throw new java.lang.NegativeArraySizeException();
-                com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetChange[] ais = new com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetChange[sz2];
+                com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetChange[] ais = new com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetChange[sz];
                 int i = 0;
                 for (java.util.Iterator it = src.iterator(); it.hasNext(); )
                 {

@@ -50,13 +50,12 @@ namespace com.selrorex.assetsource.stubs.AssetStereotypeRepository
 			// to null.
 			if(src == null)
 				return new java.util.ArrayList();
-			object[] ja = src;
 			AssetStereotype js;
 			java.util.Collection wr = new java.util.ArrayList();
-			for(int i = 0; i < ja.Length; i++)
+			for(int i = 0; i < src.Length; i++)
 			{
 				// Every element must be a wire AssetStereotype, or the cast throws.
-				js = (AssetStereotype)ja[i];
+				js = (AssetStereotype)src[i];
 				wr.add(DecodeAssetStereotype(js));
 			}
 

@@ -55,13 +55,12 @@ namespace com.selrorex.assetsource.stubs.AssetTypeDefinitionRepository
 			// A null array gives an empty collection; callers never receive null from this method.
 			if(src == null)
 				return new java.util.ArrayList();
-			object[] _ja = src;
 			AssetTypeDefinition _js;
 			java.util.Collection wr = new java.util.ArrayList();
-			for(int i = 0; i < _ja.Length; i++)
+			for(int i = 0; i < src.Length; i++)
 			{
 				// Every element must be a wire AssetTypeDefinition, or the cast throws.
-				_js = (AssetTypeDefinition)_ja[i];
+				_js = (AssetTypeDefinition)src[i];
 				wr.add(DecodeAssetTypeDefinition(_js));
 			}
 
