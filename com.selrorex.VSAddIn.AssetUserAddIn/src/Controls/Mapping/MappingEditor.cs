@@ -73,7 +73,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Mapping
         {
             // True once every reference model has been removed, whether by the remove methods or
             // because none were loaded.
-            get { bool flag = (m_RefModelCollection.Count == 0); return (flag); }
+            get { return (m_RefModelCollection.Count == 0); }
         }
 
         /// <summary>
