@@ -157,7 +157,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.LLSectionsBox {
 			// The running offsets start from AutoScrollPosition, whose values are zero or negative
 			// once the view is scrolled.
 			int left = 0 + AutoScrollPosition.X;
-			int top = 12 + AutoScrollPosition.Y;
+			int top = TOP_MARGIN + AutoScrollPosition.Y;
 
 			LLSection c;
 			for( int iPos=0; iPos < nActual; iPos++ ) 
