@@ -32,12 +32,12 @@ namespace com.selrorex.assetsource.client
 		/// while it is set is rethrown instead of retried, so each failing call gets at most one
 		/// retry with a fresh cookie.
 		/// </summary>
-		private bool retiredCall = false;
+		private bool retriedCall = false;
 
 		public AssetSchemaManagerSOAPAdapter()
 		{
 			this.iv_assetSchema = new com.selrorex.assetsource.stubs.AssetSchemaManager.AssetSchemaManagerClient();
-			retiredCall = false;
+			retriedCall = false;
 		}
 
 		public AssetSchema getAssetSchema()
@@ -55,7 +55,7 @@ namespace com.selrorex.assetsource.client
 
 				com.selrorex.assetsource.stubs.AssetSchemaManager.AssetSchemaManagerWrapper
 					.wrapAssetSchema(o_assetSchema, aSchema);
-				retiredCall = false;
+				retriedCall = false;
 
 				return aSchema;
 			}
@@ -70,12 +70,12 @@ namespace com.selrorex.assetsource.client
 					// A second credential failure during the retry goes to the caller. Without
 					// this check the method would recurse as long as the service kept rejecting
 					// the cookie.
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					// The cookie must be replaced before the flag is set and the call repeated.
 					// Otherwise the retry would send the same rejected cookie.
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					// The retry runs through this same method, so a success clears the flag again.
 					// Any exception other than an invalid-credentials one propagates unchanged.
 					try
@@ -84,7 +84,7 @@ namespace com.selrorex.assetsource.client
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -109,7 +109,7 @@ namespace com.selrorex.assetsource.client
 
 				com.selrorex.assetsource.stubs.AssetSchemaManager.AssetSchemaManagerWrapper
 					.wrapCompleteCaptureTemplates (o_templateNames, (ArrayListImpl) templateNames);
-				retiredCall = false;
+				retriedCall = false;
 				return templateNames;
 			}
 			catch (SoapException e)
@@ -120,17 +120,17 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException e1)
 				{
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return (java.util.Collection)getCompleteCaptureTemplates(libraryId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -154,7 +154,7 @@ namespace com.selrorex.assetsource.client
 				com.selrorex.assetsource.stubs.AssetSchemaManager.AssetSchemaManagerWrapper
 					.
 					wrapCompositeConstraintTemplate (o_template, template);
-				retiredCall = false;
+				retriedCall = false;
 				return template;
 			}
 			catch (SoapException e)
@@ -165,17 +165,17 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException e1)
 				{
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return (CompositeConstraintTemplate)getCompositeConstraintTemplate(libraryId, name);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -198,7 +198,7 @@ namespace com.selrorex.assetsource.client
 				com.selrorex.assetsource.stubs.AssetSchemaManager.AssetSchemaManagerWrapper
 					.
 					wrapCompositeConstraintTemplate (o_template, template);
-				retiredCall = false;
+				retriedCall = false;
 				return template;
 			}
 			catch (SoapException e)
@@ -209,17 +209,17 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException e1)
 				{
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return getCompositeDefinitionTemplate(libraryId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -242,7 +242,7 @@ namespace com.selrorex.assetsource.client
 				com.selrorex.assetsource.stubs.AssetSchemaManager.AssetSchemaManagerWrapper
 					.wrapDefinitionTemplate (o_template, template);
 
-				retiredCall = false;
+				retriedCall = false;
 				return template;
 			}
 			catch (SoapException e)
@@ -253,17 +253,17 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException e1)
 				{
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return getDefinitionTemplate(libraryId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -289,7 +289,7 @@ namespace com.selrorex.assetsource.client
 				com.selrorex.assetsource.stubs.AssetSchemaManager.AssetSchemaManagerWrapper
 					.wrapIndividualTemplate (o_template, template);
 
-				retiredCall = false;
+				retriedCall = false;
 				return template;
 			}
 			catch (SoapException e)
@@ -300,17 +300,17 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException e1)
 				{
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return getIndividualConstraintTemplate(libraryId, name);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -331,7 +331,7 @@ namespace com.selrorex.assetsource.client
 				com.selrorex.assetsource.stubs.AssetSchemaManager.AssetSchemaManagerWrapper
 					.wrapIndividualTemplates (o_templateNames, (ArrayListImpl) templateNames);
 
-				retiredCall = false;
+				retriedCall = false;
 				return templateNames;
 			}
 			catch (SoapException e)
@@ -342,17 +342,17 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException e1)
 				{
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return getIndividualConstraintTemplates(libraryId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -364,7 +364,7 @@ namespace com.selrorex.assetsource.client
 			try
 			{
 				iv_assetSchema.removeDefinitionTemplate (libraryId);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (SoapException e)
 			{
@@ -374,10 +374,10 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException e1)
 				{
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					// A void call gives no signal that the retry happened. A second credential
 					// failure still throws from inside this nested call.
 					try
@@ -386,7 +386,7 @@ namespace com.selrorex.assetsource.client
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -399,7 +399,7 @@ namespace com.selrorex.assetsource.client
 			{
 				iv_assetSchema.removeIndividualConstraintTemplate 
 					(libraryId, name);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (SoapException e)
 			{
@@ -409,17 +409,17 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException e1)
 				{
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						removeIndividualConstraintTemplate(libraryId, name);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -431,7 +431,7 @@ namespace com.selrorex.assetsource.client
 			{
 				iv_assetSchema.removeIndividualConstraintTemplates
 					(libraryId);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (SoapException e)
 			{
@@ -441,17 +441,17 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException e1)
 				{
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						removeIndividualConstraintTemplates(libraryId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -464,7 +464,7 @@ namespace com.selrorex.assetsource.client
 			{
 				iv_assetSchema.setDefinitionTemplate (libraryId, 
 					definitionTemplate);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (SoapException e)
 			{
@@ -474,17 +474,17 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException e1)
 				{
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						setDefinitionTemplate(libraryId, definitionTemplate);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -500,7 +500,7 @@ namespace com.selrorex.assetsource.client
 				// plain operation.
 				bool b=iv_assetSchema.setIndividualConstraintTemplate2
 					(libraryId, constraintTemplate, validate);
-				retiredCall = false;
+				retriedCall = false;
 				return b;
 			}
 			catch (SoapException e)
@@ -511,17 +511,17 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException e1)
 				{
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return setIndividualConstraintTemplate(libraryId, constraintTemplate, validate);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -537,7 +537,7 @@ namespace com.selrorex.assetsource.client
 			{
 				bool b=iv_assetSchema.setIndividualConstraintTemplate(libraryId,
 					constraintTemplate);
-				retiredCall = false;
+				retriedCall = false;
 				return b;
 			}
 			catch (SoapException e)
@@ -548,17 +548,17 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException e1)
 				{
-					if (retiredCall)
+					if (retriedCall)
 						throw e1;
 					resetCookie ();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return setIndividualConstraintTemplate(libraryId, constraintTemplate);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}

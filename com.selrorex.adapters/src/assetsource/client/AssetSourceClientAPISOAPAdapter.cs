@@ -71,7 +71,7 @@ namespace com.selrorex.assetsource.client
 		/// InvalidCredentialsException arrives while it is true, the exception is rethrown instead
 		/// of recursing again, so each call retries at most once.
 		/// </summary>
-		private bool retiredCall = false;
+		private bool retriedCall = false;
 		private AssetSourceClientAPIClient m_api = null;
 
 		/// <summary>
@@ -81,7 +81,7 @@ namespace com.selrorex.assetsource.client
 		public AssetSourceClientAPISOAPAdapter()
 		{
 			m_api = new AssetSourceClientAPIClient();
-			retiredCall = false;
+			retriedCall = false;
 		}
 
 		/// <summary>
@@ -192,7 +192,7 @@ namespace com.selrorex.assetsource.client
 				// success, and on a SoapException let HandleException turn the fault into a typed
 				// exception.
 				String rs = m_api.getAsset(assetSourceId, assetId);
-				retiredCall = false;
+				retriedCall = false;
 				return rs;
 			}
 			catch (SoapException e) 
@@ -208,21 +208,21 @@ namespace com.selrorex.assetsource.client
 				{
 					// This is the second credential failure in a row, so the exception is rethrown
 					// rather than retried.
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					// The cookie is renewed and the flag set before the recursive call, so the
 					// retry uses the new cookie and cannot retry again.
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getAsset(assetSourceId, assetId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -241,7 +241,7 @@ namespace com.selrorex.assetsource.client
 			try 
 			{
 				m_api.lockAsset(assetSourceId, assetId, userId);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (SoapException e) 
 			{
@@ -251,19 +251,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						this.lockAsset(assetSourceId, assetId, userId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -280,7 +280,7 @@ namespace com.selrorex.assetsource.client
 			try 
 			{
 				m_api.unlockAsset(assetSourceId, assetId, userId);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (SoapException e) 
 			{
@@ -290,19 +290,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						this.unlockAsset(assetSourceId, assetId, userId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -324,7 +324,7 @@ namespace com.selrorex.assetsource.client
 					AssetSourceClientAPIWrapper.DecodeAssetIdentifiers(
 					(Object[]) m_api.getAssetsLockedBy(assetSourceId, userId));
 			
-				retiredCall = false;
+				retriedCall = false;
 				return rs;
 			}
 			catch (SoapException e) 
@@ -335,19 +335,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getAssetsLockedBy(assetSourceId, userId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -368,7 +368,7 @@ namespace com.selrorex.assetsource.client
 			try 
 			{
 				Object[] rs = m_api.getAssets(assetSourceId, assetName, assetVersion);
-				retiredCall = false;
+				retriedCall = false;
 
 				// Each element is cast to the stub's AssetIdentifier before decoding. An element
 				// of any other type throws InvalidCastException, which the SoapException handler
@@ -388,19 +388,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getAssets(assetSourceId, assetName, assetVersion);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -430,7 +430,7 @@ namespace com.selrorex.assetsource.client
 					AssetSourceClientAPIWrapper.DecodeAssetIdentifiers(
 					(Object[]) m_api.getAssets2(assetSourceId, assetStereotypeName, states, searchString));
 			
-				retiredCall = false;
+				retriedCall = false;
 				return rs;
 			}
 			catch (SoapException e) 
@@ -441,19 +441,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getAssets(assetSourceId, assetStereotypeName, states, searchString);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -474,7 +474,7 @@ namespace com.selrorex.assetsource.client
 					AssetSourceClientAPIWrapper.DecodeAssetIdentifiers(
 					(Object[]) m_api.getAssetsCompletedBy(assetSourceId, completingUserId));
 			
-				retiredCall = false;
+				retriedCall = false;
 				return rs;
 			}
 			catch (SoapException e) 
@@ -485,19 +485,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getAssetsCompletedBy(assetSourceId, completingUserId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -554,7 +554,7 @@ namespace com.selrorex.assetsource.client
 					new ArtifactInputStreamRemoteAssetSource(
 					artifactId, assetId, (AssetSourceClient) assetSource);
 				result.setInputStream(inputStream);
-				retiredCall = false;
+				retriedCall = false;
 				return result;
 			}
 			catch (SoapException e) 
@@ -565,19 +565,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getArtifact(assetSourceId, assetId, artifactId, assetSource);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -602,7 +602,7 @@ namespace com.selrorex.assetsource.client
 				{
 					result.add(rs[i]);
 				}
-				retiredCall = false;
+				retriedCall = false;
 				return result;
 			}
 			catch (SoapException e) 
@@ -613,19 +613,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.validateArtifactsForAsset(assetSourceId, asset);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -651,7 +651,7 @@ namespace com.selrorex.assetsource.client
 				{
 					result.add(rs[i]);
 				}
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (SoapException e) 
 			{
@@ -661,19 +661,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.validateArtifacts(assetSourceId, assetId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -696,7 +696,7 @@ namespace com.selrorex.assetsource.client
 				com.selrorex.assetsource.stubs.AssetSourceClientAPI.ArtifactInfo rs =
 					m_api.getArtifactInfo(assetSourceId, assetId, artifactId);
 
-				retiredCall = false;
+				retriedCall = false;
 				return AssetSourceClientAPIWrapper.DecodeArtifactInfo(rs);
 			}
 			catch (SoapException e) 
@@ -707,19 +707,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getArtifactInfo(assetSourceId, assetId, artifactId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -744,7 +744,7 @@ namespace com.selrorex.assetsource.client
 					(Object[]) m_api.getAssetsByType(assetSourceId,
 						assetTypeDefinitionName, states));
 			
-				retiredCall = false;
+				retriedCall = false;
 				return rs;
 			}
 			catch (SoapException e) 
@@ -755,19 +755,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getAssetsByType(assetSourceId, assetTypeDefinitionName, states);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -788,7 +788,7 @@ namespace com.selrorex.assetsource.client
 					AssetSourceClientAPIWrapper.DecodeAssetIdentifiers(
 					(Object[]) m_api.getAssetsChangedBy(assetSourceId, userId));
 			
-				retiredCall = false;
+				retriedCall = false;
 				return rs;
 			}
 			catch (SoapException e) 
@@ -799,19 +799,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getAssetsChangedBy(assetSourceId, userId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -841,7 +841,7 @@ namespace com.selrorex.assetsource.client
 					rsInfo = (com.selrorex.assetsource.stubs.AssetSourceClientAPI.ArtifactInfo)rs[i];
 					result.add(AssetSourceClientAPIWrapper.DecodeArtifactInfo(rsInfo));
 				}
-				retiredCall = false;
+				retriedCall = false;
 				return result;
 			}
 			catch (SoapException e) 
@@ -852,19 +852,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getArtifactInfos(assetSourceId, assetId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -885,7 +885,7 @@ namespace com.selrorex.assetsource.client
 				com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetIdentifier rs =
 					m_api.getAssetIdentifier(assetSourceId, assetId);
 			
-				retiredCall = false;
+				retriedCall = false;
 				return AssetSourceClientAPIWrapper.DecodeAssetIdentifier(rs);
 			}
 			catch (SoapException e) 
@@ -896,19 +896,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getAssetIdentifier(assetSourceId, assetId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -927,7 +927,7 @@ namespace com.selrorex.assetsource.client
 				com.selrorex.assetsource.stubs.AssetSourceClientAPI.AssetSourceIdentifier rs =
 					m_api.getAssetSource(assetSourceId);
 			
-				retiredCall = false;
+				retriedCall = false;
 				return AssetSourceClientAPIWrapper.DecodeAssetSourceIdentifier(rs);
 			} 
 			catch (SoapException e) 
@@ -938,19 +938,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getAssetSource(assetSourceId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -972,7 +972,7 @@ namespace com.selrorex.assetsource.client
 			try 
 			{
 				m_api.addAsset(assetSourceId, asset, userId, note, lockAsset);
-				retiredCall = false;
+				retriedCall = false;
 			} 
 			catch (SoapException e) 
 			{
@@ -982,19 +982,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						this.addAsset(assetSourceId, asset, userId, note, lockAsset);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1013,7 +1013,7 @@ namespace com.selrorex.assetsource.client
 			try 
 			{
 				m_api.checkinAsset(assetSourceId, asset, userId, note);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (SoapException e) 
 			{
@@ -1023,19 +1023,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						this.checkinAsset(assetSourceId, asset, userId, note);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1055,7 +1055,7 @@ namespace com.selrorex.assetsource.client
 			{
 				String rs = m_api.checkOutAsset(assetSourceId, assetId, userId);
 			
-				retiredCall = false;
+				retriedCall = false;
 				return rs;
 			}
 			catch (SoapException e) 
@@ -1066,19 +1066,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.checkOutAsset(assetSourceId, assetId, userId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1098,7 +1098,7 @@ namespace com.selrorex.assetsource.client
 			try 
 			{
 				m_api.removeAsset(assetSourceId, assetId, userId, note);
-				retiredCall = false;
+				retriedCall = false;
 			} 
 			catch (SoapException e) 
 			{
@@ -1108,19 +1108,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						this.removeAsset(assetSourceId, assetId, userId, note);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1140,7 +1140,7 @@ namespace com.selrorex.assetsource.client
 			try 
 			{
 				m_api.updateAsset(assetSourceId, asset, userId, note);
-				retiredCall = false;
+				retriedCall = false;
 			} 
 			catch (SoapException e) 
 			{
@@ -1150,19 +1150,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						this.updateAsset(assetSourceId, asset, userId, note);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1183,7 +1183,7 @@ namespace com.selrorex.assetsource.client
 			try 
 			{
 				m_api.markPublishReady(assetSourceId, assetID, publishTemplate, userId, publishNote);
-				retiredCall = false;
+				retriedCall = false;
 			} 
 			catch (SoapException e) 
 			{
@@ -1193,19 +1193,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						this.markPublishReady(assetSourceId, assetID, publishTemplate, userId, publishNote);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1228,7 +1228,7 @@ namespace com.selrorex.assetsource.client
 			try 
 			{
 				m_api.checkinAssetPublishReady(assetSourceId, asset, userId, changeNote, publishTemplate, publishNote);
-				retiredCall = false;
+				retriedCall = false;
 			} 
 			catch (SoapException e) 
 			{
@@ -1238,12 +1238,12 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						this.checkinAssetPublishReady(assetSourceId, asset, userId,
@@ -1251,7 +1251,7 @@ namespace com.selrorex.assetsource.client
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1270,7 +1270,7 @@ namespace com.selrorex.assetsource.client
 			try 
 			{
 				m_api.copyArtifacts(assetSourceId, sourceAssetId, targetAssetId);
-				retiredCall = false;
+				retriedCall = false;
 			} 
 			catch (SoapException e) 
 			{
@@ -1280,19 +1280,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						this.copyArtifacts(assetSourceId, sourceAssetId, targetAssetId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1310,7 +1310,7 @@ namespace com.selrorex.assetsource.client
 			try 
 			{
 				m_api.removeArtifact(assetSourceId, assetId, artifactId);
-				retiredCall = false;
+				retriedCall = false;
 			} 
 			catch (SoapException e) 
 			{
@@ -1320,19 +1320,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						this.removeArtifact(assetSourceId, assetId, artifactId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1351,7 +1351,7 @@ namespace com.selrorex.assetsource.client
 			try 
 			{
 				m_api.transferLock(assetSourceId, assetId, sourceUserId, targetUserId);
-				retiredCall = false;
+				retriedCall = false;
 			} 
 			catch (SoapException e) 
 			{
@@ -1361,19 +1361,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						this.transferLock(assetSourceId, assetId, sourceUserId, targetUserId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1405,7 +1405,7 @@ namespace com.selrorex.assetsource.client
 					ret.add(AssetSourceClientAPIWrapper.DecodeAssetChange(rsChange));
 				}
 
-				retiredCall = false;
+				retriedCall = false;
 				return ret;
 			}
 			catch (SoapException e) 
@@ -1416,19 +1416,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getChanges(assetSourceId, assetId, time);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1458,7 +1458,7 @@ namespace com.selrorex.assetsource.client
 				// Only registers the artifact on the server. The content is written later through
 				// the returned stream.
 				m_api.addArtifact(assetSourceId, assetId, artifactId, contentType2, fileName);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (SoapException e) 
 			{
@@ -1468,12 +1468,12 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.addArtifact(assetSourceId, assetId,
@@ -1481,7 +1481,7 @@ namespace com.selrorex.assetsource.client
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1533,7 +1533,7 @@ namespace com.selrorex.assetsource.client
 			try
 			{
 				m_api.Add_Artifact(assetSourceId, assetId, artifactId, contentType2, fileName, sOutput);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (System.Exception e) 
 			{
@@ -1543,12 +1543,12 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					// The retry passes a new stream over the bytes already read above.
 					try
 					{
@@ -1557,7 +1557,7 @@ namespace com.selrorex.assetsource.client
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1586,7 +1586,7 @@ namespace com.selrorex.assetsource.client
 			try
 			{
 				m_api.updateArtifact(assetSourceId, assetId, artifactId, contentType2, fileName);
-				retiredCall = false;
+				retriedCall = false;
 			} 
 			catch (SoapException e) 
 			{
@@ -1596,12 +1596,12 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						this.updateArtifact(assetSourceId, assetId,
@@ -1609,7 +1609,7 @@ namespace com.selrorex.assetsource.client
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1657,7 +1657,7 @@ namespace com.selrorex.assetsource.client
 			try
 			{
 				m_api.Update_Artifact(assetSourceId, assetId, artifactId, contentType2, fileName, sOutput);
-				retiredCall = false;
+				retriedCall = false;
 			} 
 			catch (SoapException e) 
 			{
@@ -1667,12 +1667,12 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					// The retry passes a new stream over the bytes that were read before the
 					// first attempt.
 					try
@@ -1682,7 +1682,7 @@ namespace com.selrorex.assetsource.client
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -1720,7 +1720,7 @@ namespace com.selrorex.assetsource.client
 					AssetSourceClientAPIWrapper.DecodeAssetIdentifiers(
 					(Object[]) m_api.getCompleteAssets(assetSourceId));
 			
-				retiredCall = false;
+				retriedCall = false;
 				return rs;
 			}
 			catch (SoapException e) 
@@ -1731,19 +1731,19 @@ namespace com.selrorex.assetsource.client
 				} 
 				catch (InvalidCredentialsException ice) 
 				{
-					if (retiredCall) 
+					if (retriedCall) 
 					{
 						throw ice;
 					}
 					resetCookie();
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return this.getCompleteAssets(assetSourceId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}

@@ -26,7 +26,7 @@ namespace com.selrorex.assetsource.client
 		/// True only between a credential refresh and the end of the retried call, so one
 		/// invalid-credentials failure gets exactly one retry.
 		/// </summary>
-		private bool retiredCall = false;
+		private bool retriedCall = false;
 
 		public Authenticator AuthenticatorInstance = null; 
 		
@@ -50,7 +50,7 @@ namespace com.selrorex.assetsource.client
 			try
 			{
 				assetSourceListenerAdapter.handleEvent(encode(event1));
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (System.Web.Services.Protocols.SoapException e) 
 			{
@@ -62,11 +62,11 @@ namespace com.selrorex.assetsource.client
 				{
 					// A second credentials failure right after a refresh goes to the caller
 					// instead of looping.
-					if (retiredCall) throw ice;
+					if (retriedCall) throw ice;
 					// The cookie must be rebuilt before the retry, or the retry sends the same
 					// rejected credentials.
 					resetCookie();                  
-					retiredCall = true;
+					retriedCall = true;
 					// This retry sits inside the catch block, so a failure here is not passed back
 					// through HandleException.
 					try
@@ -75,7 +75,7 @@ namespace com.selrorex.assetsource.client
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}

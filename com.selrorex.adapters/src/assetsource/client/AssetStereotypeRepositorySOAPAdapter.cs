@@ -28,7 +28,7 @@ namespace com.selrorex.assetsource.client
 		/// Shared by all methods on this instance. It is set only after a credential refresh and
 		/// cleared when a call succeeds or its retry ends, which limits each failing call to one retry.
 		/// </summary>
-		private bool retiredCall = false;
+		private bool retriedCall = false;
 		
 		public AssetStereotypeRepositorySOAPAdapter()
 		{
@@ -157,10 +157,10 @@ namespace com.selrorex.assetsource.client
 				com.selrorex.assetsource.stubs.AssetStereotypeRepository.AssetStereotype _assetStereotype =
 					com.selrorex.assetsource.stubs.AssetStereotypeRepository.AssetStereotypeRepositoryWrapper.EncodeAssetStereotype(assetStereotype);
 
-				// retiredCall is cleared only after the server call returns, so a failed call
+				// retriedCall is cleared only after the server call returns, so a failed call
 				// leaves the flag as it was.
 				m_repository.create(_assetStereotype);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (System.Web.Services.Protocols.SoapException e)
 			{
@@ -175,9 +175,9 @@ namespace com.selrorex.assetsource.client
 				{
 					// A second credentials failure right after a refresh is rethrown, which stops
 					// the recursion.
-					if (retiredCall) throw ice;
+					if (retriedCall) throw ice;
 					resetCookie();                  
-					retiredCall = true;
+					retriedCall = true;
 					// The retry calls the method itself again, so the argument is encoded again
 					// and the same handling applies.
 					try
@@ -186,7 +186,7 @@ namespace com.selrorex.assetsource.client
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -203,7 +203,7 @@ namespace com.selrorex.assetsource.client
 					m_repository.getAssetStereotype(libraryId, stereotypeName);
 
 				// Cleared before decoding, so a decode failure does not leave the flag set.
-				retiredCall = false;
+				retriedCall = false;
 				return com.selrorex.assetsource.stubs.AssetStereotypeRepository.AssetStereotypeRepositoryWrapper.DecodeAssetStereotype(_result);			
 			}
 			catch (System.Web.Services.Protocols.SoapException e)
@@ -214,16 +214,16 @@ namespace com.selrorex.assetsource.client
 				}
 				catch (com.selrorex.authentication.InvalidCredentialsException ice)
 				{
-					if (retiredCall) throw ice;
+					if (retriedCall) throw ice;
 					resetCookie();                  
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return getAssetStereotype(libraryId,stereotypeName);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -240,7 +240,7 @@ namespace com.selrorex.assetsource.client
 			try
 			{
 				m_repository.removeAssetStereoType(libraryId, name);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (System.Web.Services.Protocols.SoapException e)
 			{
@@ -250,16 +250,16 @@ namespace com.selrorex.assetsource.client
 				}
 				catch (com.selrorex.authentication.InvalidCredentialsException ice)
 				{
-					if (retiredCall) throw ice;
+					if (retriedCall) throw ice;
 					resetCookie();                  
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						removeAssetStereoType(libraryId,name);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -277,7 +277,7 @@ namespace com.selrorex.assetsource.client
 					com.selrorex.assetsource.stubs.AssetStereotypeRepository.AssetStereotypeRepositoryWrapper.EncodeAssetStereotype(assetStereotype);
 
 				m_repository.update(_assetStereotype);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (System.Web.Services.Protocols.SoapException e)
 			{
@@ -287,16 +287,16 @@ namespace com.selrorex.assetsource.client
 				}
 				catch (com.selrorex.authentication.InvalidCredentialsException ice)
 				{
-					if (retiredCall) throw ice;
+					if (retriedCall) throw ice;
 					resetCookie();                  
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						update(assetStereotype);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -314,7 +314,7 @@ namespace com.selrorex.assetsource.client
 				
 				java.util.Collection result = com.selrorex.assetsource.stubs.AssetStereotypeRepository.AssetStereotypeRepositoryWrapper.DecodeAssetStereotypes(_result);
 				// Cleared only after decoding succeeds.
-				retiredCall = false;
+				retriedCall = false;
 
 				return result;
 			}
@@ -326,16 +326,16 @@ namespace com.selrorex.assetsource.client
 				}
 				catch (com.selrorex.authentication.InvalidCredentialsException ice)
 				{
-					if (retiredCall) throw ice;
+					if (retriedCall) throw ice;
 					resetCookie();                  
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return getAssetStereotypes(libraryId);
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 					
 				}

@@ -28,12 +28,12 @@ namespace com.selrorex.assetsource.client
 		/// Shared by all methods on this instance. It is set only after a credential refresh and
 		/// cleared when a call succeeds or its retry ends, which limits each failing call to one retry.
 		/// </summary>
-		private bool retiredCall = false;
+		private bool retriedCall = false;
 		
 		public AssetTypeDefinitionRepositorySOAPAdapter()
 		{
 			m_repository = new AssetTypeDefinitionRepositoryClient();
-			retiredCall = false;
+			retriedCall = false;
 		}
 
 		/// <summary>
@@ -157,7 +157,7 @@ namespace com.selrorex.assetsource.client
 					m_repository.getAssetTypeDefinition(libraryId, name);
 
 				// Cleared before decoding, so a decode failure does not leave the flag set.
-				retiredCall = false;
+				retriedCall = false;
 				return com.selrorex.assetsource.stubs.AssetTypeDefinitionRepository.AssetTypeDefinitionRepositoryWrapper.DecodeAssetTypeDefinition(_result);
 			}
 			catch (System.Web.Services.Protocols.SoapException e)
@@ -173,9 +173,9 @@ namespace com.selrorex.assetsource.client
 				{
 					// A second credentials failure right after a refresh is rethrown, which stops
 					// the recursion.
-					if (retiredCall) throw ice;
+					if (retriedCall) throw ice;
 					resetCookie();                  
-					retiredCall = true;
+					retriedCall = true;
 					// The retry calls the method itself again, so the same one-retry handling
 					// applies to it.
 					try
@@ -184,7 +184,7 @@ namespace com.selrorex.assetsource.client
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -206,7 +206,7 @@ namespace com.selrorex.assetsource.client
 	
 				Collection result = com.selrorex.assetsource.stubs.AssetTypeDefinitionRepository.AssetTypeDefinitionRepositoryWrapper.DecodeAssetTypeDefinitions(_result);
 				// Cleared only after decoding succeeds.
-				retiredCall = false;
+				retriedCall = false;
 				return result;
 			}
 			catch (System.Web.Services.Protocols.SoapException e)
@@ -217,16 +217,16 @@ namespace com.selrorex.assetsource.client
 				}
 				catch (com.selrorex.authentication.InvalidCredentialsException ice)
 				{
-					if (retiredCall) throw ice;
+					if (retriedCall) throw ice;
 					resetCookie();                  
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						return getAssetTypeDefinitions(libraryId); 
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -249,7 +249,7 @@ namespace com.selrorex.assetsource.client
 					com.selrorex.assetsource.stubs.AssetTypeDefinitionRepository.AssetTypeDefinitionRepositoryWrapper.EncodeAssetTypeDefinition(assetTypeDefinition);
 
 				m_repository.create(_assetTypeDefinition);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (System.Web.Services.Protocols.SoapException e)
 			{
@@ -259,9 +259,9 @@ namespace com.selrorex.assetsource.client
 				}
 				catch (com.selrorex.authentication.InvalidCredentialsException ice)
 				{
-					if (retiredCall) throw ice;
+					if (retriedCall) throw ice;
 					resetCookie();                  
-					retiredCall = true;
+					retriedCall = true;
 					// The retry calls the method itself, so the definition is encoded again before
 					// it is resent.
 					try
@@ -270,7 +270,7 @@ namespace com.selrorex.assetsource.client
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -288,7 +288,7 @@ namespace com.selrorex.assetsource.client
 					com.selrorex.assetsource.stubs.AssetTypeDefinitionRepository.AssetTypeDefinitionRepositoryWrapper.EncodeAssetTypeDefinition(assetTypeDefinition);
 
 				m_repository.update(_assetTypeDefinition);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (System.Web.Services.Protocols.SoapException e)
 			{
@@ -298,16 +298,16 @@ namespace com.selrorex.assetsource.client
 				}
 				catch (com.selrorex.authentication.InvalidCredentialsException ice)
 				{
-					if (retiredCall) throw ice;
+					if (retriedCall) throw ice;
 					resetCookie();                  
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						update(assetTypeDefinition); 
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}
@@ -321,7 +321,7 @@ namespace com.selrorex.assetsource.client
 			try
 			{
 				m_repository.removeAssetTypeDefinition(libraryId, name);
-				retiredCall = false;
+				retriedCall = false;
 			}
 			catch (System.Web.Services.Protocols.SoapException e)
 			{
@@ -331,16 +331,16 @@ namespace com.selrorex.assetsource.client
 				}
 				catch (com.selrorex.authentication.InvalidCredentialsException ice)
 				{
-					if (retiredCall) throw ice;
+					if (retriedCall) throw ice;
 					resetCookie();                  
-					retiredCall = true;
+					retriedCall = true;
 					try
 					{
 						removeAssetTypeDefinition(libraryId,name); 
 					}
 					finally
 					{
-						retiredCall = false;
+						retriedCall = false;
 					}
 				}
 			}

@@ -13,7 +13,7 @@ using LibraryAPIWrapper = com.selrorex.library.stubs.LibraryAPI.LibraryAPIWrappe
 namespace com.selrorex.library.client
 {
     /// <summary>
-    /// Each ILibraryAPI method below follows one pattern: call the SOAP stub, clear retiredCall on
+    /// Each ILibraryAPI method below follows one pattern: call the SOAP stub, clear retriedCall on
     /// success, and send any SoapException to HandleException. On an InvalidCredentialsException,
     /// it refreshes the cookie and calls itself once more. Exceptions that are not SoapExceptions,
     /// such as errors raised while encoding or decoding, are not retried.
@@ -32,7 +32,7 @@ namespace com.selrorex.library.client
         /// retry after an InvalidCredentialsException and cleared when a call succeeds or the retry ends. A second
         /// credentials failure while it is set is rethrown to the caller instead of retrying again.
         /// </summary>
-        private bool retiredCall = false;
+        private bool retriedCall = false;
         private LibraryAPIClient m_api = null;
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace com.selrorex.library.client
         public LibraryAPISOAPAdapter()
         {
             m_api = new LibraryAPIClient();
-            retiredCall = false;
+            retriedCall = false;
         }
 
         #region common functions
@@ -292,7 +292,7 @@ namespace com.selrorex.library.client
             try
             {
                 Object[] assets = m_api.getAssets(libraryId, userId);
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeAssetIdentifiers(assets);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -305,18 +305,18 @@ namespace com.selrorex.library.client
                 {
                     // Only one retry per failure chain: a credentials failure on the retried call
                     // reaches the caller.
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     // The cookie must be refreshed before the recursive call. Otherwise the retry
                     // would send the same rejected cookie.
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getAssets(libraryId, userId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -330,7 +330,7 @@ namespace com.selrorex.library.client
             try
             {
                 Object[] assets = m_api.getUnclassifiedAssets(libraryId, userId);
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeDisplayAssets(assets);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -341,16 +341,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getUnclassifiedAssets(libraryId, userId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -361,7 +361,7 @@ namespace com.selrorex.library.client
             try
             {
                 Object[] libIder = m_api.getLibraries();
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeLibraryIdentifiers(libIder);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -372,16 +372,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getLibraries();
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -393,7 +393,7 @@ namespace com.selrorex.library.client
             {
                 com.selrorex.library.stubs.LibraryAPI.ClassifiedAssetTree ret = m_api.getClassifiedAssetTree(ProjectURN, userID, sortClassifiers);
                 ClassifiedAssetTree ct = LibraryAPIWrapper.DecodeClassifiedAssetTree(ret);
-                retiredCall = false;
+                retriedCall = false;
                 return ct;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -404,16 +404,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getClassifiedAssetTree(ProjectURN, userID, sortClassifiers);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -425,7 +425,7 @@ namespace com.selrorex.library.client
             {
                 com.selrorex.library.stubs.LibraryAPI.LibraryIdentifier lid = m_api.getLibraryByName(LibraryName);
                 LibraryIdentifier li = LibraryAPIWrapper.DecodeLibraryIdentifier(lid);
-                retiredCall = false;
+                retriedCall = false;
                 return li;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -436,16 +436,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getLibraryByName(LibraryName);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -463,7 +463,7 @@ namespace com.selrorex.library.client
                 {
                     s[v] = (String)sc[v];
                 }
-                retiredCall = false;
+                retriedCall = false;
                 return s;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -474,16 +474,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getProjectSortClassifiers(projectURN, userID);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -503,7 +503,7 @@ namespace com.selrorex.library.client
                 while (i.hasNext())
                 {
                     LibraryProject p = (LibraryProject)i.next();
-                    retiredCall = false;
+                    retriedCall = false;
                     // String == compares contents in C#, so the URN is matched by value and is
                     // case-sensitive.
                     if (ProjectURN == p.getURN())
@@ -520,16 +520,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getProjectByURN(LibraryId, UserAccount, ProjectURN);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -541,7 +541,7 @@ namespace com.selrorex.library.client
             {
                 Object[] LibraryProjects = m_api.getProjects(LibraryId, UserAccount);
                 Collection prjs = LibraryAPIWrapper.DecodeLibraryProjects(LibraryProjects);
-                retiredCall = false;
+                retriedCall = false;
                 return prjs;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -552,16 +552,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getProjects(LibraryId, UserAccount);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -576,7 +576,7 @@ namespace com.selrorex.library.client
             {
                 com.selrorex.library.stubs.LibraryAPI.PublishedAsset pa = m_api.getPublishedAsset(AssetURNString, UserAccount);
                 PublishedAsset ret = LibraryAPIWrapper.DecodePublishedAsset(pa);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -587,16 +587,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getPublishedAsset(AssetURNString, UserAccount);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -608,7 +608,7 @@ namespace com.selrorex.library.client
             {
                 com.selrorex.library.stubs.LibraryAPI.PublishedAsset pa = m_api.getPublishedAssetById(libraryId, AssetId, UserAccount);
                 PublishedAsset ret = LibraryAPIWrapper.DecodePublishedAsset(pa);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -619,16 +619,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getPublishedAssetById(libraryId, AssetId, UserAccount);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -643,7 +643,7 @@ namespace com.selrorex.library.client
                 com.selrorex.library.stubs.LibraryAPI.StandardQuery externalTAQ_aux = m_api.getStandardQuery(ident);
                 // The flag is cleared before the library ID check, so a failed check still counts
                 // as a completed call for the retry guard.
-                retiredCall = false;
+                retriedCall = false;
                 // A query returned without a library ID is treated as not found. The plain
                 // Exception thrown here is not a SoapException, so it bypasses the retry and
                 // reaches the caller.
@@ -660,16 +660,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getStandardQuery(TACid);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -682,7 +682,7 @@ namespace com.selrorex.library.client
             {
                 com.selrorex.library.stubs.LibraryAPI.AssetQueryIdentifier ident = LibraryAPIWrapper.EncodeTACIdentifier(TACid);
                 m_api.deleteAssetQuery(ident);
-                retiredCall = false;
+                retriedCall = false;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
             {
@@ -694,16 +694,16 @@ namespace com.selrorex.library.client
                 {
                     // For void calls, the retry is made for its effect only. A second credentials
                     // failure propagates out of the nested call.
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         deleteAssetQuery(TACid);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -713,7 +713,7 @@ namespace com.selrorex.library.client
             try
             {
                 m_api.registerForNotification(AssetUrns, LibraryId, UserId);
-                retiredCall = false;
+                retriedCall = false;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
             {
@@ -723,16 +723,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         registerForNotification(AssetUrns, LibraryId, UserId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -742,7 +742,7 @@ namespace com.selrorex.library.client
             try
             {
                 m_api.removeUserNotificationRegistration(AssetUrns, LibraryId, UserId);
-                retiredCall = false;
+                retriedCall = false;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
             {
@@ -752,16 +752,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         removeUserNotificationRegistration(AssetUrns, LibraryId, UserId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -778,7 +778,7 @@ namespace com.selrorex.library.client
                 if (localTCS_aux.iv_libraryID != null)
                     localTCS = LibraryAPIWrapper.DecodeTCS(localTCS_aux);
                 else throw new Exception("error while retrieving Model Based Query");
-                retiredCall = false;
+                retriedCall = false;
                 return localTCS;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -789,16 +789,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getModelBasedQuery(TACid);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -812,7 +812,7 @@ namespace com.selrorex.library.client
                 // The second argument selects decoding as standard queries (true) or model-based
                 // queries (false). It must match the server call that was made.
                 Collection ids = LibraryAPIWrapper.DecodeTACIdentifiers(identifiers, true);
-                retiredCall = false;
+                retriedCall = false;
                 return ids;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -823,16 +823,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getStandardQueries(ProjURN, UserAccount);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -846,7 +846,7 @@ namespace com.selrorex.library.client
                 // false here is the model-based counterpart of the true passed in
                 // getStandardQueries.
                 Collection ids = LibraryAPIWrapper.DecodeTACIdentifiers(identifiers, false);
-                retiredCall = false;
+                retriedCall = false;
                 return ids;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -857,16 +857,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getModelBasedQueries(ProjURN, UserAccount);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -877,7 +877,7 @@ namespace com.selrorex.library.client
             try
             {
                 Object[] identifiers = m_api.getReferenceModels(ProjectId);
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeReferenceModels(identifiers);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -888,16 +888,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getReferenceModels(ProjectId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -910,7 +910,7 @@ namespace com.selrorex.library.client
                 // Calls the same server operation as getReferenceModels, so both methods return
                 // the same data for a given project ID.
                 Object[] identifiers = m_api.getReferenceModels(ProjectId);
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeReferenceModels(identifiers);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -921,16 +921,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getLibraryReferenceModels(ProjectId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -941,7 +941,7 @@ namespace com.selrorex.library.client
             try
             {
                 Object[] criteria = m_api.getLibraryClassificationCriteria(libraryID);
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeNFRs(criteria);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -952,16 +952,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getLibraryClassificationCriteria(libraryID);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -974,7 +974,7 @@ namespace com.selrorex.library.client
                 com.selrorex.library.stubs.LibraryAPI.AssetQueryIdentifier ident = LibraryAPIWrapper.EncodeTACIdentifier(TACid);
                 Object[] results = m_api.getStandardQueryResult(ident);
                 ArrayList ret = LibraryAPIWrapper.DecodeTAQResults(results);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -985,16 +985,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getStandardQueryResult(TACid);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1007,7 +1007,7 @@ namespace com.selrorex.library.client
                 com.selrorex.library.stubs.LibraryAPI.AssetQueryIdentifier ident = LibraryAPIWrapper.EncodeTACIdentifier(TACid);
                 Object[] results = m_api.getModelBasedQueryResult(ident);
                 ArrayList ret = LibraryAPIWrapper.DecodeTCSResults(results);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1018,16 +1018,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getModelBasedQueryResult(TACid);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1039,7 +1039,7 @@ namespace com.selrorex.library.client
             {
                 Object[] results = m_api.getAssetsByFunction(search, ProjURN, Account);
                 ArrayList ret = LibraryAPIWrapper.DecodeTAQResults(results);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1050,16 +1050,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getAssetsByFunction(search, ProjURN, Account);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1071,7 +1071,7 @@ namespace com.selrorex.library.client
             {
                 Object[] results = m_api.getAssetsByName(search, ProjURN, Account);
                 ArrayList ret = LibraryAPIWrapper.DecodeTAQResults(results);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1082,16 +1082,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getAssetsByName(search, ProjURN, Account);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1103,7 +1103,7 @@ namespace com.selrorex.library.client
             {
                 Object[] ret = m_api.getAssetsByIC(projectURN, userID, drmURN, icName, iName, fName);
                 ArrayList ids = LibraryAPIWrapper.DecodeTCSResults(ret);
-                retiredCall = false;
+                retriedCall = false;
                 return ids;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1114,16 +1114,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getAssetsByIC(projectURN, userID, drmURN, icName, iName, fName);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1135,7 +1135,7 @@ namespace com.selrorex.library.client
             {
                 Object[] ret = m_api.getAssetsByKeyword(search, ProjURN, Account);
                 ArrayList ids = LibraryAPIWrapper.DecodeTAQResults(ret);
-                retiredCall = false;
+                retriedCall = false;
                 return ids;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1146,16 +1146,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getAssetsByKeyword(search, ProjURN, Account);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1167,7 +1167,7 @@ namespace com.selrorex.library.client
             {
                 Object[] ret = m_api.getMultiSearchAssets(search, ProjURN);
                 ArrayList ids = LibraryAPIWrapper.DecodeTAQResults(ret);
-                retiredCall = false;
+                retriedCall = false;
                 return ids;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1178,16 +1178,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getMultiSearchAssets(search, ProjURN);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1198,7 +1198,7 @@ namespace com.selrorex.library.client
             try
             {
                 Object[] ret = m_api.getStandardQueriesByName(search, ProjURN, Account);
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeByAssetQueryResults(ret);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1209,16 +1209,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getStandardQueriesByName(search, ProjURN, Account);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1229,7 +1229,7 @@ namespace com.selrorex.library.client
             try
             {
                 Object[] ret = m_api.getModelBasedQueriesByName(search, ProjURN, Account);
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeByAssetQueryResults(ret);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1240,16 +1240,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getModelBasedQueriesByName(search, ProjURN, Account);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1261,7 +1261,7 @@ namespace com.selrorex.library.client
             {
                 com.selrorex.library.stubs.LibraryAPI.StandardQuery localTAQ = LibraryAPIWrapper.EncodeTAQ(TAQ);
                 string ret = m_api.createStandardQuery(localTAQ);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1272,16 +1272,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return createStandardQuery(TAQ);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1292,7 +1292,7 @@ namespace com.selrorex.library.client
             try
             {
                 com.selrorex.library.stubs.LibraryAPI.ModelBasedQuery localTCS = LibraryAPIWrapper.EncodeTCS(TCS);
-                // Returns the stub's result directly, without the retiredCall reset that the other
+                // Returns the stub's result directly, without the retriedCall reset that the other
                 // calls perform on success.
                 return m_api.createModelBasedQuery(localTCS);
             }
@@ -1304,16 +1304,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return createModelBasedQuery(TCS);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1325,7 +1325,7 @@ namespace com.selrorex.library.client
             {
                 com.selrorex.library.stubs.LibraryAPI.StandardQuery localTAQ = LibraryAPIWrapper.EncodeTAQ(TAQ);
                 bool ret = m_api.updateStandardQuery(localTAQ);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1336,16 +1336,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return updateStandardQuery(TAQ);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1357,7 +1357,7 @@ namespace com.selrorex.library.client
             {
                 com.selrorex.library.stubs.LibraryAPI.ModelBasedQuery localTCS = LibraryAPIWrapper.EncodeTCS(TCS);
                 bool ret = m_api.updateModelBasedQuery(localTCS);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1368,16 +1368,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return updateModelBasedQuery(TCS);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1388,7 +1388,7 @@ namespace com.selrorex.library.client
             try
             {
                 Object[] results = m_api.getSubscribedAssets(libraryId, userID);
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeDisplayAssets(results);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1399,16 +1399,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getSubscribedAssets(libraryId, userID);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1419,7 +1419,7 @@ namespace com.selrorex.library.client
             try
             {
                 String[] ret = m_api.getAssetQueryStatuses(libraryId);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1430,16 +1430,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getAssetQueryStatuses(libraryId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1450,7 +1450,7 @@ namespace com.selrorex.library.client
             try
             {
                 Object[] results = m_api.getAcquiredAssets(libraryId, projecURN);
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeDisplayAssets(results);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1461,16 +1461,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getAcquiredAssets(libraryId, projecURN);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1482,7 +1482,7 @@ namespace com.selrorex.library.client
             try
             {
                 com.selrorex.library.stubs.LibraryAPI.AssetLicense _lic = m_api.acquireAsset(libraryId, projecURN, userID, assetURN, comment);
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeAssetLicense(_lic);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1493,16 +1493,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return acquireAsset(libraryId, projecURN, userID, assetURN, comment);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1514,7 +1514,7 @@ namespace com.selrorex.library.client
             try
             {
                 com.selrorex.library.stubs.LibraryAPI.AssetLicense _lic = m_api.getAssetLicense(libraryId, projecURN, assetURN);
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeAssetLicense(_lic);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1525,16 +1525,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getAssetLicense(libraryId, projecURN, assetURN);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1546,7 +1546,7 @@ namespace com.selrorex.library.client
             {
                 com.selrorex.library.stubs.LibraryAPI.ProjectUser _pu = m_api.getProjectUser(libraryID, projectURN, userAccount);
                 ProjectUser pu = LibraryAPIWrapper.DecodeProjectUser(_pu);
-                retiredCall = false;
+                retriedCall = false;
                 return pu;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1557,16 +1557,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getProjectUser(libraryID, projectURN, userAccount);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1579,7 +1579,7 @@ namespace com.selrorex.library.client
                 com.selrorex.library.stubs.LibraryAPI.StandardQuery localTAQ = LibraryAPIWrapper.EncodeTAQ(externalTAQ);
                 Object[] results = m_api.runTransientStandardQuery(localTAQ);
                 ArrayList assets = LibraryAPIWrapper.DecodeTAQResults(results);
-                retiredCall = false;
+                retriedCall = false;
                 return assets;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1590,16 +1590,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return runTransientStandardQuery(externalTAQ);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1612,7 +1612,7 @@ namespace com.selrorex.library.client
                 com.selrorex.library.stubs.LibraryAPI.ModelBasedQuery localTCS = LibraryAPIWrapper.EncodeTCS(externalTCS);
                 Object[] results = m_api.runTransientModelBasedQuery(localTCS);
                 ArrayList assets = LibraryAPIWrapper.DecodeTCSResults(results);
-                retiredCall = false;
+                retriedCall = false;
                 return assets;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1623,16 +1623,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return runTransientModelBasedQuery(externalTCS);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1643,7 +1643,7 @@ namespace com.selrorex.library.client
             try
             {
                 Object[] ret = m_api.getProfileClassificationCriteria(libraryId, projectName);
-                retiredCall = false;
+                retriedCall = false;
                 return LibraryAPIWrapper.DecodeNFRs(ret);
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1654,16 +1654,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getProfileClassificationCriteria(libraryId, projectName);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1681,7 +1681,7 @@ namespace com.selrorex.library.client
                 String[] pname = helper.getKeyArray(properties);
                 String[] pvalue = helper.getValueArray(properties);
                 int id = m_api.registerListener(libraryId, pname, pvalue, LibraryAPIWrapper.EncodeEventFilter(eventFilter), retryAttemptsAllowed);
-                retiredCall = false;
+                retriedCall = false;
                 return id;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1692,16 +1692,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return registerListener(libraryId, properties, eventFilter, retryAttemptsAllowed);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1714,7 +1714,7 @@ namespace com.selrorex.library.client
             try
             {
                 m_api.removeListener(libraryId, listenerId);
-                retiredCall = false;
+                retriedCall = false;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
             {
@@ -1724,16 +1724,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         removeListener(libraryId, listenerId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1743,7 +1743,7 @@ namespace com.selrorex.library.client
             try
             {
                 m_api.notifyListeners(LibraryAPIWrapper.EncodeEvent(anEvent, null));
-                retiredCall = false;
+                retriedCall = false;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
             {
@@ -1753,16 +1753,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         notifyListeners(anEvent);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1772,7 +1772,7 @@ namespace com.selrorex.library.client
             try
             {
                 m_api.renameAssetQuery(LibraryAPIWrapper.EncodeTACIdentifier(iden));
-                retiredCall = false;
+                retriedCall = false;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
             {
@@ -1782,16 +1782,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         renameAssetQuery(iden);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1802,7 +1802,7 @@ namespace com.selrorex.library.client
             {
                 // notes must not be null, because toArray is called on it before anything is sent.
                 m_api.addNotesToAssetQuery(LibraryAPIWrapper.EncodeTACIdentifier(iden), LibraryAPIWrapper.EncodeNotes(notes.toArray()));
-                retiredCall = false;
+                retriedCall = false;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
             {
@@ -1812,16 +1812,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         addNotesToAssetQuery(iden, notes);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1831,7 +1831,7 @@ namespace com.selrorex.library.client
             try
             {
                 Collection ret = LibraryAPIWrapper.DecodeNotes(m_api.getAssetQueryNotes(LibraryAPIWrapper.EncodeTACIdentifier(iden)));
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1842,16 +1842,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getAssetQueryNotes(iden);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1868,7 +1868,7 @@ namespace com.selrorex.library.client
                 // The decoded array is converted to a Collection only after the server call
                 // succeeds, so a fault never yields a partial collection.
                 Collection groups = Helper.arrayToCollection(LibraryAPIWrapper.DecodeOrgGroups(m_api.getOrganizationalGroups(libraryId)));
-                retiredCall = false;
+                retriedCall = false;
                 return groups;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1879,16 +1879,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getOrganizationalGroups(libraryId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1901,7 +1901,7 @@ namespace com.selrorex.library.client
                 // Uses the stub's getProjects2 operation, which differs from the two-argument
                 // getProjects used for LibraryProject lookups.
                 Collection projects = Helper.arrayToCollection(LibraryAPIWrapper.DecodeProjects(m_api.getProjects2(libraryId)));
-                retiredCall = false;
+                retriedCall = false;
                 return projects;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1912,16 +1912,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getProjects(libraryId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1934,7 +1934,7 @@ namespace com.selrorex.library.client
                 // null is passed as the second decode argument here and in the other single-object
                 // project, group, user and profile calls.
                 Project proj = LibraryAPIWrapper.DecodeProject(m_api.getProject(libraryId, projectname), null);
-                retiredCall = false;
+                retriedCall = false;
                 return proj;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1945,16 +1945,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getProject(libraryId, projectname);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1965,7 +1965,7 @@ namespace com.selrorex.library.client
             try
             {
                 OrgGroup group = LibraryAPIWrapper.DecodeOrgGroup(m_api.getOrganizationalGroup(libraryId, groupname), null);
-                retiredCall = false;
+                retriedCall = false;
                 return group;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -1976,16 +1976,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getOrganizationalGroup(libraryId, groupname);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -1997,7 +1997,7 @@ namespace com.selrorex.library.client
             try
             {
                 Collection profiles = Helper.arrayToCollection(LibraryAPIWrapper.DecodeProfiles(m_api.getProfiles(libraryId)));
-                retiredCall = false;
+                retriedCall = false;
                 return profiles;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -2008,16 +2008,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getProfiles(libraryId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -2028,7 +2028,7 @@ namespace com.selrorex.library.client
             try
             {
                 Collection assetviews = Helper.arrayToCollection(LibraryAPIWrapper.DecodeAssetViews(m_api.getAssetViews(libraryId)));
-                retiredCall = false;
+                retriedCall = false;
                 return assetviews;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -2039,16 +2039,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getAssetViews(libraryId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -2059,7 +2059,7 @@ namespace com.selrorex.library.client
             try
             {
                 Collection users = Helper.arrayToCollection(LibraryAPIWrapper.DecodeUsers(m_api.getUsers(libraryId)));
-                retiredCall = false;
+                retriedCall = false;
                 return users;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -2070,16 +2070,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getUsers(libraryId);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -2091,7 +2091,7 @@ namespace com.selrorex.library.client
             try
             {
                 String[] ret = m_api.getPublishTemplates(libraryId, orgGroupName);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -2102,16 +2102,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getPublishTemplates(libraryId, orgGroupName);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -2123,7 +2123,7 @@ namespace com.selrorex.library.client
             try
             {
                 String proj = m_api.createProject(LibraryAPIWrapper.EncodeProject(project, null), requestorURN);
-                retiredCall = false;
+                retriedCall = false;
                 return proj;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -2134,16 +2134,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return createProject(project, requestorURN);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -2155,7 +2155,7 @@ namespace com.selrorex.library.client
             try
             {
                 String userURN = m_api.createUser(LibraryAPIWrapper.EncodeUser(user, null), requestorURN);
-                retiredCall = false;
+                retriedCall = false;
                 return userURN;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -2166,16 +2166,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return createUser(user, requestorURN);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -2187,7 +2187,7 @@ namespace com.selrorex.library.client
             try
             {
                 bool ret = m_api.updateProject(LibraryAPIWrapper.EncodeProject(project, null), requestorURN);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -2198,16 +2198,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return updateProject(project, requestorURN);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -2219,7 +2219,7 @@ namespace com.selrorex.library.client
             try
             {
                 User user = LibraryAPIWrapper.DecodeUser(m_api.getUser(libraryId, requestorURN), null);
-                retiredCall = false;
+                retriedCall = false;
                 return user;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -2230,16 +2230,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getUser(libraryId, requestorURN);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -2251,7 +2251,7 @@ namespace com.selrorex.library.client
             try
             {
                 m_api.updateUser(LibraryAPIWrapper.EncodeUser(user, null), requestorURN);
-                retiredCall = false;
+                retriedCall = false;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
             {
@@ -2261,16 +2261,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         updateUser(user, requestorURN);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -2281,7 +2281,7 @@ namespace com.selrorex.library.client
             try
             {
                 String orgGroup = m_api.createGroup(LibraryAPIWrapper.EncodeOrgGroup(og, null), requestorURN);
-                retiredCall = false;
+                retriedCall = false;
                 return orgGroup;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -2292,16 +2292,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return createGroup(og, requestorURN);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -2313,7 +2313,7 @@ namespace com.selrorex.library.client
             try
             {
                 bool ret = m_api.updateGroup(LibraryAPIWrapper.EncodeOrgGroup(og, null), requestorURN);
-                retiredCall = false;
+                retriedCall = false;
                 return ret;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -2324,16 +2324,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return updateGroup(og, requestorURN);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
@@ -2345,7 +2345,7 @@ namespace com.selrorex.library.client
             try
             {
                 Profile prof = LibraryAPIWrapper.DecodeProfile(m_api.getProfile(profileURN), null);
-                retiredCall = false;
+                retriedCall = false;
                 return prof;
             }
             catch (System.Web.Services.Protocols.SoapException ex)
@@ -2356,16 +2356,16 @@ namespace com.selrorex.library.client
                 }
                 catch (InvalidCredentialsException se)
                 {
-                    if (retiredCall) throw se;
+                    if (retriedCall) throw se;
                     resetCookie();
-                    retiredCall = true;
+                    retriedCall = true;
                     try
                     {
                         return getProfile(profileURN);
                     }
                     finally
                     {
-                        retiredCall = false;
+                        retriedCall = false;
                     }
                 }
             }
