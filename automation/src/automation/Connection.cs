@@ -14,7 +14,7 @@ namespace com.selrorex.automation
     {
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
         [com.ms.vjsharp.cor.JavaFlags(32770)]
-        private void ad ( ) 
+        private void initFields ( ) 
         {
             this.iv_props = new java.util.Properties();
             this.element = null;
@@ -64,7 +64,7 @@ namespace com.selrorex.automation
         {
             unchecked
             {
-                this.ad();
+                this.initFields();
                 if (logger == null)
                 {
                     logger = Logger.getLogger(thisClassName);
@@ -91,7 +91,7 @@ namespace com.selrorex.automation
         {
             unchecked
             {
-                this.ad();
+                this.initFields();
                 element = new org.jdom.Element("connection");
                 setDefaultProperties();
             }
@@ -104,7 +104,7 @@ namespace com.selrorex.automation
         {
             unchecked
             {
-                this.ad();
+                this.initFields();
                 if (logger == null)
                 {
                     logger = Logger.getLogger(thisClassName);

@@ -1279,7 +1279,7 @@ namespace com.selrorex.@internal.automation
         public LLAssetSource(com.selrorex.automation.Connection connection)
         {
             // All instance fields are reset before anything is read from the connection.
-            af();
+            initFields();
             // The logger is static and shared by all instances, so only the first constructor
             // creates it.
             if (logger == null)
@@ -1458,7 +1458,7 @@ namespace com.selrorex.@internal.automation
 
         [com.ms.vjsharp.cor.JavaFlags(32770)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        private void af()
+        private void initFields()
         {
             this.w_assetsource = null;
             this.note = null;

@@ -19,7 +19,7 @@ namespace com.selrorex.external.assetsource
 		public AssetChangeComparator(System.String type):base()
 		{
 			AssetChangeComparator _this = this;
-			_this.bm();
+			_this.initFields();
 			this.type = type;
 		}
 		
@@ -114,7 +114,7 @@ namespace com.selrorex.external.assetsource
 		}
 		
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never), com.ms.vjsharp.cor.JavaFlags(32770)]
-		private void  bm()
+		private void  initFields()
 		{
 			// The type starts as null until the constructor assigns it.
 			type = null;

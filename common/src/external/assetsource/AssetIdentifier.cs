@@ -29,7 +29,7 @@ namespace com.selrorex.external.assetsource
 		public AssetIdentifier():base()
 		{
 			AssetIdentifier _this = this;
-			_this.bn();
+			_this.initFields();
 		}
 		
 		public virtual System.String getAssetName()
@@ -69,7 +69,7 @@ namespace com.selrorex.external.assetsource
 		public AssetIdentifier(System.String assetName, System.String assetVersion, System.String assetId):base()
 		{
 			AssetIdentifier _this = this;
-			_this.bn();
+			_this.initFields();
 			iv_assetName = assetName;
 			iv_assetVersion = assetVersion;
 			iv_assetId = assetId;
@@ -87,7 +87,7 @@ namespace com.selrorex.external.assetsource
 		public AssetIdentifier(System.String assetName, System.String assetVersion, System.String assetId, System.String assetState, System.String lockedBy, System.String description):base()
 		{
 			AssetIdentifier _this = this;
-			_this.bn();
+			_this.initFields();
 			iv_assetName = assetName;
 			iv_assetVersion = assetVersion;
 			iv_assetId = assetId;
@@ -110,7 +110,7 @@ namespace com.selrorex.external.assetsource
 		public AssetIdentifier(System.String assetName, System.String assetVersion, System.String assetId, System.String assetState, System.String lockedBy, System.String description, System.String type, System.String completingUser, java.util.Date lastModifiedTime):base()
 		{
 			AssetIdentifier _this = this;
-			_this.bn();
+			_this.initFields();
 			iv_assetName = assetName;
 			iv_assetVersion = assetVersion;
 			iv_assetId = assetId;
@@ -216,7 +216,7 @@ namespace com.selrorex.external.assetsource
 		}
 		
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never), com.ms.vjsharp.cor.JavaFlags(32770)]
-		private void  bn()
+		private void  initFields()
 		{
 			// Every constructor runs this first, so a time left unset reads as unknown.
 			iv_lastModifiedTime = - 1L;

@@ -514,7 +514,7 @@ namespace com.selrorex.external.notification
 		{
  // Every field is reset to null first, then assigned from the arguments, so after construction
  // each field holds exactly the value that was passed in.
- ch();
+ initFields();
             
             iv_component = component;
             iv_eventType = eventType;
@@ -1002,7 +1002,7 @@ namespace com.selrorex.external.notification
         /// </summary>
         [JavaFlags(32770), 
         System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)] 
-		private void ch()
+		private void initFields()
         {
             iv_component = null;
             iv_eventType = null;

@@ -29,7 +29,7 @@ namespace com.selrorex.common.metadata.asset
 		{
 			// The no-argument constructor leaves the target schema null, unlike the reader
 			// constructor.
-			cn();
+			initFields();
 		}
 
 		/// <summary>
@@ -38,7 +38,7 @@ namespace com.selrorex.common.metadata.asset
 		/// <exception>com.selrorex.common.metadata.MetadataSchemaConflictException </exception>
 		public AssetDefinitionTemplate(java.io.Reader templateReader) : base(templateReader)
 		{
-			cn();
+			initFields();
 			// A missing target schema attribute becomes an empty string, so a template read from
 			// XML never has a null target schema.
 			Attribute ta = (Attribute) getRoot().getAttribute(TEMPLATE_TARGET_SCHEMA_ATTRIBUTE);
@@ -279,7 +279,7 @@ namespace com.selrorex.common.metadata.asset
 		/// both constructors.
 		/// </summary>
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-		private void  cn()
+		private void  initFields()
 		{
 			iv_target_schema = null;
 		}
