@@ -34,13 +34,13 @@ namespace com.selrorex.automation.asset
             this.func = func;
             string signature = func.getSignature();
             UMLOp.logger.finer("CONSTRUCTING: UMLOp:" + func);
-            int num = StringImpl.indexOf(signature, "(");
-            int num2 = StringImpl.indexOf(signature, ")");
+            int open = StringImpl.indexOf(signature, "(");
+            int close = StringImpl.indexOf(signature, ")");
             // Empty parentheses put ")" right after "(", so nothing is parsed and the parameter
             // list stays empty. For example, "int f()" has "(" at 5 and ")" at 6.
-            if (num2 - 1 != num)
+            if (close - 1 != open)
             {
-                string str = StringImpl.substring(signature, num + 1, num2);
+                string str = StringImpl.substring(signature, open + 1, close);
                 // Tokens are split on spaces and commas and taken in pairs, type then name; "(int
                 // a, string b)" gives (int a) and (string b). An odd token count makes the second
                 // nextToken throw.

@@ -195,11 +195,11 @@ namespace com.selrorex.tools.mapping
 				}
 			}
 			
-			IEnumerator iterator2 = assetDataTypes.iterator();
+			IEnumerator dataTypeIterator = assetDataTypes.iterator();
 			IUMLClass dataType = null;
-			while (iterator2.hasNext())
+			while (dataTypeIterator.hasNext())
 			{
-				dataType = (IUMLClass) iterator2.next();
+				dataType = (IUMLClass) dataTypeIterator.next();
 				addAssetDataType(dataType);
 			}
 			
