@@ -1,9 +1,8 @@
 using System;
-using ICloneable_Renamed = System.ICloneable;
 namespace com.selrorex.common.metadata
 {
 	[com.ms.vjsharp.cor.JavaInterfaces("2;java/io/Serializable;java/lang/Cloneable;")]
-	public partial class AttributeInfo : System.Object, java.io.Serializable, ICloneable_Renamed
+	public partial class AttributeInfo : System.Object, java.io.Serializable, System.ICloneable
 	{
 		/// <summary>
 		/// valueRequired starts equal to mandatory; validValues starts as an empty Vector, where
@@ -357,7 +356,7 @@ namespace com.selrorex.common.metadata
 			return copy();
 		}
 		
-		System.Object ICloneable_Renamed.Clone()
+		System.Object System.ICloneable.Clone()
 		{
 			return MemberwiseClone();
 		}

@@ -1,9 +1,8 @@
 using System;
-using ICloneable_Renamed = System.ICloneable;
 namespace com.selrorex.common.metadata
 {
 	[com.ms.vjsharp.cor.JavaInterfaces("2;java/io/Serializable;java/lang/Cloneable;")]
-	public partial class Candidate : System.Object, java.io.Serializable, ICloneable_Renamed
+	public partial class Candidate : System.Object, java.io.Serializable, System.ICloneable
 	{
 		
 		public virtual string getName()
@@ -100,7 +99,7 @@ namespace com.selrorex.common.metadata
 			return copy();
 		}
 		
-		System.Object ICloneable_Renamed.Clone()
+		System.Object System.ICloneable.Clone()
 		{
 			return MemberwiseClone();
 		}
