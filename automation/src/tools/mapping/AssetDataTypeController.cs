@@ -5,7 +5,7 @@ using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using Collection = java.util.Collection;
 using HashMap = java.util.HashMap;
-using IEnumerator = java.util.Iterator;
+using Iterator = java.util.Iterator;
 using LinkedList = java.util.LinkedList;
 using List = java.util.List;
 using Map = java.util.Map;
@@ -186,7 +186,7 @@ namespace com.selrorex.tools.mapping
 			// and must not be null.
 			if (assetCollectionDataTypes != null)
 			{
-				IEnumerator iterator = assetCollectionDataTypes.iterator();
+				Iterator iterator = assetCollectionDataTypes.iterator();
 				IUMLClass collectionDataType = null;
 				while (iterator.hasNext())
 				{
@@ -195,7 +195,7 @@ namespace com.selrorex.tools.mapping
 				}
 			}
 			
-			IEnumerator dataTypeIterator = assetDataTypes.iterator();
+			Iterator dataTypeIterator = assetDataTypes.iterator();
 			IUMLClass dataType = null;
 			while (dataTypeIterator.hasNext())
 			{
@@ -218,7 +218,7 @@ namespace com.selrorex.tools.mapping
 			logger.entering("AssetDataTypeController", "deleteAllAssetDataTypesMarkedForDelete");
 			Collection dataTypesCollection =
 				iv_AssetDataTypes.values();
-			IEnumerator iterator = dataTypesCollection.iterator();
+			Iterator iterator = dataTypesCollection.iterator();
 			DataType dataType = null;
 			while (iterator.hasNext())
 			{
@@ -260,7 +260,7 @@ namespace com.selrorex.tools.mapping
 			result = new LinkedList();
 			Collection target =
 				iv_AssetDataTypes.values();
-			IEnumerator iterator = target.iterator();
+			Iterator iterator = target.iterator();
 			DataType currentUMLElement = null;
 			while (iterator.hasNext())
 			{
@@ -289,7 +289,7 @@ namespace com.selrorex.tools.mapping
 			Collection target =
 				iv_AssetDataTypes.values();
 			Object[] newResult = new string[target.size()];
-			IEnumerator iterator = target.iterator();
+			Iterator iterator = target.iterator();
 			DataType currentUMLElement = null;
 			int count = 0;
 			while (iterator.hasNext())
@@ -311,7 +311,7 @@ namespace com.selrorex.tools.mapping
 		{
 			Collection dataTypesCollection =
 				iv_AssetDataTypes.values();
-			IEnumerator iterator = dataTypesCollection.iterator();
+			Iterator iterator = dataTypesCollection.iterator();
 			DataType dataType = null;
 			while (iterator.hasNext())
 			{
@@ -325,7 +325,7 @@ namespace com.selrorex.tools.mapping
 		{
 			Collection dataTypesCollection =
 				iv_AssetDataTypes.values();
-			IEnumerator iterator = dataTypesCollection.iterator();
+			Iterator iterator = dataTypesCollection.iterator();
 			DataType dataType = null;
 			while (iterator.hasNext())
 			{
@@ -345,7 +345,7 @@ namespace com.selrorex.tools.mapping
 		public virtual void  buildGraph(com.selrorex.tools.uml.IUMLModel model)
 		{
 			resetGraph();
-			IEnumerator iterator = iv_AssetDataTypes.values().iterator();
+			Iterator iterator = iv_AssetDataTypes.values().iterator();
 			while (iterator.hasNext())
 			{
 				ComplexDataType complexDataType = iterator.next() as ComplexDataType;
@@ -360,7 +360,7 @@ namespace com.selrorex.tools.mapping
 		{
 			Collection dataTypesCollection =
 				iv_AssetDataTypes.values();
-			IEnumerator iterator = dataTypesCollection.iterator();
+			Iterator iterator = dataTypesCollection.iterator();
 			while (iterator.hasNext())
 			{
 				DataType dataType = (DataType) iterator.next();
@@ -388,7 +388,7 @@ namespace com.selrorex.tools.mapping
 		{
 			Collection target =
 				iv_AssetDataTypes.values();
-			IEnumerator iterator = target.iterator();
+			Iterator iterator = target.iterator();
 			string result = "";
 			while (iterator.hasNext())
 			{

@@ -10,7 +10,7 @@ using com.ms.vjsharp.lang;
 
 using Collection = java.util.Collection;
 using HashMap = java.util.HashMap;
-using IEnumerator = java.util.Iterator;
+using Iterator = java.util.Iterator;
 using LinkedList = java.util.LinkedList;
 using Map = java.util.Map;
 using Serializable = java.io.Serializable;
@@ -68,7 +68,7 @@ namespace com.selrorex.tools.mapping
 
 			Collection assetParams = assetFunction.getParameters();
 			Collection parameters = new LinkedList();
-			IEnumerator iteratorParams = assetParams.iterator();
+			Iterator iteratorParams = assetParams.iterator();
 			while (iteratorParams.hasNext())
 			{
 				IUMLParameter umlParameter = (IUMLParameter)iteratorParams.next();
@@ -163,7 +163,7 @@ namespace com.selrorex.tools.mapping
 				return new LinkedList();
 			}
 			
-			IEnumerator iterator = AssetFunctions.iterator();
+			Iterator iterator = AssetFunctions.iterator();
 			IUMLOperation assetFunction = null;
 			while (iterator.hasNext())
 			{
@@ -187,7 +187,7 @@ namespace com.selrorex.tools.mapping
 		public virtual void deleteAllAssetFunctionsMarkedForDelete()
 		{
 			Collection assetFuncCollection = iv_AssetFunctions.values();
-			IEnumerator iterator = assetFuncCollection.iterator();
+			Iterator iterator = assetFuncCollection.iterator();
 			AssetFunction assetFunction = null;
 			while (iterator.hasNext())
 			{
@@ -231,7 +231,7 @@ namespace com.selrorex.tools.mapping
 			}
 
 			string mutations = "";
-			IEnumerator aliasesIterator = aliases.iterator();
+			Iterator aliasesIterator = aliases.iterator();
 			logger.finest("AssetFunctionController.generateMutations(), iterating over aliases...");
 			while (aliasesIterator.hasNext())
 			{
@@ -316,7 +316,7 @@ namespace com.selrorex.tools.mapping
 			Collection result = new java.util.ArrayList();
 			
 			Collection target = iv_AssetFunctions.values();
-			IEnumerator iterator = target.iterator();
+			Iterator iterator = target.iterator();
 			
 			while (iterator.hasNext())
 			{
@@ -363,7 +363,7 @@ namespace com.selrorex.tools.mapping
 			
 			Collection target = iv_AssetFunctions.values();
 			logger.finest("");
-			IEnumerator iterator = target.iterator();
+			Iterator iterator = target.iterator();
 			logger.finest("about to interate through Asset functions");
 			while (iterator.hasNext())
 			{
@@ -436,7 +436,7 @@ namespace com.selrorex.tools.mapping
 		{
 			Collection result = new LinkedList();
 			Collection target = iv_AssetFunctions.values();
-			IEnumerator iterator = target.iterator();
+			Iterator iterator = target.iterator();
 			AssetFunction assetFunction = null;
 			while (iterator.hasNext())
 			{
@@ -459,7 +459,7 @@ namespace com.selrorex.tools.mapping
 		public virtual void markAllAssetFunctionsAsExistBefore()
 		{
 			Collection assetFuncCollection = iv_AssetFunctions.values();
-			IEnumerator iterator = assetFuncCollection.iterator();
+			Iterator iterator = assetFuncCollection.iterator();
 			AssetFunction assetFunc = null;
 			while (iterator.hasNext())
 			{
@@ -477,7 +477,7 @@ namespace com.selrorex.tools.mapping
 		public virtual void markAssetFunctionsForDelete()
 		{
 			Collection assetFuncCollection = iv_AssetFunctions.values();
-			IEnumerator iterator = assetFuncCollection.iterator();
+			Iterator iterator = assetFuncCollection.iterator();
 			AssetFunction assetFunc = null;
 			while (iterator.hasNext())
 			{
@@ -520,7 +520,7 @@ namespace com.selrorex.tools.mapping
 		public override String ToString()
 		{
 			Collection target = iv_AssetFunctions.values();
-			IEnumerator iterator = target.iterator();
+			Iterator iterator = target.iterator();
 			string result = "";
 			while (iterator.hasNext())
 			{
