@@ -123,7 +123,7 @@ namespace com.selrorex.tools.mapping
 			java.util.Iterator it = iv_Attributes.iterator();
 			while (it.hasNext())
 			{
-				Attribute attr = (Attribute) (System.Object) it.next();
+				Attribute attr = (Attribute) it.next();
 				result = result + attr.ToString() + " ";
 			}
 			return result;

@@ -83,7 +83,7 @@ namespace com.selrorex.tools.mapping
 			DataTypeMappingInformation eachMappingInfo;
 			while (iter.hasNext())
 			{
-				eachMappingInfo = (DataTypeMappingInformation) (System.Object) iter.next();
+				eachMappingInfo = (DataTypeMappingInformation) iter.next();
 				// Matching is by type name only, not by id, so it agrees with the name lookup used
 				// when mappings are added.
 				if (StringImpl.equals(((DataType)eachMappingInfo.getIC()).getType(), icDataType.getName()) && StringImpl.equals(((DataType)eachMappingInfo.getAsset()).getType(), assetDataType.getName()))
@@ -106,7 +106,7 @@ namespace com.selrorex.tools.mapping
 			java.util.Iterator it = iv_DataTypeMappingInformations.iterator();
 			while (it.hasNext())
 			{
-				DataTypeMappingInformation dmi = (DataTypeMappingInformation) (System.Object) it.next();
+				DataTypeMappingInformation dmi = (DataTypeMappingInformation) it.next();
 				
 				// Only entries already marked with state 'd' are removed, so
 				// markMappingInfosForDelete has to run first.
@@ -147,7 +147,7 @@ namespace com.selrorex.tools.mapping
 			DataTypeMappingInformation eachMappingInfo;
 			while (iter.hasNext())
 			{
-				eachMappingInfo = (DataTypeMappingInformation) (System.Object) iter.next();
+				eachMappingInfo = (DataTypeMappingInformation) iter.next();
 				char assetState = ((DataType)eachMappingInfo.getAsset()).getState();
 				char icState = ((DataType)eachMappingInfo.getIC()).getState();
 				// A mapping is dropped when either side is deleted ('d') or updated ('u'); for
@@ -190,7 +190,7 @@ namespace com.selrorex.tools.mapping
 			DataTypeMappingInformation eachMappingInfo;
 			while (iter.hasNext())
 			{
-				eachMappingInfo = (DataTypeMappingInformation) (System.Object) iter.next();
+				eachMappingInfo = (DataTypeMappingInformation) iter.next();
 				// Returns the first match by type names; since a hash set has no fixed order,
 				// "first" is not stable among entries with the same names.
 				if (StringImpl.equals(((DataType)eachMappingInfo.getIC()).getType(), icDt.getName()) && StringImpl.equals(((DataType)eachMappingInfo.getAsset()).getType(), assetDt.getName()))

@@ -72,7 +72,7 @@ namespace com.selrorex.tools.mapping
 			java.util.Iterator it = parameters.iterator();
 			while (it.hasNext())
 			{
-				odf = (IUMLParameter) (System.Object) it.next();
+				odf = (IUMLParameter) it.next();
 				this.iv_Parameters.add(new Parameter(odf));
 			}
 		}
