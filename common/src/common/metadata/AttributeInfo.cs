@@ -113,7 +113,7 @@ namespace com.selrorex.common.metadata
 			else if (validValues != null && validValues.size() > 0 && valueClassifier != null && valueClassifier.equals(ValueClassifier.ENUMERATION))
 			{
 				// Compares based on .equal()
-				result = validValues.contains((System.Object) value_Renamed);
+				result = validValues.contains(value_Renamed);
 				if (!result)
 				{
 					if (logger.isLoggable(com.selrorex.common.logging.Level.FINER))
@@ -181,9 +181,9 @@ namespace com.selrorex.common.metadata
 			
 			// Duplicates are ignored, using equals(); this throws if validValues is null, as after
 			// the protected constructor.
-			if (!(validValues.contains((System.Object) newValue)))
+			if (!(validValues.contains(newValue)))
 			{
-				validValues.addElement((System.Object) newValue);
+				validValues.addElement(newValue);
 				ret = true;
 			}
 			
@@ -195,7 +195,7 @@ namespace com.selrorex.common.metadata
 		/// </summary>
 		public virtual bool removeValidValue(string removeValue)
 		{
-			return validValues.removeElement((System.Object) removeValue);
+			return validValues.removeElement(removeValue);
 		}
 		
 		public virtual string getHelpText()
@@ -389,7 +389,7 @@ namespace com.selrorex.common.metadata
 				while (enumerator.hasMoreElements())
 				{
 					string val = (string) enumerator.nextElement();
-					attrCopy.validValues.addElement((System.Object) val);
+					attrCopy.validValues.addElement(val);
 				}
 			}
 			

@@ -32,7 +32,7 @@ public partial class ElementComparator : java.util.Comparator {
 				type = child.getName();
 			}
 			
-			this.ordering.put((Object)type, (Object)new java.lang.Integer(i++));
+			this.ordering.put(type, new java.lang.Integer(i++));
 		}
 	}
 	
@@ -48,7 +48,7 @@ public partial class ElementComparator : java.util.Comparator {
 			type1 = ((Element)e1).getName();
 		}
 		
-		java.lang.Integer posObj1 = (java.lang.Integer)this.ordering.get((Object)type1);
+		java.lang.Integer posObj1 = (java.lang.Integer)this.ordering.get(type1);
 		int pos1;
 		if (posObj1 != null) {
 			pos1 = posObj1.intValue();
@@ -64,7 +64,7 @@ public partial class ElementComparator : java.util.Comparator {
 			type2 = ((Element)e2).getName();
 		}
 		
-		java.lang.Integer posObj2 = (java.lang.Integer)this.ordering.get((Object)type2);
+		java.lang.Integer posObj2 = (java.lang.Integer)this.ordering.get(type2);
 		int pos2;
 		if (posObj2 != null) {
 			pos2 = posObj2.intValue();

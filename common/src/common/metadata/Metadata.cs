@@ -312,24 +312,24 @@ public class Metadata : java.io.Serializable {
 	
 	public virtual void putData(Element e, String key, Object data) {
 		String s = e.getFullPathName() + "%" + e.getSchemaTypeName() + "<!>" + key;
-		this.elementData.put((Object)s, data);
+		this.elementData.put(s, data);
 	}
 	
 	public virtual Object getData(Element e, String key) {
 		String s = e.getFullPathName() + "%" + e.getSchemaTypeName() + "<!>" + key;
-		return (this.elementData.get((Object)s));
+		return (this.elementData.get(s));
 	}
 	
 	public virtual void removeData(Element e, String key) {
 		String s = e.getFullPathName() + "%" + e.getSchemaTypeName() + "<!>" + key;
-		this.elementData.remove((Object)s);
+		this.elementData.remove(s);
 	}
 	
 	/// <summary>
 	/// Looks up a raw key with no element prefix, as used for keys stored directly in the table.
 	/// </summary>
 	public virtual Object getData(String key) {
-		return (this.elementData.get((Object)key));
+		return (this.elementData.get(key));
 	}
 	
 	public virtual void clearData() {
@@ -358,7 +358,7 @@ public class Metadata : java.io.Serializable {
 	[Obsolete()]
 	public virtual String getLastAppliedTemplateName() {
 		// Reads a raw key from the element data table.
-		return (String)this.elementData.get((Object)"LAST_TEMPLATE_NAME_KEY");
+		return (String)this.elementData.get("LAST_TEMPLATE_NAME_KEY");
 	}
 	
 	[JavaThrownExceptions("1;com/selrorex/common/metadata/MetadataSchemaConflictException;")]

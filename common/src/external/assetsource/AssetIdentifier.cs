@@ -134,7 +134,7 @@ namespace com.selrorex.external.assetsource
 			if ((obj is AssetIdentifier) == false)
 				return false;
 			
-			AssetIdentifier test = (AssetIdentifier) (System.Object) obj;
+			AssetIdentifier test = (AssetIdentifier) obj;
 			return (com.ms.vjsharp.lang.StringImpl.equals(iv_assetId, test.getAssetId()) && com.selrorex.common.Helper.equal(iv_assetName, test.getAssetName()) && com.selrorex.common.Helper.equal(iv_assetVersion, test.getAssetVersion()) && com.selrorex.common.Helper.equal(iv_assetState, test.getAssetState()) && com.selrorex.common.Helper.equal(iv_lockedBy, test.getLockedBy()) && com.selrorex.common.Helper.equal(iv_description, test.getAssetDescription()) && com.selrorex.common.Helper.equal(iv_assetType, test.getAssetType()) && com.selrorex.common.Helper.equal(iv_completingUser, test.getCompletingUser()));
 		}
 		

@@ -128,7 +128,7 @@ namespace com.selrorex.external.assetsource
 			if ((obj is AssetSourceEvent) == false)
 				return false;
 			
-			AssetSourceEvent test = (AssetSourceEvent) (System.Object) obj;
+			AssetSourceEvent test = (AssetSourceEvent) obj;
 			// All four fields must match, the properties included.
 			return (com.selrorex.common.Helper.equal(iv_eventType, test.getEventType()) && com.selrorex.common.Helper.equal(iv_assetSourceId, test.getAssetSourceId()) && com.selrorex.common.Helper.equal(iv_assetIdentifier, test.getAssetIdentifier()) && com.selrorex.common.Helper.equal(iv_eventProperties, test.getEventProperties()));
 		}

@@ -154,7 +154,7 @@ namespace com.selrorex.external.assetsource
 				.append("Library Id = ").append(iv_libraryId)
 				.append("\nName = ").append(iv_name)
 				.append("\nDescription = ").append(iv_description)
-				.append("\nClassifier Criteria = ").append((object) iv_classifierCriteria)
+				.append("\nClassifier Criteria = ").append(iv_classifierCriteria)
 				.ToString();
 		}
 

@@ -225,7 +225,7 @@ namespace com.selrorex.external.assetsource
 				.append("\nName = ").append(iv_name)
 				.append("\nDescription = ").append(iv_description)
 				.append("\nDefaultConstraintTemplate Name = ").append(iv_defaultConstraintTemplateName)
-				.append("\nConstraintTemplateNames = ").append((object) iv_ConstraintTemplateNames)
+				.append("\nConstraintTemplateNames = ").append(iv_ConstraintTemplateNames)
 				.ToString();
 		}
 

@@ -75,7 +75,7 @@ namespace com.selrorex.external.assetsource
 		{
 			return new java.lang.StringBuffer()
 				.append(base.ToString())
-				.append("\nValidValues: ").append((object) iv_validValues)
+				.append("\nValidValues: ").append(iv_validValues)
 				.ToString();
 		}
 

@@ -95,7 +95,7 @@ namespace com.selrorex.external.assetsource
 		{
 			return new java.lang.StringBuffer()
 				.append(base.ToString())
-				.append("\nSelectedValues: ").append((object) iv_selectedValues)
+				.append("\nSelectedValues: ").append(iv_selectedValues)
 				.ToString();
 		}
 

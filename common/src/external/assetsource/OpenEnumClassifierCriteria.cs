@@ -75,7 +75,7 @@ namespace com.selrorex.external.assetsource
 		{
 			return new java.lang.StringBuffer()
 				.append(base.ToString())
-				.append("\nSuggestedValues: ").append((object) iv_suggestedValues)
+				.append("\nSuggestedValues: ").append(iv_suggestedValues)
 				.ToString();
 		}
 
