@@ -132,7 +132,7 @@ namespace com.selrorex.automation.asset
 
             // Exact, case-sensitive comparison; a null or unknown containment makes all three isBy
             // checks return false.
-            if ((StringImpl.equals(iv_containment, (Object)"by-description")))
+            if ((StringImpl.equals(iv_containment, "by-description")))
             {
                 return true;
             }
@@ -143,7 +143,7 @@ namespace com.selrorex.automation.asset
         public virtual bool isByRef()
         {
 
-            if ((StringImpl.equals(iv_containment, (Object)"by-reference")))
+            if ((StringImpl.equals(iv_containment, "by-reference")))
             {
                 return true;
             }
@@ -153,7 +153,7 @@ namespace com.selrorex.automation.asset
         /// <summary>checks whether the artifact is included by value.</summary>
         public virtual bool isByVal()
         {
-            if ((StringImpl.equals(iv_containment, (Object)"by-value")))
+            if ((StringImpl.equals(iv_containment, "by-value")))
             {
                 return true;
             }
@@ -364,7 +364,7 @@ namespace com.selrorex.automation.asset
         {
             // Runs the Java clone check first, so a CloneNotSupportedException can be thrown
             // before the shallow copy is made.
-            ObjectImpl.clone((System.Object)this);
+            ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
     }

@@ -316,14 +316,14 @@ namespace com.selrorex.automation.asset
         {
             // Same clone check as in Artifact: the Java clone rules are applied before the shallow
             // copy is made.
-            ObjectImpl.clone((object)this);
+            ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
 
         [JavaFlags(32769)]
         public override string ToString()
         {
-            return ObjectImpl.jloToString((object)this);
+            return ObjectImpl.jloToString(this);
         }
     }
 }
