@@ -96,12 +96,12 @@ public partial class ElementComparator : java.util.Comparator {
 	[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 	[JavaFlags(32772)]
 	public virtual Object MemberwiseClone() {
-		ObjectImpl.clone((Object)this);
+		ObjectImpl.clone(this);
 		return base.MemberwiseClone();
 	}
 	
 	[JavaFlags(32769)]
 	public override String ToString() {
-		return ObjectImpl.jloToString((Object)this);
+		return ObjectImpl.jloToString(this);
 	}
 }

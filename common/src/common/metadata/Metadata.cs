@@ -417,7 +417,7 @@ public class Metadata : java.io.Serializable {
 	[JavaFlags(32772)]
 	[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 	public virtual Object MemberwiseClone() {
-		ObjectImpl.clone((Object)this);
+		ObjectImpl.clone(this);
 		
 		return base.MemberwiseClone();
 	}

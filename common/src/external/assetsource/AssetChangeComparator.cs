@@ -122,13 +122,13 @@ namespace com.selrorex.external.assetsource
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;"), com.ms.vjsharp.cor.JavaFlags(32772)]
 		public virtual System.Object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((System.Object) this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 		}
 		[com.ms.vjsharp.cor.JavaFlags(32769)]
 		public  override System.String ToString()
 		{
-			return com.ms.vjsharp.lang.ObjectImpl.jloToString((System.Object) this);
+			return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 		}
 	}
 }
