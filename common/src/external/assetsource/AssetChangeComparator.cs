@@ -18,8 +18,7 @@ namespace com.selrorex.external.assetsource
 		
 		public AssetChangeComparator(System.String type):base()
 		{
-			AssetChangeComparator _this = this;
-			_this.initFields();
+			this.initFields();
 			this.type = type;
 		}
 		

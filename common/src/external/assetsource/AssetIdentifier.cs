@@ -28,8 +28,7 @@ namespace com.selrorex.external.assetsource
 		
 		public AssetIdentifier():base()
 		{
-			AssetIdentifier _this = this;
-			_this.initFields();
+			this.initFields();
 		}
 		
 		public virtual System.String getAssetName()
@@ -68,8 +67,7 @@ namespace com.selrorex.external.assetsource
 		*/
 		public AssetIdentifier(System.String assetName, System.String assetVersion, System.String assetId):base()
 		{
-			AssetIdentifier _this = this;
-			_this.initFields();
+			this.initFields();
 			iv_assetName = assetName;
 			iv_assetVersion = assetVersion;
 			iv_assetId = assetId;
@@ -86,8 +84,7 @@ namespace com.selrorex.external.assetsource
 		*/
 		public AssetIdentifier(System.String assetName, System.String assetVersion, System.String assetId, System.String assetState, System.String lockedBy, System.String description):base()
 		{
-			AssetIdentifier _this = this;
-			_this.initFields();
+			this.initFields();
 			iv_assetName = assetName;
 			iv_assetVersion = assetVersion;
 			iv_assetId = assetId;
@@ -109,8 +106,7 @@ namespace com.selrorex.external.assetsource
 		*/
 		public AssetIdentifier(System.String assetName, System.String assetVersion, System.String assetId, System.String assetState, System.String lockedBy, System.String description, System.String type, System.String completingUser, java.util.Date lastModifiedTime):base()
 		{
-			AssetIdentifier _this = this;
-			_this.initFields();
+			this.initFields();
 			iv_assetName = assetName;
 			iv_assetVersion = assetVersion;
 			iv_assetId = assetId;
