@@ -18,8 +18,7 @@ namespace com.selrorex.external.assetsource
 		
 		public AssetChangeComparator(System.String type):base()
 		{
-			AssetChangeComparator _this = this;
-			_this.bm();
+			this.initFields();
 			this.type = type;
 		}
 		
@@ -114,7 +113,7 @@ namespace com.selrorex.external.assetsource
 		}
 		
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never), com.ms.vjsharp.cor.JavaFlags(32770)]
-		private void  bm()
+		private void  initFields()
 		{
 			// The type starts as null until the constructor assigns it.
 			type = null;
@@ -122,13 +121,13 @@ namespace com.selrorex.external.assetsource
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;"), com.ms.vjsharp.cor.JavaFlags(32772)]
 		public virtual System.Object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((System.Object) this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 		}
 		[com.ms.vjsharp.cor.JavaFlags(32769)]
 		public  override System.String ToString()
 		{
-			return com.ms.vjsharp.lang.ObjectImpl.jloToString((System.Object) this);
+			return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 		}
 	}
 }

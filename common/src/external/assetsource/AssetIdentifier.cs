@@ -28,8 +28,7 @@ namespace com.selrorex.external.assetsource
 		
 		public AssetIdentifier():base()
 		{
-			AssetIdentifier _this = this;
-			_this.bn();
+			this.initFields();
 		}
 		
 		public virtual System.String getAssetName()
@@ -68,8 +67,7 @@ namespace com.selrorex.external.assetsource
 		*/
 		public AssetIdentifier(System.String assetName, System.String assetVersion, System.String assetId):base()
 		{
-			AssetIdentifier _this = this;
-			_this.bn();
+			this.initFields();
 			iv_assetName = assetName;
 			iv_assetVersion = assetVersion;
 			iv_assetId = assetId;
@@ -86,8 +84,7 @@ namespace com.selrorex.external.assetsource
 		*/
 		public AssetIdentifier(System.String assetName, System.String assetVersion, System.String assetId, System.String assetState, System.String lockedBy, System.String description):base()
 		{
-			AssetIdentifier _this = this;
-			_this.bn();
+			this.initFields();
 			iv_assetName = assetName;
 			iv_assetVersion = assetVersion;
 			iv_assetId = assetId;
@@ -109,8 +106,7 @@ namespace com.selrorex.external.assetsource
 		*/
 		public AssetIdentifier(System.String assetName, System.String assetVersion, System.String assetId, System.String assetState, System.String lockedBy, System.String description, System.String type, System.String completingUser, java.util.Date lastModifiedTime):base()
 		{
-			AssetIdentifier _this = this;
-			_this.bn();
+			this.initFields();
 			iv_assetName = assetName;
 			iv_assetVersion = assetVersion;
 			iv_assetId = assetId;
@@ -134,7 +130,7 @@ namespace com.selrorex.external.assetsource
 			if ((obj is AssetIdentifier) == false)
 				return false;
 			
-			AssetIdentifier test = (AssetIdentifier) (System.Object) obj;
+			AssetIdentifier test = (AssetIdentifier) obj;
 			return (com.ms.vjsharp.lang.StringImpl.equals(iv_assetId, test.getAssetId()) && com.selrorex.common.Helper.equal(iv_assetName, test.getAssetName()) && com.selrorex.common.Helper.equal(iv_assetVersion, test.getAssetVersion()) && com.selrorex.common.Helper.equal(iv_assetState, test.getAssetState()) && com.selrorex.common.Helper.equal(iv_lockedBy, test.getLockedBy()) && com.selrorex.common.Helper.equal(iv_description, test.getAssetDescription()) && com.selrorex.common.Helper.equal(iv_assetType, test.getAssetType()) && com.selrorex.common.Helper.equal(iv_completingUser, test.getCompletingUser()));
 		}
 		
@@ -216,7 +212,7 @@ namespace com.selrorex.external.assetsource
 		}
 		
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never), com.ms.vjsharp.cor.JavaFlags(32770)]
-		private void  bn()
+		private void  initFields()
 		{
 			// Every constructor runs this first, so a time left unset reads as unknown.
 			iv_lastModifiedTime = - 1L;
@@ -224,7 +220,7 @@ namespace com.selrorex.external.assetsource
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;"), com.ms.vjsharp.cor.JavaFlags(32772)]
 		public virtual System.Object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((System.Object) this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 		}
 	}

@@ -128,7 +128,7 @@ namespace com.selrorex.external.assetsource
 			if ((obj is AssetSourceEvent) == false)
 				return false;
 			
-			AssetSourceEvent test = (AssetSourceEvent) (System.Object) obj;
+			AssetSourceEvent test = (AssetSourceEvent) obj;
 			// All four fields must match, the properties included.
 			return (com.selrorex.common.Helper.equal(iv_eventType, test.getEventType()) && com.selrorex.common.Helper.equal(iv_assetSourceId, test.getAssetSourceId()) && com.selrorex.common.Helper.equal(iv_assetIdentifier, test.getAssetIdentifier()) && com.selrorex.common.Helper.equal(iv_eventProperties, test.getEventProperties()));
 		}
@@ -147,7 +147,7 @@ namespace com.selrorex.external.assetsource
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;"), com.ms.vjsharp.cor.JavaFlags(32772)]
 		public virtual System.Object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((System.Object) this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 		}
 	}
