@@ -121,23 +121,8 @@ namespace com.selrorex.authentication
 				urlConnection.Method = "POST";
 				urlConnection.ContentType = "application/x-www-form-urlencoded";
 
-				System.Text.StringBuilder encodedArgs = new System.Text.StringBuilder();
-				char[] breaks = new char[]{'?', '=', '&'};
 				byte[] outDataArr = null;
 				System.String outData = "accountName=" + System.Web.HttpUtility.UrlEncode(userid) + "&accountPassword=" + System.Web.HttpUtility.UrlEncode(password) + "&libraryName=" + System.Web.HttpUtility.UrlEncode(libraryName);
-				for (int cursor = 0;cursor < (outData.Length); )
-				{
-					int next;
-					next = outData.IndexOfAny(breaks, cursor);
-					if (next == - 1)
-					{
-						encodedArgs.Append(System.Web.HttpUtility.UrlEncode(outData.Substring(cursor, (outData.Length) - (cursor))));
-						break;
-					}
-					encodedArgs.Append(System.Web.HttpUtility.UrlEncode(outData.Substring(cursor, (next) - (cursor))));
-					encodedArgs.Append(outData.Substring(next, (next + 1) - (next)));
-					cursor = next + 1;
-				}
 				outDataArr = System.Text.UTF8Encoding.UTF8.GetBytes(outData);
 				urlConnection.ContentLength = outDataArr.Length;
 
