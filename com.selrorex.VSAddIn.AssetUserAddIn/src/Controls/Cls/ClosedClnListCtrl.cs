@@ -137,7 +137,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Cls
 			}
 				
 
-			else if(!_Value.GetSelectedValues().Contains(this.listBox1.SelectedItem))
+			else if(_Value.FindClassifierByValue(sel) == null)
 				_Value.AddSelectedValueWithValidation(this.listBox1.SelectedItem.ToString());
 			
 			

@@ -207,7 +207,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Controls.Cls
 					_Value.RemoveSelectedValue((Classifier) values[i]);
 				}
 			} else {
-				if (!_Value.GetSelectedValues().Contains( selectedItem ) ){
+				if (_Value.FindClassifierByValue( selectedItem ) == null ){
 					_Value.AddSelectedValueWithValidation((string)checkedListBox1.SelectedItem);
 				}
 			}
