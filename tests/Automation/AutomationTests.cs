@@ -201,9 +201,17 @@ namespace Tests.Automation
             FunctionsData functions = (FunctionsData)AssetSourceFactory.createAssetSource(connection).getStoredArtifact("A-1001", Artifact.FUNCTIONS_ID);
             Assert.Equal(2, functions.getFunctions().Length);
 
-            Mapping[] mappings = new MappingsData().autoMap("Payments Reference Model", functions, new SynonymsData[0], connection);
+            MappingsData data = new MappingsData();
+            Mapping[] mappings = data.autoMap("Payments Reference Model", functions, new SynonymsData[0], connection);
             Assert.Contains(mappings, m => m.getAssetQualifiedFunctionName() == "Acme.Currency.Converter.Convert" && m.getICFunctionName() == "convert");
             Assert.Contains(mappings, m => m.getAssetQualifiedFunctionName() == "Acme.Currency.Converter.GetRate" && m.getICFunctionName() == "getRate");
+
+            // Removing the mapping of the last function takes that mapping, not the first one.
+            Mapping last = data.getMappings()[data.getMappings().Length - 1];
+            Function function = System.Array.Find(functions.getFunctions(), f => f.getQualifiedName() == last.getAssetQualifiedFunctionName());
+            data.removeMapping(function, last.getDRMName(), last.getICInterfaceName(), last.getICName(), last.getICFunctionName());
+            Assert.Equal(mappings.Length - 1, data.getMappings().Length);
+            Assert.DoesNotContain(data.getMappings(), m => m.getAssetQualifiedFunctionName() == last.getAssetQualifiedFunctionName());
         }
     }
 }

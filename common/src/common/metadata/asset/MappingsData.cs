@@ -345,10 +345,10 @@ namespace com.selrorex.common.metadata.asset
 		
 		//--------------------------------------------------------------------------
 		
-		/// <summary> Removes the first mapping held by this Mappings object.
+		/// <summary> Removes the mapping of the Asset function to the Reference Model function given.
 		/// Removes from the internal data structures, and the element node representation of the mapping
 		/// in this Mappings object.
-		/// The input arguments are not used for the search.
+		/// Nothing is removed when no mapping matches the input arguments.
 		/// <br>
 		/// </summary>
 		/// <param name="assetFunction">Function object representing the Asset function being modeled.
@@ -366,14 +366,17 @@ namespace com.selrorex.common.metadata.asset
 			if (logger.isLoggable(Level.FINER))
 				logger.entering(thisClassName, "removeMapping(" + icFunctionName + ")");
 			
-			// The loop body always returns on the first pass, so at most one mapping, the first,
-			// is removed regardless of the arguments; an empty list does nothing.
+			// Only the first mapping that matches every argument is removed.
 			for (int i = 0; i < lnkMapping.Count; i++)
 			{
                 Mapping currMapping = lnkMapping[i];
-				lnkMapping.Remove(currMapping);
-				iv_root.removeContent(currMapping.getElement());
-				return ;
+				if (Helper.equal(currMapping.getAssetQualifiedFunctionName(), assetFunction.getQualifiedName()) && Helper.equal(currMapping.getAssetInterfaceName(), assetFunction.getInterfaceName()) && Helper.equal(currMapping.getAssetSignature(), assetFunction.getSignature())
+					&& Helper.equal(currMapping.getDRMName(), refModel) && Helper.equal(currMapping.getICInterfaceName(), icIntefaceName) && Helper.equal(currMapping.getICName(), icName) && Helper.equal(currMapping.getICFunctionName(), icFunctionName))
+				{
+					lnkMapping.Remove(currMapping);
+					iv_root.removeContent(currMapping.getElement());
+					return ;
+				}
 			}
 		}
 		
