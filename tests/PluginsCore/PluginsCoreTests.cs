@@ -119,6 +119,12 @@ namespace Tests.PluginsCore
             Assert.Contains(f.Server.Server.Store.Events, e => e.iv_eventType == "ARTIFACT_ACCESSED" && e.iv_assetId == "A-1001");
         }
 
+        [Fact]
+        public void CriteriaSetDeletedEventFoundByItsType()
+        {
+            Assert.Equal("Classification Criteria Set deleted", com.selrorex.external.notification.EventDefinition.getEventDefinition("CLASSIFICATION_CRITERIA_SET_DELETED").getDisplayName());
+        }
+
         [Fact] // H3
         public void DeleteAsset()
         {

@@ -817,7 +817,7 @@ namespace com.selrorex.external.notification
 			arraylist.add(new EventDefinition("LIBRARY", "CLASSIFICATION_CRITERIA_SET_CREATED", "INFO_PRIMARY", "Classification Criteria Sets", "Classification Criteria Set created", "A Classification Criteria Set was created", new EventPropertyDefinition[]{
                 CLASSIFICATION_CRITERIA_SET_NAME_PROPERTY_DEFINITION
             }));
-			arraylist.add(new EventDefinition("LIBRARY", "CLASSIFICATION_CRITERIA_SET_DELTED", "INFO_PRIMARY", "Classification Criteria Sets", "Classification Criteria Set deleted", "A Classification Criteria Set was deleted", new EventPropertyDefinition[]{
+			arraylist.add(new EventDefinition("LIBRARY", "CLASSIFICATION_CRITERIA_SET_DELETED", "INFO_PRIMARY", "Classification Criteria Sets", "Classification Criteria Set deleted", "A Classification Criteria Set was deleted", new EventPropertyDefinition[]{
                 CLASSIFICATION_CRITERIA_SET_NAME_PROPERTY_DEFINITION
             }));
 			arraylist.add(new EventDefinition("LIBRARY", "CLASSIFICATION_CRITERIA_SET_UPDATED", "INFO_PRIMARY", "Classification Criteria Sets", "Classification Criteria Set updated", "A Classification Criteria Set was updated", new EventPropertyDefinition[]{
