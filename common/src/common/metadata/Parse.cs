@@ -510,9 +510,8 @@ namespace com.selrorex.common.metadata
 							// Make 'minOccurs' exact copies of this child element 
 							for( int i = 1; i < minOccurs; ++i )
 							{
-								// MemberwiseClone is a shallow copy, so each clone shares the
-								// original's member references rather than getting its own
-								// subtree.
+								// JDOM's MemberwiseClone is clone(): a deep copy with no parent,
+								// so each copy gets its own attributes and subtree.
 								parent.addContent( (Element) childElement.MemberwiseClone() );
 							}
 						}
