@@ -125,13 +125,13 @@ namespace com.selrorex.assetsource.client
 				if(!url.EndsWith(".asmx"))
 				{
 					// The slash check keeps the path from doubling or joining: "lib" and "lib/"
-					// both become "lib/services/AssetSchemaManager.asmx". A URL that already ends
+					// both become "lib/services/AssetSourceListener.asmx". A URL that already ends
 					// in ".asmx" is used as given.
 					if(!url.EndsWith("/"))
 					{
 						url += "/";
 					}
-					url += "services/AssetSchemaManager.asmx";
+					url += "services/AssetSourceListener.asmx";
 				}
 				assetSourceListenerAdapter.Url = url;
 			}
