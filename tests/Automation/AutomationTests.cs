@@ -205,5 +205,14 @@ namespace Tests.Automation
             Assert.Contains(mappings, m => m.getAssetQualifiedFunctionName() == "Acme.Currency.Converter.Convert" && m.getICFunctionName() == "convert");
             Assert.Contains(mappings, m => m.getAssetQualifiedFunctionName() == "Acme.Currency.Converter.GetRate" && m.getICFunctionName() == "getRate");
         }
+
+        [Fact]
+        public void OpenModelOfAMissingFileAfterAnOpenGivesNoModel()
+        {
+            string defs = Path.GetFullPath(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "Automation", "data", "currency-model.xml"));
+            com.selrorex.tools.uml.IUMLApplication application = new com.selrorex.tools.uml.UMLLoader("com.selrorex.tools.uml.logidexdrm").loadUMLApplication();
+            Assert.NotNull(application.openModel(defs));
+            Assert.Null(application.openModel(Path.Combine(TestDirs.New("model"), "missing.xml")));
+        }
     }
 }

@@ -71,11 +71,15 @@ namespace com.selrorex.tools.uml.logidexdrm
 				"Opening Model",
 				new System.Text.StringBuilder(new System.Text.StringBuilder(new System.Text.StringBuilder(ObjectImpl.getClass(this).getName()).Append(".openModel(").ToString()).Append(theModelXMLFile).ToString()).Append(")").ToString(),
 				(String)null);
-			// When the file does not exist, iv_model keeps its previous value: null after
-			// construction, or the model from an earlier openModel call.
+			// When the file does not exist, no model is held, so a model from an earlier
+			// openModel call is not returned for the missing file.
 			if (theModelXMLFile.exists())
 			{
 				iv_model = new com.selrorex.tools.uml.logidexdrm.UMLModel(theModelXMLFile);
+			}
+			else
+			{
+				iv_model = (IUMLModel)null;
 			}
 			// This entry is raised whether or not the file existed, so it does not confirm that a
 			// model was loaded.
@@ -108,8 +112,7 @@ namespace com.selrorex.tools.uml.logidexdrm
 			// A null name makes the java.io.File constructor throw before anything is loaded.
 			java.io.File theModelXMLFile = new java.io.File(theModelXMLName);
 			loadAssetModelXML(theModelXMLFile);
-			// This may be null, or a model opened by an earlier call, when the named file does not
-			// exist.
+			// This is null when the named file does not exist.
 			return iv_model;
 		}
 		/// <summary>  The model opened last, or null. </summary>
