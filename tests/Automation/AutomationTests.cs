@@ -207,6 +207,19 @@ namespace Tests.Automation
         }
 
         [Fact]
+        public void CaptureProcessDateReadsBackAsWrittenAndInTheEarlierTextForm()
+        {
+            CapturePropertiesData data = new CapturePropertiesData();
+            data.addProcess("VS.NET", "1.0", new java.util.Date(1234567890123L));
+            java.io.ByteArrayOutputStream written = new java.io.ByteArrayOutputStream();
+            data.write(written);
+            Assert.Equal(1234567890123L, new CapturePropertiesData(new java.io.ByteArrayInputStream(written.toByteArray())).getProcess("VS.NET").getDate().getTime());
+
+            CapturePropertiesData earlier = new CapturePropertiesData(new java.io.StringReader("<capture-properties><process name=\"VS.NET\" version=\"1.0\" date=\"Fri Feb 13 23:31:30 GMT 2009\"><properties/></process></capture-properties>"));
+            Assert.Equal(1234567890000L, earlier.getProcess("VS.NET").getDate().getTime());
+        }
+
+        [Fact]
         public void OpenModelOfAMissingFileAfterAnOpenGivesNoModel()
         {
             string defs = Path.GetFullPath(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "Automation", "data", "currency-model.xml"));

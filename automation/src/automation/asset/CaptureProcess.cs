@@ -30,7 +30,7 @@ namespace com.selrorex.automation.asset
 			element = new Element(TOP_ELEMENT);
 			element.setAttribute(new org.jdom.Attribute(ATTR_NAME, name));
 			element.setAttribute(new org.jdom.Attribute(ATTR_VERSION, version));
-			element.setAttribute(new org.jdom.Attribute(ATTR_DATE, date.ToString()));
+			element.setAttribute(new org.jdom.Attribute(ATTR_DATE, date.getTime().ToString(System.Globalization.CultureInfo.InvariantCulture)));
 			captureProperties = new CaptureProperties();
 			element.addContent(captureProperties.getElement());
 			if (logger.isLoggable(Level.FINER))
@@ -75,8 +75,11 @@ namespace com.selrorex.automation.asset
 		public virtual Date getDate()
 		{
 			string dateStr = element.getAttributeValue(ATTR_DATE);	
-			// The date is stored as Date.toString() text and parsed back with the string
-			// constructor, so the round trip depends on that text format.
+			// The date is stored as milliseconds since 1970 (UTC); a date stored earlier as
+			// Date.toString() text is still parsed back with the string constructor.
+			long time;
+			if (long.TryParse(dateStr, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out time))
+				return new Date(time);
 			return new Date(dateStr);
 		}
 
@@ -84,7 +87,7 @@ namespace com.selrorex.automation.asset
 		{
 			string methodName = "setDate";
 			string dateStr = null;
-			if (date != null) dateStr = date.ToString();
+			if (date != null) dateStr = date.getTime().ToString(System.Globalization.CultureInfo.InvariantCulture);
 			// The check is at INFO but the message is logged at FINER, and the text labels the
 			// date as a version.
 			if (logger.isLoggable(Level.INFO))
