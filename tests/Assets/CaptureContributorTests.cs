@@ -34,6 +34,7 @@ namespace Tests.Assets
                 CaptureConfigurator captured = init.GetCaptureConfigurator();
                 Assert.Equal(new[] { "Demo", "1.0.0.0", "A small library for the host stand-in" }, new[] { captured.getAssetName(), captured.getAssetVersion(), captured.getAssetDescription() });
                 Assert.Equal(new[] { "Demo Company" }, captured.getClassifiers("vendor").toArray().Cast<ICapturedClassifier>().Select(c => c.getValue()));
+                Assert.Equal(new[] { "Component", "Component" }, new[] { captured.getAssetType(), captured.getAssetTemplateName() });
 
                 CreateAssetOperation create = new CreateAssetOperation(captured.getAssetName(), captured.getAssetVersion(), "Component", captured.getAssetTemplateName(), f.Lib);
                 create.Run(); // as the identification page does on Next

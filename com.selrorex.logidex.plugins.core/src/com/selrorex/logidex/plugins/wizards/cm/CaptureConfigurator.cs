@@ -133,6 +133,11 @@ namespace com.selrorex.logidex.plugins.wizards.cm {
                 at = ((com.selrorex.external.assetsource.AssetTypeDefinition)(var_types_enum.next()));
                 this.m_assetTypeDefinitions.add(at);
             }
+            // The first type is the initial one, as the capture wizard selects it while no type
+            // is set.
+            if (this.m_assetTypeDefinitions.size() > 0) {
+                this.m_initAssetType = ((com.selrorex.external.assetsource.AssetTypeDefinition)(this.m_assetTypeDefinitions.get(0))).getName();
+            }
             
             java.util.Iterator var_m_assetTypeDefinition_enum = this.m_assetTypeDefinitions.iterator();
             
