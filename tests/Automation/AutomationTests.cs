@@ -213,5 +213,27 @@ namespace Tests.Automation
             Assert.Equal(mappings.Length - 1, data.getMappings().Length);
             Assert.DoesNotContain(data.getMappings(), m => m.getAssetQualifiedFunctionName() == last.getAssetQualifiedFunctionName());
         }
+
+        [Fact]
+        public void CaptureProcessDateReadsBackAsWrittenAndInTheEarlierTextForm()
+        {
+            CapturePropertiesData data = new CapturePropertiesData();
+            data.addProcess("VS.NET", "1.0", new java.util.Date(1234567890123L));
+            java.io.ByteArrayOutputStream written = new java.io.ByteArrayOutputStream();
+            data.write(written);
+            Assert.Equal(1234567890123L, new CapturePropertiesData(new java.io.ByteArrayInputStream(written.toByteArray())).getProcess("VS.NET").getDate().getTime());
+
+            CapturePropertiesData earlier = new CapturePropertiesData(new java.io.StringReader("<capture-properties><process name=\"VS.NET\" version=\"1.0\" date=\"Fri Feb 13 23:31:30 GMT 2009\"><properties/></process></capture-properties>"));
+            Assert.Equal(1234567890000L, earlier.getProcess("VS.NET").getDate().getTime());
+        }
+
+        [Fact]
+        public void OpenModelOfAMissingFileAfterAnOpenGivesNoModel()
+        {
+            string defs = Path.GetFullPath(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "Automation", "data", "currency-model.xml"));
+            com.selrorex.tools.uml.IUMLApplication application = new com.selrorex.tools.uml.UMLLoader("com.selrorex.tools.uml.logidexdrm").loadUMLApplication();
+            Assert.NotNull(application.openModel(defs));
+            Assert.Null(application.openModel(Path.Combine(TestDirs.New("model"), "missing.xml")));
+        }
     }
 }
