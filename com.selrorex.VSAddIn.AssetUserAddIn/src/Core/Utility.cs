@@ -147,6 +147,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
 
 			// write to temp html file
 			java.io.File htmlFile = FrameworkObj.getInstance().createTempFile("launchForum.html");
+			// The page holds the account password. The browser reads it some time after the
+			// launch, so it is deleted when the process ends rather than left behind.
+			htmlFile.deleteOnExit();
 			java.io.FileWriter fw = null;
 			try {
 				// Write failures are swallowed, so the browser may still be launched on an empty
@@ -208,6 +211,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Core
 
 			// write to temp html file
 			java.io.File htmlFile = FrameworkObj.getInstance().createTempFile("launchForum.html");
+			// The page holds the account password. The browser reads it some time after the
+			// launch, so it is deleted when the process ends rather than left behind.
+			htmlFile.deleteOnExit();
 			java.io.FileWriter fw = null;
 			try {
 				fw = new java.io.FileWriter(htmlFile);
