@@ -97,6 +97,33 @@ namespace Tests.Assets
             });
         }
 
+        [Fact] // E3
+        public void AnOverviewThatCannotBeWrittenIsReportedAndNothingIsStored()
+        {
+            var asset = f.Server.Server.Store.Assets["A-1003"];
+            string stored = asset.Xml, said = null;
+            byte[] overview = asset.Artifact(ServerStandIn.Store.OverviewId).Content;
+            bool dirty = false;
+            f.Ui(() =>
+            {
+                AssetPropertiesEditor editor = Edit("A-1003");
+                object page = AddInFixture.Field<object>(editor, "m_AE_OverviewPage");
+                AddInFixture.Field<TextBox>(page, "labelOverView").Text = "Typed overview";
+                AddInFixture.Field<TextBox>(page, "labelDesc").Text = "Typed description";
+                f.Answer<Form>(box => { said = box.Text; box.Close(); }, "MessageBoxForm");
+                // The overview file is held open by another program, so it cannot be written.
+                using (new System.IO.FileStream(AddInFixture.Field<java.io.File>(page, "m_fileOverview").getAbsolutePath(), System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
+                    AddInFixture.Click(AddInFixture.Field<LLToolBarButton>(editor, "m_btSave"));
+                dirty = editor.Dirty;
+                editor.Dirty = false;
+                AddInFixture.Click(AddInFixture.Field<LLToolBarButton>(editor, "m_btUnlock"));
+            });
+            Assert.Equal("Save Asset", said);
+            Assert.True(dirty, "the edits are still there to save");
+            Assert.Equal(stored, asset.Xml);
+            Assert.Equal(overview, asset.Artifact(ServerStandIn.Store.OverviewId).Content);
+        }
+
         [Fact] // H2
         public void UnlockFromTheExplorerDropsTheChangeAndTheLock()
         {

@@ -491,8 +491,8 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 				try
 				{
 					// The overview file is written before the asset properties are set. A failed
-					// write is only logged, and the asset fields below are still updated and Dirty
-					// is cleared.
+					// write is logged and passed on to the editor, which tells the user and keeps
+					// the page dirty; the asset fields below are then left as they were.
 					outStream = new FileWriter(this.m_fileOverview);
 					outStream.write(this.labelOverView.Text);
 					outStream.close();
@@ -500,6 +500,7 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Pages
 				catch(System.Exception ex)
 				{
 					logger.severe(CLASS_NAME, "labelOverView_Leave", ex.ToString());
+					throw;
 				}
 
 				this.m_Asset.setProperty(CapturedAsset.PROP_OVERVIEW_FILE, this.m_fileOverview);
