@@ -1,7 +1,10 @@
 using System.Linq;
+using System.Windows.Forms;
 using com.selrorex.external.assetsource;
 using com.selrorex.logidex.plugins.extensibility;
 using com.selrorex.logidex.plugins.wizards.cm;
+using com.selrorex.VSAddIn.AssetUserAddIn.Controls;
+using com.selrorex.VSAddIn.AssetUserAddIn.Dialogs;
 using com.selrorex.VSAddIn.AssetUserAddIn.Operations;
 using com.selrorex.VSAddIn.AssetUserAddIn.Services;
 using com.selrorex.VSAddIn.AssetUserAddIn.Wizards;
@@ -9,7 +12,7 @@ using Xunit;
 
 namespace Tests.Assets
 {
-    // Job F2: the capture wizard's first step on the host's Demo project, with the contributors of Addin.xml.
+    // Jobs F1, F2: the capture wizard's first step on the host's Demo project, with the contributors of Addin.xml, and its Finish.
     [Collection("AddIn")]
     public class CaptureContributorTests
     {
@@ -68,6 +71,44 @@ namespace Tests.Assets
                 page.OnFinish(); // Finish while the page is shown
                 Assert.Equal("Typed on the page", captured.getAssetDescription());
             });
+        }
+
+        [Fact] // F1
+        public void ACreateThatFailsOnNextOrFinishIsShownAndNothingIsStored()
+        {
+            var templates = f.Server.Server.Store.Templates;
+            int at = templates.FindIndex(t => t.Name == "Component"), assets = f.Server.Server.Store.Assets.Count;
+            var component = templates[at];
+            var said = new System.Collections.Generic.List<string>();
+            bool stayed = false;
+            System.Exception thrown = null;
+            try
+            {
+                f.Ui(() =>
+                {
+                    f.Answer<Form>(w =>
+                    {
+                        ACW_IdentificationPage page = AddInFixture.Descendants(w).OfType<ACW_IdentificationPage>().Single();
+                        AddInFixture.Field<LabelTextControl>(page, "m_nameControl").ValueTextBox.Text = "Withdrawn";
+                        AddInFixture.Field<LabelTextControl>(page, "m_versionControl").ValueTextBox.Text = "1.0";
+                        templates.RemoveAt(at); // the template is withdrawn on the server while the wizard is open
+                        Timer errors = new Timer { Interval = 100 };
+                        errors.Tick += (s, e) => { foreach (Form d in Application.OpenForms.OfType<LibOperExceptionDialog>().Where(d => d.Visible).ToList()) { said.Add(string.Join("|", AddInFixture.Descendants(d).Select(c => c.Text))); d.Close(); } };
+                        errors.Start();
+                        AddInFixture.Descendants(w).OfType<Button>().Single(b => b.Text == "&Next >").PerformClick();
+                        stayed = page.Visible;
+                        try { AddInFixture.Descendants(w).OfType<Button>().Single(b => b.Text == "&Finish").PerformClick(); }
+                        catch (System.Exception e) { thrown = e; w.Close(); }
+                        errors.Stop();
+                    }, "AssetCaptureWizard");
+                    f.Host.Run(274);
+                });
+            }
+            finally { templates.Insert(at, component); }
+            Assert.Null(thrown);
+            Assert.True(stayed, "Next stayed on the identification page");
+            Assert.Equal(2, said.Count(m => m.Contains("Create Asset Failed")));
+            Assert.Equal(assets, f.Server.Server.Store.Assets.Count);
         }
     }
 }

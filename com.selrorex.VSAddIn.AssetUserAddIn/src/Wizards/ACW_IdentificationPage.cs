@@ -800,6 +800,13 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 
 							operationHelper.Add(new ProgressBarHelper.OperationCallBack(operation.Run));
 							operationHelper.RunSynchronous();
+							// A failed create is registered with the helper; it is shown and the
+							// wizard stays on this page.
+							if(ExceptionHandlerUtil.HandleGeneralException(operationHelper.getExceptions()))
+							{
+								e.Cancel = true;
+								return;
+							}
 
 							// The session copies are what GetCreatedAsset and the other getters
 							// read later to restore the first capture after recapture is left.
@@ -1027,9 +1034,9 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 							, m_library
 							);
 
-						// The operation runs directly, without the progress helper, and errors are
-						// only logged, so a failed create at Finish is not shown to the user. The
-						// overview is not saved to the session on this path.
+						// The operation runs directly, without the progress helper: a failed create
+						// is registered with the wizard's Finish progress, and the wizard shows it and
+						// stores nothing. The overview is not saved to the session on this path.
 						operation.Run();
 
 						m_captureConfigurator.setCapturedAsset(operation.getCreatedAsset());
@@ -1093,6 +1100,10 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 				{
 					logger.info(exc.ToString());
 				}
+				LibOperExceptionDialog ex = new LibOperExceptionDialog("Operation Failed"
+					,"Can not create Asset"
+					,exc.ToString());
+				ex.ShowDialog();
 			}
 		}
 		

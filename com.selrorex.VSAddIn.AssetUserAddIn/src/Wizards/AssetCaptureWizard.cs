@@ -286,6 +286,13 @@ namespace com.selrorex.VSAddIn.AssetUserAddIn.Wizards
 			// The configurator is read only after every page's OnFinish has run, so it carries the
 			// values entered on all pages.
 			m_capturedAsset = m_captureConfigurator.getCapturedAsset();
+			// No asset means creating it at Finish failed: the error the pages registered is
+			// shown and nothing is stored.
+			if(m_capturedAsset == null)
+			{
+				ExceptionHandlerUtil.HandleGeneralException(progressBar.GetExceptions());
+				return;
+			}
 			int saveAction = m_captureConfigurator.getSaveAction();
 			string submissionNote = "";
 			// An invalid asset is pruned rather than rejected, so the store below always gets an
