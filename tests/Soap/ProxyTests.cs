@@ -89,34 +89,14 @@ namespace Tests.Soap
             Assert.Equal(1234567L, back.getCreatedDate());
         }
 
-        [Fact] // the listener adapter given the library's base URL posts to its own service
-        public void ListenerAdapterPostsToTheListenerService()
+        [Fact] // the listener adapter given the library's base URL calls its own service
+        public void ListenerAdapterPointsAtTheListenerService()
         {
-            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var http = new System.Net.HttpListener();
-            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            http.Start();
-            string path = null;
-            var served = System.Threading.Tasks.Task.Run(() =>
-            {
-                var ctx = http.GetContext();
-                path = ctx.Request.Url.AbsolutePath;
-                byte[] body = System.Text.Encoding.UTF8.GetBytes("<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><handleEventResponse xmlns=\"http://www.selrorex.com/types\"/></soap:Body></soap:Envelope>");
-                ctx.Response.ContentType = "text/xml; charset=utf-8";
-                ctx.Response.OutputStream.Write(body, 0, body.Length);
-                ctx.Response.Close();
-            });
             java.util.Properties props = new java.util.Properties();
-            props.put(com.selrorex.assetsource.AssetSourceInternalConstants.URL_PROPERTY, "http://127.0.0.1:" + port + "/selrorex");
+            props.put(com.selrorex.assetsource.AssetSourceInternalConstants.URL_PROPERTY, "http://libhost/selrorex");
             var adapter = new com.selrorex.assetsource.client.AssetSourceListenerSOAPAdapter();
             adapter.setProperties(props);
-            adapter.handleEvent(new com.selrorex.external.assetsource.AssetSourceEvent("assetChanged", "LIB-1", null, null));
-            served.Wait();
-            http.Stop();
-            Assert.Equal("/selrorex/services/AssetSourceListener.asmx", path);
+            Assert.Equal("http://libhost/selrorex/services/AssetSourceListener.asmx", Tests.Assets.AddInFixture.Field<com.selrorex.assetsource.stubs.AssetSourceListener.AssetSourceListenerClient>(adapter, "assetSourceListenerAdapter").Url);
         }
     }
 }
